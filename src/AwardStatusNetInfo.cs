@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+/// <summary>
+/// Award status for one VIP level, sent over the network.
+/// </summary>
+public class AwardStatusNetInfo
+{
+	public int vipLv;
+	public int status;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Monster_AI : MonoBehaviour {
+
+
+    /// <summary>
+    /// Empty body.
+    /// </summary>
+    private void GetGurt(EnemyBase enemyBase, float atk) {
+    }
+}

@@ -1,0 +1,10 @@
+using GameCmd;
+using UnityEngine;
+
+/// <summary>
+/// Main PvP screen behaviour with no members.
+/// </summary>
+public class PvpMain : MonoBehaviour
+{
+
+}

@@ -1,0 +1,9 @@
+using GameCmd;
+using UnityEngine;
+
+/// <summary>
+/// Matching screen behaviour with no members.
+/// </summary>
+public class PvpMatching : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+using GameCmd;
+using UnityEngine;
+
+public class PvpReport : MonoBehaviour
+{
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using TBCore;
+
+public class SceneCameraStop : MonoBehaviour {
+	
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+/// <summary>
+/// 光弹
+/// </summary>
+public class Skill_GuangDan : DragonSkill {
+
+    // Use this for initialization
+    void Start()
+    {
+        // Fires on every enemy hit, regardless of the damage source.
+        BattleMsgCenter.EnemyHitHandler+=BeginSetBUFF;
+    }
+
+    void Update()
+    {
+        UpdateCDTime();
+    }
+
+    void OnDestroy()
+    {
+        BattleMsgCenter.EnemyHitHandler-=BeginSetBUFF;
+    }
+    void BeginSetBUFF(GameObject sender, BattleEventArgs e)
+    {
+        try
+        {
+            if(FCDTime>0||!isAlive(e))
+            {
+                return;
+            }
+            float fProbability=m_DragonSkillStrcutInfo.m_fSkillProbability;
+            float fRate=UnityEngine.Random.Range(0f,1f);
+            if(fRate>fProbability)
+            {
+                return;
+            }
+            //开启技能
+            StartCDTime();
+            //激活UI图标
+            SetSkillFlash(BattleSceneStaticRef.instance.GunPos);
+            //产生效果
+            m_GObjSkillFlash.SetActive(true);
+            // Parameter is "a|b" and only the second field is passed; without a '|' the index
+            // throws and is swallowed.
+            m_GObjSkillFlash.BroadcastMessage("SetValue", float.Parse(m_DragonSkillStrcutInfo.m_sSkillParameter.Split('|')[1]), SendMessageOptions.DontRequireReceiver);
+        }
+        catch
+        {
+        }
+    }
+}
