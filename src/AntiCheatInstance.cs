@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExcelMapping.meta;
 
 public class AntiCheatInstance : MonoBehaviour
 {

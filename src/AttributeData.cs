@@ -628,7 +628,7 @@ public class AttributeData
     /// <param name="id"></param>
     /// <param name="val"></param>
     /// <returns></returns>
-    public float UpdateAttributeData(int id, float val)
+    public float UpdateAttributeData(int id, float val = 0)
     {
         // The id must have six or seven digits: system times 10000, plus attribute times 100, plus
         // data type. Example: 120301 is system 12, attribute 3, data type 1, and stored under key
@@ -2536,7 +2536,7 @@ public class AttributeData
     #endregion
     
     #region 战斗主结构体
-    public void SetSpokesState(SpokesModule module, int state)
+    public void SetSpokesState(SpokesModule module, int state = 0)
 	{
 		if(spokesStateDic.ContainsKey(module))
 		{

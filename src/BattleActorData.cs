@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using proto_file.game;
-using proto_file.game.battle;
 using proto_file.game.dragon;
-using proto_file.game.role;
-using proto_file.game.user;
 
 /// <summary>
 /// Battle-time data for the player's role and dragon: stats, gun bullet entries, skills, and assets

@@ -3,7 +3,6 @@ using System.Collections;
 using proto_file.game.dragon;
 using System.Collections.Generic;
 using System;
-using com.u3d.bases.debug;
 
 /// <summary>
 /// Gathers per-battle statistics for the server check (dfc, bosslist) and the security log

@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using proto_file.game.dragon;
 using UnityEngine;
-using proto_file.battle.pet;
-using Core.Data;
-using Core.DataMgr;
-using Assets.Script.Common;
-using Assets.Scripts.Model;
-using proto_file.constant;
 using proto_file;
 //玩家数据
 public class BattlePlayerData

@@ -1,4 +1,3 @@
-using Obsavik;
 using UnityEngine;
 
 [RequireComponent(typeof(Identity))]

@@ -2,13 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using proto_file.protocol;
-using proto_file.user;
-using Proto = global::proto_file.protocol;
-using PBUserInfoResponse = global::proto_file.user.GetUserInfoResponse;
-using MsgError = proto_file.protocol.MsgError;
-using proto_file.dragon;
-using DragonData = proto_file.game.util.Dragon;
 
 
 public class CFormation : MonoBehaviour 

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CalsaRa;
-using proto_cmd;
 using proto_file;
-using Knight.FSM;
 
 /// <summary>
 /// Shows or hides the red-dot object for one prompt id by polling CPermanentUI once a second for as

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using CalsaRa;
 
 /// <summary>
 /// Same polling as CPrompt, with two levels: the activities dot wins, and the "new" marker and its

@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.garnetec.notewar;
-using com.dralatia.frame.manager;
-using proto_file.core.role;
-using proto_file.core.item;
 using proto_file.game.dragon;
 using System.Text;
 

@@ -2,12 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using proto_file.game.dragon;
-using ItemDetail;
-using Logic.Event;
-using Game.Task;
-using Race;
-using OrderSystem;
-using ReportTools;
 
 public class CReward_AtkEnd : MonoBehaviour
 {

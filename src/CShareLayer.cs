@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using CalsaRa;
 using System;
 using System.IO;
 using System.Collections.Generic;
-using proto_cmd;
 using proto_file;
 using proto_file.game.dragon;
 

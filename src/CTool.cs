@@ -1,5 +1,4 @@
 using UnityEngine;
-using CalsaRa;
 using System;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameLogic;
 /// <summary>
 /// Pet state built from three config tables: base info by pet id, upgrade by level, and evolve by
 /// id plus quality. The constructor and UpdatePetInfo fill the same fields, so a change to one must

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GameLogic;
+using static GameLogic;
 
 /// <summary>
 /// Role state for one job. Constant fields come from the profession table, and per-level fields
@@ -65,7 +65,7 @@ public class RoleData
     public List<EquipmentDataClass> equipList = new List<EquipmentDataClass>();
 
     //- 角色装备总属性集
-    public Dictionary<int, float> equipmentAttrAll = new Dictionary<int, float>();
+    public Dictionary<long, float> equipmentAttrAll = new Dictionary<long, float>();
 
     //- 构造函数
     public RoleData(string sId)

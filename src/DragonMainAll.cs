@@ -1,4 +1,4 @@
-using GameLogic;
+using static GameLogic;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BattleCommonData;
 
 /// <summary>
 /// Base for dragon skills. It holds cooldown state, parsed parameters, the flash effect and buff

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 
 public class EmailClass
 {
+	public const int NoEmail = 0;
+	public const int HaveEmail = 1;
+	public const int MailOwner = (int)global::EmailType.Announcement;
+	public const int IEntity = (int)global::EmailType.Gift;
 	private int _id;
 	private int _emailType;
 	private string _title;

@@ -2,18 +2,6 @@ using System.Collections.Generic;
 using System;
 using ProtoBuf;
 using UnityEngine;
-//怪物类型
-public enum MonsterType
-{
-    None,
-    General,//普通怪
-    Elite,//小BOSS
-    /// <summary>
-    /// The inline notes for Elite and boss look swapped against their names; the code uses only the
-    /// enum value.
-    /// </summary>
-    boss, //精英小怪
-}
 public class EnemyDataClass
 {
     public string id;
@@ -127,8 +115,8 @@ public class EnemyDataClass
         nameid = temp["nameid"];
         descriptionid = temp["descriptionid"];
         type = temp["type"];
-        // The type column's number must line up with the MonsterType values: 0 None, 1 General, 2
-        // Elite, 3 boss.
+        // The type column's number must line up with the MonsterType values: 0 none, 1 cannonfodder,
+        // 2 barbette, 3 captain, 4 general, 5 boss, 6 parkour, 7 activity, 8 pet_use.
         enemyType = (MonsterType)int.Parse(temp["type"]);
         kick_hurt = float.Parse(temp["kick_hurt"]);
         hpcount = int.Parse(temp["hp_layer"]);
@@ -263,7 +251,7 @@ public class EnemyDataClass
             string tempId = null; 
             foreach (string skill in skillids)
             {
-                buff = Game.Scripts.Config.AttributeData.GetIns.QueryBuffByID(skill);
+                buff = AttributeData.GetIns.QueryBuffByID(skill);
                 
 
                 if(buff==null)
@@ -317,7 +305,7 @@ public class EnemyDataClass
              }
             foreach (string extraskill in extra_skillIds)
             {
-                buff = Game.Scripts.Config.AttributeData.GetIns.QueryBuffByID(extraskill);
+                buff = AttributeData.GetIns.QueryBuffByID(extraskill);
                 if(buff == null)
                 {
                     Debuger.Log(extraskill);

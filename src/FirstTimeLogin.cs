@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using com.u2d;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -619,7 +619,7 @@ public static partial class GameLogic
 	/// <summary>
 	/// Used by handlers that also need the UI event and the object that raised it.
 	/// </summary>
-	public delegate void GameLogicDelegateByPar(UIEventArgs e, GameObject sender);
+	public delegate void GameLogicDelegateByPar(UIEventArgs e, GameObject sender = null);
 	/// <summary>
 	/// Callers may pass any number of ids, including none, which gives an empty array.
 	/// </summary>

@@ -6,10 +6,7 @@ using proto_file;
 
 public static partial class GameLogic {
 
-    public static string token;
     //-------恶龙-------
-    private static int StationedId;
-    private static int dragonId;
     private static void Dragon_Fondle_NetCall(byte[] msg)
     {
         proto_file.game.dragon.OperateDragonResponse Response = GameLogic.Serialize.GetByteBuffer<proto_file.game.dragon.OperateDragonResponse>(msg);
@@ -957,7 +954,6 @@ public static partial class GameLogic {
         }
     }
 
-    private static DateTime time;
 
     //游戏客户端统一出口，注销游戏时调用，销毁DontdestroyC#,销毁CPermanentUI，通知sdk
     public static void GameLogoutAndSDKLogout()

@@ -966,8 +966,8 @@ public static partial class GameLogic
     #region ==::== 各种登录和注册方式 ==::==
     public static void switchToAccountServer()
     {
-        GameData.SocketAddress = "192.168.1.44";
-        GameData.SocketPort = 11000;
+        GameData.SocketAddress = GameData.GetSetting("account_host");
+        GameData.SocketPort = int.Parse(GameData.GetSetting("account_port"));
     }
 
     /// <summary>

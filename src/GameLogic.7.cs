@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using proto_file.game.Team;
 using proto_file.game.dragon;
-using proto_file.client.battle;
-using proto_file.client.map;
 
 public static partial class GameLogic
 {

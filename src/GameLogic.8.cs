@@ -2,20 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 using proto_file.game.dragon;
 
-public enum EMallsType
-{
-    malls_limit,
-    malls_resident,
-    malls_magic,
-    malls_expedition,
-
-};
 public static partial class GameLogic
 {
 
     //***********************------------导入新奖励
 
-    public static List<List<CReward_Data>> GetLottery(List<AwardNode> awardnodelist,bool bOnGet) 
+    public static List<List<CReward_Data>> GetLottery(List<AwardNode> awardnodelist,bool bOnGet = false) 
     {
         // Turns server award nodes into display lists and applies their side effects: coin totals,
         // bag and pet updates, dragon refresh. With bOnGet true it returns one list per origin

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using proto_file.game.dragon;
-using proto_file.login.dragon;
-using proto_file.region.dragon;
 using ProtoBuf;
-using Proto.RegionMessage;
 
 public static partial class GameLogic
 {

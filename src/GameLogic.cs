@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LoginUI;
 using UnityEngine;
 using proto_file.game.dragon;
 

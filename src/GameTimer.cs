@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using GameLogic;
+using static GameLogic;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using CustomDataType;
 
 /// <summary>
 /// c_UI体力条

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using GameLogic;
+using static GameLogic;
 /// <summary>
 /// 物品基类
 /// </summary>

@@ -1,4 +1,3 @@
-using Kernel;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

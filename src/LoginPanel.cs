@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using proto_cmd;
 using proto_file;
 
 

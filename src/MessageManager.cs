@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
-using proto_file.game.login;
 using proto_file.game.dragon;
 using proto_file.game.basesvr;
 
@@ -124,7 +123,7 @@ public class MessageManager : MonoBehaviour
     }
     
     #region message packaging, sending Functions
-    public MessagePacket SendMessageToGameSvr(int proid, byte[] msgbody, NetCall nc, bool send)
+    public MessagePacket SendMessageToGameSvr(int proid, byte[] msgbody, NetCall nc, bool send = true)
     {
         // With a callback, a protocol that is already queued or awaiting a reply is not sent
         // twice. The method then returns null, but the screen is still blocked and the connection

@@ -8,7 +8,7 @@ public class PetSkill_TanShe : DragonSkill
     void Start()
     {
         GameObject SKillFlashTmp=null;
-        PetDataModel petBaseData=null;
+        BattlePetData petBaseData=null;
         // The ID is the pet's skillId followed by its skill level padded to two digits, e.g. "30"
         // at level 5 gives "3005". The left pet is tried first.
         if(BattleDataClass.playerData.leftPet!=null&&!(BattleDataClass.playerData.leftPet.isEquiped)&&m_DragonSkillStrcutInfo.m_sID==BattleDataClass.playerData.leftPet.petTableData.skillId+BattleDataClass.playerData.leftPet.petBaseData.skillLevel.ToString("D2"))

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Math3d;
 using proto_file.game.dragon;
-using Message;
 
 
 public class PlayerManager : MonoBehaviour

@@ -1,4 +1,3 @@
-using CustomDataType;
 using UnityEngine;
 
 public class PvpDragonItem : MonoBehaviour 

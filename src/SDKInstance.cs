@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using UnityEngine;
-using proto_file.common;
 using proto_file.game.dragon;
 
 /// <summary>

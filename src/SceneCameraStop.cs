@@ -1,5 +1,4 @@
 using UnityEngine;
-using TBCore;
 
 public class SceneCameraStop : MonoBehaviour {
 	

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Zalvazo.Utils;
-using Zalvazo.Comman.Singleton;
 
 public class SimpleBullet : PausableObject {
 	

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameCmd;
 using System.Collections.Generic;
 
 /// <summary>

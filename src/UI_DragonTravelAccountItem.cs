@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameCmd;
 
 /// <summary>
 /// One mission row on the results screen: name, won/lost mark, stars and rewards.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameCmd;
 
 /// <summary>
 /// Results screen; it shows either the one selected mission or every finished one.

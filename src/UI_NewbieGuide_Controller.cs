@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using CustomDataType;
 
 public class UI_NewbieGuide_Controller : MonoBehaviour 
 {

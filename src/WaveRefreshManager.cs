@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Framework;
-using Module;
 using proto_file.game.dragon;
 
 /// <summary>

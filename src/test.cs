@@ -464,6 +464,10 @@ public enum CoinType : int {
     Smelt = 6,
     SmeltAdv = 7,
     PetExp = 8,
+    Vality = 3,
+    Dragon = 4,
+    Soul = 6,
+    Soul2 = 7,
 }
 public enum DamageType : int {
     MainBallistic = 1,
@@ -524,6 +528,11 @@ public enum EBattleLevelOverStage : int {
     BattleActivities_Fail = 4,
     BattleExpedition_Success = 5,
     BattleExpedition_Fail = 6,
+    BattleLevel_1 = 1,
+    BattleLevel_3 = 3,
+    BattleLevel_4 = 4,
+    BattleLevel_5 = 5,
+    BattleLevel_6 = 6,
 }
 public enum EBattleLevelStageType : int {
     BattleLevel = 0,
@@ -533,6 +542,9 @@ public enum EBattleLevelStageType : int {
     WeaponTrial = 4,
     Expedition = 5,
     Newbie = 6,
+    MainLine = 0,
+    Tollgate = 0,
+    Guilde = 7,
     /// <summary>
     /// 999 marks no stage, apart from the numbered stage types.
     /// </summary>
@@ -546,6 +558,7 @@ public enum EDataType : int {
     rateVal = 2,
     baseVal = 0,
     sumVal = 4,
+    attributeVal = 3,
 }
 public enum ELevelStage : int {
     battle_performance = 0,
@@ -728,6 +741,9 @@ public enum ItemType : int {
     BattleItem = 4,
     Equipment = 5,
     Pet = 7,
+    Null = -1,
+    Nothing = 0,
+    Props3 = 6,
 }
 public enum ItemUseType : int {
     Other = 0,
@@ -805,6 +821,7 @@ public enum ResTypePath : int {
     THIRD = 3,
     Forever = 4,
     Special = 5,
+    LOCAL = 0,
 }
 public delegate void ScheduleCallBack();
 public static class SecurityLog {

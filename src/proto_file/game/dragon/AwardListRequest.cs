@@ -34,9 +34,9 @@ namespace proto_file.game.dragon {
     /// <summary>
     /// Never null. Add items with uselist.Add, because the list itself cannot be replaced.
     /// </summary>
-    private readonly global::System.Collections.Generic.List<proto_file.game.ItemUseRecord> _uselist = new global::System.Collections.Generic.List<proto_file.game.ItemUseRecord>();
+    private readonly global::System.Collections.Generic.List<proto_file.game.dragon.ItemUseRecord> _uselist = new global::System.Collections.Generic.List<proto_file.game.dragon.ItemUseRecord>();
     [global::ProtoBuf.ProtoMember(4, Name=@"uselist", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<proto_file.game.ItemUseRecord> uselist {
+    public global::System.Collections.Generic.List<proto_file.game.dragon.ItemUseRecord> uselist {
       get { return _uselist; }
     }
 
@@ -151,9 +151,9 @@ namespace proto_file.game.dragon {
       set { _dead_rush = value; }
     }
   
-    private readonly global::System.Collections.Generic.List<proto_file.game.Item> _food = new global::System.Collections.Generic.List<proto_file.game.Item>();
+    private readonly global::System.Collections.Generic.List<proto_file.game.dragon.Item> _food = new global::System.Collections.Generic.List<proto_file.game.dragon.Item>();
     [global::ProtoBuf.ProtoMember(17, Name=@"food", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<proto_file.game.Item> food {
+    public global::System.Collections.Generic.List<proto_file.game.dragon.Item> food {
       get { return _food; }
     }
 

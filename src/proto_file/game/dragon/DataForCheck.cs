@@ -94,9 +94,9 @@ namespace proto_file.game.dragon {
     /// Repeated fields are get-only and created up front, so they are never null. An empty list
     /// writes nothing and reads back empty.
     /// </summary>
-    private readonly global::System.Collections.Generic.List<proto_file.game.DropInBattle> _items = new global::System.Collections.Generic.List<proto_file.game.DropInBattle>();
+    private readonly global::System.Collections.Generic.List<proto_file.game.dragon.DropInBattle> _items = new global::System.Collections.Generic.List<proto_file.game.dragon.DropInBattle>();
     [global::ProtoBuf.ProtoMember(10, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<proto_file.game.DropInBattle> items {
+    public global::System.Collections.Generic.List<proto_file.game.dragon.DropInBattle> items {
       get { return _items; }
     }
 

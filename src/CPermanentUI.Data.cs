@@ -1,0 +1,433 @@
+using System.Collections.Generic;
+using proto_file.game.dragon;
+using UnityEngine;
+
+/// <summary>
+/// CPermanentUI: prompts, sharing, battle rewards, friends and the main screen's refreshes.
+/// </summary>
+public partial class CPermanentUI
+{
+    #region 提示红点
+    public void setPromptType(Prompt_ID id)
+    {
+        if (!prompt_List.Contains(id))
+            prompt_List.Add(id);
+    }
+
+    public bool CheckPromt(Prompt_ID id)
+    {
+        return prompt_List.Contains(id);
+    }
+
+    public void deletPromt(Prompt_ID id)
+    {
+        prompt_List.Remove(id);
+    }
+    #endregion
+
+    #region 分享
+    /// <summary>
+    /// Takes the screen for sharing and asks the platform which share clients are installed;
+    /// MessageManager.ClientNotInstall then calls continueShare with uNum.
+    /// </summary>
+    public void upShareNum(ShareID id)
+    {
+        uNum = (int)id;
+        shareTexture = getGameUI_Texture2D(new Rect(0, 0, Screen.width, Screen.height));
+        SDKInstance.Instance.CallFunction_CheckPlatformInstalled(GameData.platform);
+    }
+
+    /// <summary>
+    /// Writes the shot taken by upShareNum and hands it to the platform share.
+    /// </summary>
+    public void continueShare(int iNum)
+    {
+        string filename = sGetPathIcon() + "ShareImg.jpg";
+        System.IO.File.WriteAllBytes(filename, ((Texture2D)shareTexture).EncodeToJPG());
+        SDKInstance.Instance.CallFunction_SharePhoto(filename + "&" + GameData.platform + "&" + iNum);
+        if (OnShareImgShoreOverHandler != null)
+            OnShareImgShoreOverHandler();
+    }
+    #endregion
+
+    #region 关卡与奖励
+    /// <summary>
+    /// The record of a stage (the current stage when sMapID is null); a stage never played gives
+    /// an empty record.
+    /// </summary>
+    public StageInfo getMapSeLevel(string sMapID = null)
+    {
+        if (sMapID == null)
+            sMapID = AttributeData.GetIns.sLevel_UseKey;
+        int id = int.Parse(sMapID);
+        for (int i = 0; i < AttributeData.GetIns.sInfoGameLevel_List.Count; i++)
+        {
+            if (AttributeData.GetIns.sInfoGameLevel_List[i].copyid == id)
+                return AttributeData.GetIns.sInfoGameLevel_List[i];
+        }
+        StageInfo si = new StageInfo();
+        si.copyid = id;
+        return si;
+    }
+
+    /// <summary>
+    /// A grade's bits, lowest first: bit 0 is the clear, bits 1 to 3 the three stars. 15 gives
+    /// [1,1,1,1].
+    /// </summary>
+    public List<int> get3SNum_List(int iGrade)
+    {
+        List<int> list = new List<int>();
+        for (int i = 0; i < 4; i++)
+            list.Add((iGrade >> i) & 1);
+        return list;
+    }
+
+    /// <summary>
+    /// The award index a gift value names: the position of its lowest set bit.
+    /// </summary>
+    public int get3SNum(int iGift)
+    {
+        for (int i = 0; i < 32; i++)
+        {
+            if (((iGift >> i) & 1) == 1)
+                return i;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// The reward of the coin type in group iIndex of rData_List (every group when iIndex is -1),
+    /// or an empty one of that type.
+    /// </summary>
+    public CReward_Data getRewardData(CoinType type, int iIndex = -1)
+    {
+        for (int i = 0; i < rData_List.Count; i++)
+        {
+            if (iIndex != -1 && i != iIndex)
+                continue;
+            for (int j = 0; j < rData_List[i].Count; j++)
+            {
+                if (rData_List[i][j].iType == type)
+                    return rData_List[i][j];
+            }
+        }
+        CReward_Data data = new CReward_Data();
+        data.iType = type;
+        return data;
+    }
+
+    public List<CReward_Data> getRewardListData(ItemType type, int iIndex = -1)
+    {
+        List<CReward_Data> list = new List<CReward_Data>();
+        for (int i = 0; i < rData_List.Count; i++)
+        {
+            if (iIndex != -1 && i != iIndex)
+                continue;
+            for (int j = 0; j < rData_List[i].Count; j++)
+            {
+                if (rData_List[i][j].iTemType == type)
+                    list.Add(rData_List[i][j]);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Rewards that came with a star rating.
+    /// </summary>
+    public List<CReward_Data> getRewardSSSList()
+    {
+        List<CReward_Data> list = new List<CReward_Data>();
+        for (int i = 0; i < rData_List.Count; i++)
+        {
+            for (int j = 0; j < rData_List[i].Count; j++)
+            {
+                if (rData_List[i][j].i3SCount > 0)
+                    list.Add(rData_List[i][j]);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Can a sweep of iCount runs costing iPhy stamina go ahead: 1 not enough stamina, 0 not
+    /// enough sweep tickets (iReawrdNumTemp = the tickets held), 2 yes (iReawrdNumTemp = iCount).
+    /// </summary>
+    public int gReawrdNum(int iCount, int iPhy)
+    {
+        if (GameData.me.Coins[CoinType.Vitality].Count < iPhy)
+            return 1;
+        if (iRewardCount < iCount)
+        {
+            iReawrdNumTemp = iRewardCount;
+            return 0;
+        }
+        iReawrdNumTemp = iCount;
+        return 2;
+    }
+
+    /// <summary>
+    /// 1 when the battle's rewards brought the role a new level.
+    /// </summary>
+    public int getRoleLevelUp()
+    {
+        return AttributeData.GetIns.useRoleData.iLevel > iRoleLevelTemp ? 1 : 0;
+    }
+
+    private int iRoleLevelTemp;
+
+    /// <summary>
+    /// Level part of a role upgrade key, e.g. 7 gives "007".
+    /// </summary>
+    public string getrolelevelstr(int level)
+    {
+        return level.ToString("D3");
+    }
+
+    public EquipmentDataClass getEquip(EquipBaseInfo_tx equip)
+    {
+        EquipmentDataClass data = new EquipmentDataClass(equip.equip_id);
+        data.SetEquipValue(equip.level, equip.stage, equip.star);
+        data.Unlock = equip.is_open == 1;
+        data.BagId = equip.unique_id;
+        return data;
+    }
+
+    /// <summary>
+    /// Sets the number the counting labels under obj run up to.
+    /// </summary>
+    public void newRunNum(int iNum, GameObject obj)
+    {
+        foreach (CLaberNum_Run run in obj.GetComponentsInChildren<CLaberNum_Run>())
+            run.iEndNum = iNum;
+    }
+
+    public void upNumRun(int iTagNestID)
+    {
+        upSound("num_run");
+    }
+
+    /// <summary>
+    /// Clears the battle state before the next battle: rewards and the stage's run flags.
+    /// </summary>
+    public void deletAllData()
+    {
+        rData_List.Clear();
+        bMapAtkRun = false;
+        bMapGoNext = false;
+        bGoodOn = false;
+        bRunNext = false;
+    }
+
+    public void newGameMapAtk_End()
+    {
+        deletAllData();
+        iRoleLevelTemp = AttributeData.GetIns.useRoleData.iLevel;
+    }
+
+    /// <summary>
+    /// Back from a battle result to the main scene.
+    /// </summary>
+    public void upMapToUI()
+    {
+        goTo_Level(useSceneName.Maininterface);
+    }
+
+    /// <summary>
+    /// Sends the battle request for the chosen stage.
+    /// </summary>
+    public void upMainMoveAtk()
+    {
+        GameLogic.Game_Level_Atk();
+    }
+    #endregion
+
+    #region 好友与排行
+    public void upFriendsList(List<FriendsInfo> list)
+    {
+        rankingWorld_List.Clear();
+        for (int i = 0; i < list.Count; i++)
+        {
+            CFriends_HttpData data = new CFriends_HttpData();
+            foreach (System.Reflection.PropertyInfo p in typeof(FriendsInfo).GetProperties())
+            {
+                if (p.CanWrite)
+                    p.SetValue(data, p.GetValue(list[i]));
+            }
+            rankingWorld_List.Add(data);
+        }
+    }
+
+    public int iGetFriendsID(long uid)
+    {
+        return rankingWorld_List.FindIndex(f => f.uid == uid);
+    }
+
+    public int iGetPhbID(long uid)
+    {
+        return rankingAllData_List.FindIndex(r => r.uid == uid);
+    }
+
+    /// <summary>
+    /// How many times the friend has already helped; 0 when not a friend.
+    /// </summary>
+    public int bFriendsOutAtk(long uid)
+    {
+        int i = iGetFriendsID(uid);
+        return i < 0 ? 0 : rankingWorld_List[i].use_times;
+    }
+
+    /// <summary>
+    /// The friend who helps in this battle has helped once more.
+    /// </summary>
+    public void setFriendsAtkOut()
+    {
+        int i = iGetFriendsID(lFriendsUUID_Temp);
+        if (i >= 0)
+            rankingWorld_List[i].use_times++;
+    }
+
+    public void upFriendsOutSj(FriendDragonResponse data)
+    {
+        int i = iGetFriendsID(data.friend_uid);
+        if (i >= 0)
+            rankingWorld_List[i].bKeySjUse = true;
+    }
+
+    /// <summary>
+    /// A friend has sent stamina.
+    /// </summary>
+    public void upFriendsSend(long uid)
+    {
+        int i = iGetFriendsID(uid);
+        if (i >= 0)
+            rankingWorld_List[i].is_accept = 1;
+    }
+
+    /// <summary>
+    /// Stamina sent to the friend being viewed.
+    /// </summary>
+    public void upUseFormation(int status)
+    {
+        int i = iGetFriendsID(fr_DataTemp.uid);
+        if (i >= 0)
+            rankingWorld_List[i].is_send = status;
+    }
+
+    /// <summary>
+    /// Ranks the friends (iAtkNextCount, from 1): by best endless score (0) or by fighting
+    /// capacity (1).
+    /// </summary>
+    public void upFriendsNumUp(int iType)
+    {
+        if (iType == 0)
+            rankingWorld_List.Sort((a, b) => b.highest_score.CompareTo(a.highest_score));
+        else
+            rankingWorld_List.Sort((a, b) => b.fighting_capacity.CompareTo(a.fighting_capacity));
+        for (int i = 0; i < rankingWorld_List.Count; i++)
+            rankingWorld_List[i].iAtkNextCount = i + 1;
+    }
+
+    /// <summary>
+    /// The player's own fighting capacity in the friend list.
+    /// </summary>
+    public void upFriendsUse(int iAtk, int iType)
+    {
+        int i = iGetFriendsID(AttributeData.GetIns.iUIID);
+        if (i >= 0)
+            rankingWorld_List[i].fighting_capacity = iAtk;
+    }
+    #endregion
+
+    #region 主界面刷新
+    public void upRoleOne()
+    {
+        iRoleLevelTemp = AttributeData.GetIns.useRoleData.iLevel;
+    }
+
+    public void upMainUIMoney()
+    {
+        if (mainWorld)
+            mainWorld.upRoleData();
+    }
+
+    public void upMainLevelLayerUp()
+    {
+        if (mainWorld)
+            mainWorld.upRoleData();
+    }
+
+    public void upMainUIAll()
+    {
+        if (mainWorld)
+        {
+            mainWorld.upRoleData();
+            mainWorld.upRoleAllAtk();
+        }
+    }
+
+    public void upMainCameraObj(bool bOn)
+    {
+        if (Camera.main)
+            Camera.main.enabled = bOn;
+    }
+
+    public void upMainUseKey(bool bOn)
+    {
+        Ngui_uiLayer.SetActive(bOn);
+    }
+
+    /// <summary>
+    /// After login: opens the main menu once the main scene is current.
+    /// </summary>
+    public void upSocketNewMainLayer()
+    {
+        if (SceneName == useSceneName.Maininterface && mainWorld)
+            newDynamicLayer("MainMenuPanelUI", true);
+    }
+
+    /// <summary>
+    /// The main scene is about to show: the main menu is its first layer.
+    /// </summary>
+    public void newSenBSenOf()
+    {
+        newDynamicLayer("MainMenuPanelUI", true);
+    }
+
+    public void upNewData()
+    {
+        deletAllData();
+        prompt_List.Clear();
+    }
+
+    /// <summary>
+    /// Counts the sweep tickets (item 110001) held.
+    /// </summary>
+    public void newEqu_SwNum()
+    {
+        BagItemBase b = GameData.me.Bag[110001];
+        iRewardCount = b != null ? b.Count : 0;
+    }
+
+    public void newUpTime()
+    {
+        bActRunTime = false;
+    }
+
+    public void upStopUpActTimeStop()
+    {
+        bActRunTime = false;
+    }
+
+    public void upActHouDon()
+    {
+        bActRunTime = true;
+        newDynamicLayer("Panel_Activities", true);
+    }
+
+    public void newStartHid()
+    {
+        upPanelAllBack(0);
+    }
+    #endregion
+}

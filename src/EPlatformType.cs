@@ -1,0 +1,7 @@
+/// <summary>
+/// Login platform numbers (LoginAccount.Platform).
+/// </summary>
+public static class EPlatformType
+{
+    public const int EpwanType = 3;
+}

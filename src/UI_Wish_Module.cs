@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// One wish of the wish hall (gold, diamond or dragon), set by wishType: shows the wishes left and
+/// the cooldown the server reports for it, and its button makes the wish.
+/// </summary>
+public class UI_Wish_Module : MonoBehaviour
+{
+    [SerializeField]
+    private int wishType;
+    [SerializeField]
+    private UILabel labTimes;
+    [SerializeField]
+    private UILabel labCd;
+
+    void OnEnable()
+    {
+        GameLogic.Delegate.OnWishAwardRequestSuccess += OnWishAward;
+    }
+
+    void OnDisable()
+    {
+        GameLogic.Delegate.OnWishAwardRequestSuccess -= OnWishAward;
+    }
+
+    /// <summary>
+    /// e carries one WishServerClass per wish type, keyed by the type as text.
+    /// </summary>
+    public void Init(UIEventArgs e)
+    {
+        object data;
+        if (e.Arg.TryGetValue(wishType.ToString(), out data))
+        {
+            ShowState((WishServerClass)data);
+        }
+    }
+
+    private void OnWishAward(UIEventArgs e, GameObject sender)
+    {
+        WishServerClass data = (WishServerClass)e.Arg["wish"];
+        if (data.id == wishType)
+        {
+            ShowState(data);
+        }
+    }
+
+    private void ShowState(WishServerClass data)
+    {
+        labTimes.text = data.times.ToString();
+        labCd.text = data.cdTime > 0 ? data.cdTime.ToString() : string.Empty;
+    }
+
+    public void ButtonWish()
+    {
+        GameLogic.WishAwardRequest(wishType);
+    }
+}

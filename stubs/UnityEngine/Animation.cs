@@ -1,0 +1,89 @@
+// Part of the engine stand-in (UnityEngine): Animator, Animation and clips; they store what they are told, nothing is animated.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+    public class AnimationClip : Object
+    {
+        public float length { get; set; }
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public class AnimationState
+    {
+        public string name { get; set; }
+        public AnimationClip clip { get; set; }
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public class Animation : Behaviour
+    {
+        readonly List<AnimationState> states = new List<AnimationState>();
+        string playing;
+        public AnimationClip clip { get; set; }
+        public WrapMode wrapMode { get; set; }
+        public bool isPlaying { get { return playing != null; } }
+        public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
+
+        public void AddClip(AnimationClip c, string newName)
+        {
+            if (c == null) return;
+            states.RemoveAll(s => s.name == newName);
+            states.Add(new AnimationState { name = newName, clip = c, wrapMode = c.wrapMode });
+        }
+        public bool Play() { if (clip == null) return false; playing = clip.name; return true; }
+        public bool Play(string name) { if (this[name] == null && (clip == null || clip.name != name)) return false; playing = name; return true; }
+        public void Stop() { playing = null; }
+        public void Stop(string name) { if (playing == name) playing = null; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string stateName;
+        public bool IsName(string name) { return stateName != null && stateName == name; }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        readonly HashSet<string> triggers = new HashSet<string>();
+        string state;
+        public float speed { get; set; } = 1f;
+
+        public void SetTrigger(string name) { triggers.Add(name); }
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public void Play(string stateName) { state = stateName; }
+        public void Rebind() { parameters.Clear(); triggers.Clear(); state = null; }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { stateName = state }; }
+    }
+
+    public class AnimationCurve
+    {
+        public AnimationCurve() { }
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+        public Keyframe[] keys { get; set; } = new Keyframe[0];
+        public float Evaluate(float time)
+        {
+            Keyframe[] k = keys;
+            if (k.Length == 0) return 0f;
+            if (time <= k[0].time) return k[0].value;
+            for (int i = 1; i < k.Length; i++)
+                if (time <= k[i].time)
+                {
+                    float span = k[i].time - k[i - 1].time;
+                    return Mathf.Lerp(k[i - 1].value, k[i].value, span <= 0f ? 1f : (time - k[i - 1].time) / span);
+                }
+            return k[k.Length - 1].value;
+        }
+    }
+
+    public struct Keyframe
+    {
+        public float time, value, inTangent, outTangent;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0f; }
+        public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+    }
+}

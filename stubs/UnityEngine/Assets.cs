@@ -1,0 +1,482 @@
+// Part of the engine stand-in (UnityEngine): Application, Resources (files under src/Resources and the views of src/Views.txt), AssetBundle, WWW, PlayerPrefs, Debug and the blank art assets.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+
+    public static class Application
+    {
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static int targetFrameRate { get; set; } = -1;
+        public static string dataPath { get { return EngineHost.DataPath; } }
+        public static string streamingAssetsPath { get { return EngineHost.DataPath + "/StreamingAssets"; } }
+        public static string persistentDataPath
+        {
+            get
+            {
+                string dir = Environment.GetEnvironmentVariable("GAME_PERSISTENT_DIR");
+                if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".game-player");
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+        public static string loadedLevelName { get { return Engine.sceneName; } }
+        public static int loadedLevel { get { return Engine.sceneNames.IndexOf(Engine.sceneName); } }
+        public static void LoadLevel(string name) { Engine.RequestScene(name); }
+        public static void LoadLevel(int index) { Engine.RequestScene(index >= 0 && index < Engine.sceneNames.Count ? Engine.sceneNames[index] : index.ToString()); }
+        public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestSceneAsync(name); }
+        public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
+        public static void Quit() { Debug.Log("Application.Quit"); }
+        public static void CaptureScreenshot(string filename) { }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { Console.WriteLine(message); }
+        public static void Log(object message, Object context) { Log(message); }
+        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+        public static void LogWarning(object message, Object context) { LogWarning(message); }
+        public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+        public static void LogError(object message, Object context) { LogError(message); }
+        public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
+    }
+
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, string> values;
+        static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
+
+        static Dictionary<string, string> Values
+        {
+            get
+            {
+                if (values != null) return values;
+                values = new Dictionary<string, string>();
+                if (File.Exists(FilePath))
+                    foreach (string line in File.ReadAllLines(FilePath))
+                    {
+                        int tab = line.IndexOf('\t');
+                        if (tab > 0) values[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+                    }
+                return values;
+            }
+        }
+        static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
+        static string Unescape(string s)
+        {
+            StringBuilder b = new StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] != '\\' || i + 1 >= s.Length) { b.Append(s[i]); continue; }
+                char c = s[++i];
+                b.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
+            }
+            return b.ToString();
+        }
+        static void Set(string key, string value) { lock (Values) { Values[key] = value; Save(); } }
+
+        public static void SetString(string key, string value) { Set(key, value ?? ""); }
+        public static void SetInt(string key, int value) { Set(key, value.ToString()); }
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
+        public static int GetInt(string key) { return GetInt(key, 0); }
+        public static int GetInt(string key, int defaultValue) { string v; int r; return Values.TryGetValue(key, out v) && int.TryParse(v, out r) ? r : defaultValue; }
+        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static void DeleteKey(string key) { lock (Values) { Values.Remove(key); Save(); } }
+        public static void Save()
+        {
+            StringBuilder b = new StringBuilder();
+            lock (Values) foreach (KeyValuePair<string, string> kv in Values) b.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
+            File.WriteAllText(FilePath, b.ToString());
+        }
+        internal static void Forget() { values = null; }
+    }
+
+    // ---- assets ----
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() : this(new byte[0]) { }
+        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text ?? "")) { }
+        internal TextAsset(byte[] data) { this.data = data; }
+        public byte[] bytes { get { return data; } }
+        public string text
+        {
+            get
+            {
+                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(data, skip, data.Length - skip);
+            }
+        }
+        public override string ToString() { return text; }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
+        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
+        readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+        public Material() { }
+        public Color color { get; set; } = Color.white;
+        public int renderQueue { get; set; } = 2000;
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public void SetTextureOffset(string name, Vector2 v) { offsets[name] = v; }
+        public void SetTextureScale(string name, Vector2 v) { scales[name] = v; }
+        public Vector2 GetTextureScale(string name) { Vector2 v; return scales.TryGetValue(name, out v) ? v : Vector2.one; }
+        public void SetTexture(string name, Texture t) { textures[name] = t; }
+        public void SetTexture(int nameID, Texture t) { textures["#" + nameID] = t; }
+        public Texture GetTexture(string name) { Texture t; return textures.TryGetValue(name, out t) ? t : null; }
+    }
+
+    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
+    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; } = 2;
+        public virtual int height { get; set; } = 2;
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        byte[] encoded;
+        public Texture2D() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { this.format = format; }
+        public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
+        public bool LoadImage(byte[] data)
+        {
+            encoded = data;
+            if (data == null || data.Length < 24) return false;
+            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')   // PNG header size
+            {
+                width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+                height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+            }
+            return true;
+        }
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public byte[] EncodeToJPG() { return encoded ?? new byte[0]; }
+        public byte[] EncodeToJPG(int quality) { return EncodeToJPG(); }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public static RenderTexture active { get; set; }
+        public RenderTexture() { }
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public bool Create() { return true; }
+        public void Release() { }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; set; } = new Texture2D();
+        public Rect textureRect { get; set; } = new Rect(0, 0, 2, 2);
+    }
+
+    public class Mesh : Object
+    {
+    }
+
+    public class Font : Object { }
+
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        static Dictionary<string, string> views;
+
+        internal static void ClearCache() { lock (cache) cache.Clear(); views = null; }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path, Type type)
+        {
+            string key = type.FullName + "|" + path;
+            Object found;
+            lock (cache) if (cache.TryGetValue(key, out found) && found) return found;
+            found = Find(path, type);
+            lock (cache) cache[key] = found;
+            return found;
+        }
+
+        static Object Find(string path, Type type)
+        {
+            if (type.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(type))
+            {
+                string line;
+                if (Views().TryGetValue(path, out line))
+                {
+                    GameObject view = BuildView(line);
+                    return type == typeof(GameObject) || type == typeof(Object) ? (Object)view : view.GetComponent(type);
+                }
+            }
+            string file = FindFile(path);
+            if (file != null && type.IsAssignableFrom(typeof(TextAsset)))
+                return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+            if (type == typeof(Object)) type = path.StartsWith("Animations/") ? typeof(AnimationClip) : typeof(GameObject);
+            return Placeholder.Make(type, Path.GetFileName(path));
+        }
+
+        static string FindFile(string path)
+        {
+            string full = Path.Combine(EngineHost.DataPath, "Resources", path);
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            string name = Path.GetFileName(full);
+            foreach (string f in Directory.GetFiles(dir))
+                if (Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta")) return f;
+            return File.Exists(full) ? full : null;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            Object[] all = LoadAll(path, typeof(T));
+            T[] r = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) r[i] = (T)all[i];
+            return r;
+        }
+        public static Object[] LoadAll(string path, Type type)
+        {
+            List<Object> list = new List<Object>();
+            string prefix = path.TrimEnd('/') + "/";
+            foreach (string v in Views().Keys)
+                if (v.StartsWith(prefix) && (type.IsAssignableFrom(typeof(GameObject)))) list.Add(Load(v, type));
+            string dir = Path.Combine(EngineHost.DataPath, "Resources", path);
+            if (Directory.Exists(dir) && type.IsAssignableFrom(typeof(TextAsset)))
+                foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+                    if (!f.EndsWith(".meta"))
+                        list.Add(Load(Path.GetRelativePath(Path.Combine(EngineHost.DataPath, "Resources"), Path.Combine(Path.GetDirectoryName(f), Path.GetFileNameWithoutExtension(f))).Replace('\\', '/'), type));
+            return list.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { done = true, prog = 1f }; }
+
+        // src/Views.txt: "<prefab path> | <root script types> | <Type.field=N array lengths>"
+        static Dictionary<string, string> Views()
+        {
+            Dictionary<string, string> v = views;
+            if (v != null) return v;
+            v = new Dictionary<string, string>();
+            string file = Path.Combine(EngineHost.DataPath, "Views.txt");
+            if (File.Exists(file))
+                foreach (string raw in File.ReadAllLines(file))
+                {
+                    string line = raw.Trim();
+                    if (line.Length == 0 || line.StartsWith("#")) continue;
+                    string p = line.Split('|')[0].Trim();
+                    if (p.Length > 0) v[p] = line;
+                }
+            views = v;
+            return v;
+        }
+
+        internal static bool IsView(string path) { return Views().ContainsKey(path); }
+
+        static GameObject BuildView(string line)
+        {
+            string[] parts = line.Split('|');
+            string path = parts[0].Trim();
+            Dictionary<string, int> lengths = new Dictionary<string, int>();
+            if (parts.Length > 2)
+                foreach (string item in parts[2].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int eq = item.IndexOf('=');
+                    int n;
+                    if (eq > 0 && int.TryParse(item.Substring(eq + 1), out n)) lengths[item.Substring(0, eq)] = n;
+                }
+            bool was = Engine.buildingAsset;
+            Engine.buildingAsset = true;
+            try
+            {
+                GameObject root = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+                if (parts.Length > 1)
+                    foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        Type t = Placeholder.FindType(typeName);
+                        if (t == null) { Debug.LogError("Views.txt: no script type " + typeName + " for " + path); continue; }
+                        Component c = root.GetComponent(t) ?? root.AddComponent(t);
+                        Placeholder.Fill(c, root, lengths);
+                    }
+                return root;
+            }
+            finally { Engine.buildingAsset = was; }
+        }
+    }
+
+    // Blank stand-ins for art that isn't shipped, and the filling of a view's serialized fields.
+    internal static class Placeholder
+    {
+        internal static Type FindType(string name)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(name, false);
+                if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
+            }
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && t.Name == name && typeof(Component).IsAssignableFrom(t)) return t;
+            }
+            return null;
+        }
+
+        internal static Object Make(Type type, string name)
+        {
+            if (type == typeof(GameObject) || type == typeof(Object))
+            {
+                bool was = Engine.buildingAsset;
+                Engine.buildingAsset = true;
+                try { return new GameObject(name); } finally { Engine.buildingAsset = was; }
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = (GameObject)Make(typeof(GameObject), name);
+                return type.IsAbstract ? null : go.GetComponent(type) ?? go.AddComponent(type);
+            }
+            if (type.IsAbstract || type.IsInterface) return null;
+            Object o = (Object)Activator.CreateInstance(type, true);
+            o.name = name ?? "";
+            return o;
+        }
+
+        // Gives each serialized UnityEngine.Object field a blank of its type; views live as assets
+        // (templates) until instantiated, so the child objects made here join the same asset tree.
+        internal static void Fill(Component c, GameObject root, Dictionary<string, int> lengths)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !Cloner.IsSerialized(f)) continue;
+                    Type ft = f.FieldType;
+                    if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+                    {
+                        int n;
+                        if (!lengths.TryGetValue(c.GetType().Name + "." + f.Name, out n)) n = 0;
+                        Array arr = Array.CreateInstance(ft.GetElementType(), n);
+                        for (int i = 0; i < n; i++) arr.SetValue(Blank(ft.GetElementType(), f.Name + i, root), i);
+                        f.SetValue(c, arr);
+                    }
+                    else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
+                        f.SetValue(c, Blank(ft, f.Name, root));
+                }
+        }
+
+        static Object Blank(Type type, string name, GameObject root)
+        {
+            if (type == typeof(GameObject))
+            {
+                GameObject go = new GameObject(name);
+                go.transform.SetParent(root.transform, false);
+                return go;
+            }
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                if (type == typeof(Transform) || type.IsAbstract) { GameObject g = (GameObject)Blank(typeof(GameObject), name, root); return type.IsAbstract ? null : g.transform; }
+                GameObject child = (GameObject)Blank(typeof(GameObject), name, root);
+                return child.AddComponent(type);
+            }
+            return Make(type, name);
+        }
+    }
+
+    public class AssetBundle : Object
+    {
+        readonly string path;
+        readonly byte[] data;
+        AssetBundle(string path, byte[] data) { this.path = path; this.data = data; }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (File.Exists(path)) return new AssetBundle(path, File.ReadAllBytes(path)) { name = Path.GetFileName(path) };
+            if (Directory.Exists(path)) return new AssetBundle(path, null) { name = Path.GetFileName(path) };
+            return null;
+        }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(null, binary); }
+
+        // The bundle's main asset: its own bytes as text.
+        public Object mainAsset { get { return data == null ? null : new TextAsset(data) { name = name }; } }
+        public Object Load(string name) { return LoadAsset(name, typeof(TextAsset)); }
+        public Object Load(string name, Type type) { return LoadAsset(name, type); }
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(TextAsset)); }
+        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
+        public Object LoadAsset(string name, Type type)
+        {
+            if (path != null && Directory.Exists(path))
+                foreach (string f in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                    if (Path.GetFileNameWithoutExtension(f) == name || Path.GetFileName(f) == name)
+                        return new TextAsset(File.ReadAllBytes(f)) { name = name };
+            return type.IsAssignableFrom(typeof(TextAsset)) ? null : Placeholder.Make(type, name);
+        }
+        public bool Contains(string name) { return LoadAsset(name, typeof(TextAsset)) != null; }
+        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
+    }
+
+    // Real HTTP GET or file read, run in the background; poll isDone (or yield it in a coroutine).
+    public class WWW : IDisposable
+    {
+        readonly Task task;
+        byte[] data;
+        string err;
+        volatile bool finished;
+        public string url { get; private set; }
+
+        public WWW(string url)
+        {
+            this.url = url;
+            task = Task.Run(() => Fetch(url));
+        }
+
+        async Task Fetch(string address)
+        {
+            try
+            {
+                Uri uri;
+                if (address.StartsWith("file://")) data = File.ReadAllBytes(new Uri(address).LocalPath);
+                else if (!Uri.TryCreate(address, UriKind.Absolute, out uri)) data = File.ReadAllBytes(address);
+                else
+                    using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(20) })
+                    using (System.Net.Http.HttpResponseMessage r = await client.GetAsync(uri))
+                    {
+                        data = await r.Content.ReadAsByteArrayAsync();
+                        if (!r.IsSuccessStatusCode) err = (int)r.StatusCode + " " + r.ReasonPhrase;
+                    }
+            }
+            catch (Exception e) { err = e.Message; data = null; }
+            finally { finished = true; }
+        }
+
+        public bool isDone { get { return finished; } }
+        public float progress { get { return finished ? 1f : 0f; } }
+        public string error { get { return finished ? err : null; } }
+        public byte[] bytes { get { return finished && data != null ? data : new byte[0]; } }
+        public string text { get { return finished && data != null ? Encoding.UTF8.GetString(data) : ""; } }
+        public Texture2D texture
+        {
+            get { Texture2D t = new Texture2D(); if (finished && data != null) t.LoadImage(data); return t; }
+        }
+        public AssetBundle assetBundle { get { return finished && data != null ? AssetBundle.LoadFromMemory(data) : null; } }
+        public void Dispose() { }
+    }
+}
