@@ -340,9 +340,12 @@ public partial class CPermanentUI
     #endregion
 
     #region 主界面刷新
+    /// <summary>
+    /// Mirrors the current number of open layers (AttributeData.loadData calls it before any role is chosen).
+    /// </summary>
     public void upRoleOne()
     {
-        iRoleLevelTemp = AttributeData.GetIns.useRoleData.iLevel;
+        iUILayerNumCount = layer_List.Count;
     }
 
     public void upMainUIMoney()

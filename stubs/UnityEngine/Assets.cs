@@ -1,5 +1,6 @@
 // Part of the engine stand-in (UnityEngine): Application, Resources (files under src/Resources and the views of src/Views.txt), AssetBundle, WWW, PlayerPrefs, Debug and the blank art assets.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -46,7 +47,14 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
         public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
+        public static void LogException(Exception e)
+        {
+            // the stand-in's own reflection frames say nothing about the script: leave them out
+            StringBuilder b = new StringBuilder("Exception: ");
+            foreach (string line in e.ToString().Split('\n'))
+                if (!line.Contains(" System.Reflection.") && !line.Contains(" UnityEngine.Engine.")) b.Append(line.TrimEnd('\r')).Append('\n');
+            Console.Write(b.ToString());
+        }
     }
 
     public static class PlayerPrefs
@@ -196,8 +204,6 @@ namespace UnityEngine
     {
     }
 
-    public class Font : Object { }
-
     public static class Resources
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
@@ -270,7 +276,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { done = true, prog = 1f }; }
 
-        // src/Views.txt: "<prefab path> | <root script types> | <Type.field=N array lengths>"
+        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, tag=Name>"
         static Dictionary<string, string> Views()
         {
             Dictionary<string, string> v = views;
@@ -295,26 +301,29 @@ namespace UnityEngine
         {
             string[] parts = line.Split('|');
             string path = parts[0].Trim();
-            Dictionary<string, int> lengths = new Dictionary<string, int>();
+            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "tag"
             if (parts.Length > 2)
                 foreach (string item in parts[2].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    int eq = item.IndexOf('=');
-                    int n;
-                    if (eq > 0 && int.TryParse(item.Substring(eq + 1), out n)) lengths[item.Substring(0, eq)] = n;
+                    int eq = item.IndexOf('='), plus = item.IndexOf('+');
+                    string old;
+                    if (plus > 0 && (eq < 0 || plus < eq)) set[item.Substring(0, plus + 1)] = set.TryGetValue(item.Substring(0, plus + 1), out old) ? old + " " + item.Substring(plus + 1) : item.Substring(plus + 1);
+                    else if (eq > 0) set[item.Substring(0, eq)] = item.Substring(eq + 1);
                 }
             bool was = Engine.buildingAsset;
             Engine.buildingAsset = true;
             try
             {
                 GameObject root = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+                string tag;
+                if (set.TryGetValue("tag", out tag)) root.tag = tag;
                 if (parts.Length > 1)
                     foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                     {
                         Type t = Placeholder.FindType(typeName);
                         if (t == null) { Debug.LogError("Views.txt: no script type " + typeName + " for " + path); continue; }
                         Component c = root.GetComponent(t) ?? root.AddComponent(t);
-                        Placeholder.Fill(c, root, lengths);
+                        Placeholder.Fill(c, root, set, 0);
                     }
                 return root;
             }
@@ -327,6 +336,8 @@ namespace UnityEngine
     {
         internal static Type FindType(string name)
         {
+            foreach (string assembly in new[] { "Game", "NGUI" })   // the scripts' assemblies, if not loaded yet
+                try { Assembly.Load(assembly); } catch (IOException) { }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type t = a.GetType(name, false);
@@ -363,41 +374,65 @@ namespace UnityEngine
 
         // Gives each serialized UnityEngine.Object field a blank of its type; views live as assets
         // (templates) until instantiated, so the child objects made here join the same asset tree.
-        internal static void Fill(Component c, GameObject root, Dictionary<string, int> lengths)
+        // The view line's settings give array/list lengths, values of simple fields and extra components.
+        internal static void Fill(Component c, GameObject root, Dictionary<string, string> set, int depth)
         {
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !Cloner.IsSerialized(f)) continue;
                     Type ft = f.FieldType;
-                    if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+                    string value = Setting(set, c.GetType(), t, f.Name, ""), extra = Setting(set, c.GetType(), t, f.Name, "+");
+                    Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+                    if (et != null && (typeof(Object).IsAssignableFrom(et) || value != null))
                     {
                         int n;
-                        if (!lengths.TryGetValue(c.GetType().Name + "." + f.Name, out n)) n = 0;
-                        Array arr = Array.CreateInstance(ft.GetElementType(), n);
-                        for (int i = 0; i < n; i++) arr.SetValue(Blank(ft.GetElementType(), f.Name + i, root), i);
-                        f.SetValue(c, arr);
+                        if (!int.TryParse(value, out n)) n = 0;
+                        IList list = ft.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(ft);
+                        for (int i = 0; i < n; i++)
+                        {
+                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, root, extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
+                            if (ft.IsArray) list[i] = e; else list.Add(e);
+                        }
+                        f.SetValue(c, list);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
-                        f.SetValue(c, Blank(ft, f.Name, root));
+                        f.SetValue(c, Blank(ft, f.Name, root, extra, set, depth));
+                    else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
+                        f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                 }
         }
 
-        static Object Blank(Type type, string name, GameObject root)
+        static string Setting(Dictionary<string, string> set, Type type, Type declaring, string field, string suffix)
         {
-            if (type == typeof(GameObject))
-            {
-                GameObject go = new GameObject(name);
-                go.transform.SetParent(root.transform, false);
-                return go;
-            }
-            if (typeof(Component).IsAssignableFrom(type))
-            {
-                if (type == typeof(Transform) || type.IsAbstract) { GameObject g = (GameObject)Blank(typeof(GameObject), name, root); return type.IsAbstract ? null : g.transform; }
-                GameObject child = (GameObject)Blank(typeof(GameObject), name, root);
-                return child.AddComponent(type);
-            }
-            return Make(type, name);
+            string v;
+            return set.TryGetValue(type.Name + "." + field + suffix, out v) || set.TryGetValue(declaring.Name + "." + field + suffix, out v) ? v : null;
+        }
+
+        // A child of root holding the type (and the extra components); game scripts on it are filled too, 3 levels deep.
+        static Object Blank(Type type, string name, GameObject root, string extra, Dictionary<string, string> set, int depth)
+        {
+            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Make(type, name);
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(root.transform, false);
+            Object made = type == typeof(GameObject) ? go : type.IsAbstract ? null : (Object)Add(go, type, set, depth);
+            if (extra != null)
+                foreach (string typeName in extra.Split(' '))
+                {
+                    Type t = FindType(typeName);
+                    if (t == null) Debug.LogError("Views.txt: no component type " + typeName + " for " + name);
+                    else Add(go, t, set, depth);
+                }
+            return made;
+        }
+
+        static Component Add(GameObject go, Type type, Dictionary<string, string> set, int depth)
+        {
+            Component c = go.GetComponent(type);
+            if (c != null) return c;
+            c = go.AddComponent(type);
+            if (depth < 3) Fill(c, go, set, depth + 1);
+            return c;
         }
     }
 
@@ -453,8 +488,7 @@ namespace UnityEngine
             try
             {
                 Uri uri;
-                if (address.StartsWith("file://")) data = File.ReadAllBytes(new Uri(address).LocalPath);
-                else if (!Uri.TryCreate(address, UriKind.Absolute, out uri)) data = File.ReadAllBytes(address);
+                if (!Uri.TryCreate(address, UriKind.Absolute, out uri) || uri.IsFile) data = File.ReadAllBytes(uri != null && uri.IsFile ? uri.LocalPath : address);
                 else
                     using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(20) })
                     using (System.Net.Http.HttpResponseMessage r = await client.GetAsync(uri))

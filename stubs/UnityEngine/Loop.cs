@@ -132,7 +132,8 @@ namespace UnityEngine
         {
             MethodInfo m = FindMethod(target.GetType(), name, 0);
             if (m == null) return false;
-            Invoke(target, m, null);
+            IEnumerator routine = Invoke(target, m, null) as IEnumerator;   // an IEnumerator Start() runs as a coroutine
+            if (routine != null && target is MonoBehaviour && !target.destroyed) StartCoroutine((MonoBehaviour)target, routine);
             return true;
         }
 
@@ -152,9 +153,11 @@ namespace UnityEngine
             {
                 if (!(c is MonoBehaviour) || c.destroyed) continue;
                 MethodInfo m0 = FindMethod(c.GetType(), name, 0), m1 = FindMethod(c.GetType(), name, 1);
-                if (m1 != null && (value != null || m0 == null)) Invoke(c, m1, new[] { value });
-                else if (m0 != null) Invoke(c, m0, null);
+                object r;
+                if (m1 != null && (value != null || m0 == null)) r = Invoke(c, m1, new[] { value });
+                else if (m0 != null) r = Invoke(c, m0, null);
                 else continue;
+                if (r is IEnumerator && !c.destroyed) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
                 any = true;
             }
             return any;

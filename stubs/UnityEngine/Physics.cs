@@ -14,11 +14,6 @@ namespace UnityEngine
         public Vector3 center { get; set; }
     }
 
-    public class SphereCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-        public Vector3 center { get; set; }
-    }
 
     public class Collider2D : Behaviour
     {

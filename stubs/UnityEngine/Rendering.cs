@@ -16,8 +16,6 @@ namespace UnityEngine
         public int sortingOrder { get; set; }
     }
 
-    public class MeshRenderer : Renderer { }
-
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
@@ -94,11 +92,6 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 s) { return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane)), transform.forward); }
     }
 
-    public class Light : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-    }
 
     public class ParticleSystem : Component
     {
