@@ -431,7 +431,7 @@ namespace UnityEngine
             Component c = go.GetComponent(type);
             if (c != null) return c;
             c = go.AddComponent(type);
-            if (depth < 3) Fill(c, go, set, depth + 1);
+            if (depth < 3 && type.Assembly.GetName().Name != "NGUI") Fill(c, go, set, depth + 1);
             return c;
         }
     }

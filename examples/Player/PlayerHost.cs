@@ -1,0 +1,305 @@
+// The start: a host program (not game code) doing the engine host's part and no more. It starts the game-server
+// stand-in when none runs, creates the objects that live across scenes, fills each scene the code loads with that
+// scene's root scripts, runs the frame loop, and stands in for touch input: each line on standard input,
+// `Type.Method [argument]`, calls that handler of a live object as a click on its button would.
+// Until the main interface shows, it plays the user's part of the start itself (sign-in, server choice, naming).
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+public static class PlayerHost
+{
+    const float Dt = 0.05f;
+
+    // scene name -> root objects "Name: Script Script ..."; serialized array lengths "Type.field=N"
+    static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
+    {
+        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer" } },
+        { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
+        { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "VersionLabel: UILabel" } },
+        { "LoadToMain", new[] { "CLoadToMain: CLoadToMain", "Main Camera: Camera" } },
+        { "CreateRoleScene", new[] { "CRoleCreate: CRoleCreate" } },
+        { "Maininterface", new[] { "CMainWorld: CMainWorld", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
+    };
+    // scene references that carry a second component beside their own type: "Type.field" -> component
+    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" } };
+    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 } };
+    // the naming scene's name list asset: first names; second names; other names
+    const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
+
+    static readonly ConcurrentQueue<string> input = new ConcurrentQueue<string>();
+    static volatile bool inputClosed;
+    static readonly List<Step> steps = new List<Step>();
+    static string scene;
+    static int sceneFrames; // frames since the scene loaded
+    static int quiet;       // frames without a pending request
+    static int waited;      // frames the next typed line has waited for a live object of its type
+
+    class Step { public string Scene; public Func<bool> When; public Action Do; public string Label; }
+
+    public static void Main(string[] args)
+    {
+        Boot();
+        new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null) input.Enqueue(line.Trim());
+            inputClosed = true;
+        }) { IsBackground = true }.Start();
+
+        float idle = 0;
+        while (true)
+        {
+            Frame();
+            idle = RunInput() ? 0 : idle + Dt;
+            // once input has ended and the queue is drained, let the last screens run a few seconds, then stop
+            if (inputClosed && input.IsEmpty && steps.Count == 0 && idle > 5f) Environment.Exit(0);
+            Thread.Sleep((int)(Dt * 1000));
+        }
+    }
+
+    // the host's part up to the logo scene; the start steps then run frame by frame
+    public static void Boot()
+    {
+        string root = FindRoot();
+        EnsureServer(root);
+        EngineHost.DataPath = Path.Combine(root, "src");
+        EngineHost.SceneLoaded = name =>
+        {
+            Console.WriteLine("[player] scene loaded: " + name);
+            Fill(name);
+            if (name == "Maininterface") { steps.Clear(); Console.WriteLine("[player] main interface reached; type `Type.Method [argument]` lines"); }
+        };
+
+        // not a first run: the logo goes to Login, not to the tutorial battle; no login lock left over
+        PlayerPrefs.SetInt("first_login", 1);
+        PlayerPrefs.DeleteKey("LoginForbidTime");
+        CTool.HadShowFloatView = true;
+        foreach (GameObject go in Fill("Persistent")) UnityEngine.Object.DontDestroyOnLoad(go);
+        Console.WriteLine("[player] scene loaded: Logo");
+        Fill("Logo");
+        AddStartSteps();
+    }
+
+    // one frame of the engine, then the next start step when its time has come
+    public static void Frame()
+    {
+        EngineHost.Step(Dt);
+        RunSteps();
+    }
+
+    // frames (network threads get time between them) until the condition holds or the time is up
+    public static bool RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds; t += Dt)
+        {
+            if (done()) return true;
+            Frame();
+            Thread.Sleep(2);
+        }
+        return done();
+    }
+
+    static string FindRoot()
+    {
+        foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+                if (File.Exists(Path.Combine(d.FullName, "src", "Game.csproj"))) return d.FullName;
+        throw new DirectoryNotFoundException("no src/Game.csproj above " + Directory.GetCurrentDirectory());
+    }
+
+    // start the game-server stand-in in-process unless something already answers on the status port
+    static void EnsureServer(string root)
+    {
+        string url = File.ReadAllLines(Path.Combine(root, "src", "StreamingAssets", "settings.txt"))
+            .First(l => l.StartsWith("status_url=")).Substring("status_url=".Length);
+        try
+        {
+            using (var c = new TcpClient()) c.Connect("127.0.0.1", new Uri(url).Port);
+            Console.WriteLine("[player] game server already running");
+        }
+        catch (SocketException)
+        {
+            GameServer.GameServerHost.Start();
+        }
+    }
+
+    // what the user (and the platform's sign-in) does on the way to the main interface
+    static void AddStartSteps()
+    {
+        // the logo animation's end event
+        AddStep("Logo", () => Live("LogoSceneJumper") != null, () => Live("LogoSceneJumper").SendMessage("LogoAnmFinished"), "logo animation finished");
+        // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
+        AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");
+        AddStep("CreateRoleScene", () => Live("CRoleCreate") != null, () =>
+        {
+            Console.WriteLine("[player] name: " + ((CRoleCreate)Live("CRoleCreate")).input_Name.value);
+            Call("CRoleCreate.upNewGameRole");
+        }, "click CRoleCreate.upNewGameRole");
+    }
+
+    static void AddStep(string scene, Func<bool> when, Action what, string label)
+    {
+        steps.Add(new Step { Scene = scene, When = when, Do = what, Label = label });
+    }
+
+    public static string State()
+    {
+        if (FirstTimeLogin.instance == null) return null;
+        var f = typeof(FirstTimeLogin).GetField("CurrentStatus", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        object v = f != null ? f.GetValue(FirstTimeLogin.instance) : typeof(FirstTimeLogin).GetProperty("CurrentStatus", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(FirstTimeLogin.instance);
+        return v.ToString();
+    }
+
+    // start steps run in order, each in its scene, a frame after its condition holds
+    static void RunSteps()
+    {
+        if (steps.Count == 0 || ++sceneFrames < 3) return; // the scene's Start calls run first
+        // a named role skips the naming scene: drop steps of scenes passed by
+        if (steps.Any(x => x.Scene == scene)) while (steps[0].Scene != scene) steps.RemoveAt(0);
+        Step s = steps[0];
+        if (s.Scene != scene || !s.When()) return;
+        steps.RemoveAt(0);
+        Console.WriteLine("[player] " + s.Label);
+        s.Do();
+    }
+
+    // a typed line waits until the start steps are done and an object of its type is live
+    static bool RunInput()
+    {
+        string line;
+        if (steps.Count > 0 || !input.TryPeek(out line)) return false;
+        if (line.Length == 0 || line.StartsWith("#")) { input.TryDequeue(out line); return true; }
+        if (line == "quit") Environment.Exit(0);
+        // the network lock screen takes no touches: wait until no request has been pending for half a second
+        quiet = MessageManager.instance != null && MessageManager.instance.requestDict.Count > 0 ? 0 : quiet + 1;
+        string typeName = line.Split(' ')[0].Split('.')[0];
+        if (quiet < 10) return false;
+        if (Live(typeName) == null && FindType(typeName) != null && ++waited < 200) return false; // up to 10 s for its screen
+        waited = 0;
+        input.TryDequeue(out line);
+        Console.WriteLine("[player] > " + line);
+        try { Call(line); }
+        catch (Exception e) { Console.WriteLine("[player] " + line + ": " + (e is TargetInvocationException ? e.InnerException : e)); }
+        return true;
+    }
+
+    // `Type.Method [argument]` on the first live object of that type, as its button's click would
+    public static void Call(string line)
+    {
+        int sp = line.IndexOf(' ');
+        string target = sp < 0 ? line : line.Substring(0, sp);
+        string arg = sp < 0 ? null : line.Substring(sp + 1);
+        int dot = target.LastIndexOf('.');
+        Component c = Live(target.Substring(0, dot));
+        if (c == null) { Console.WriteLine("[player] no live " + target.Substring(0, dot)); return; }
+        MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            .Where(x => x.Name == target.Substring(dot + 1) && x.GetParameters().Length == (arg == null ? 0 : 1)).FirstOrDefault();
+        if (m == null) { Console.WriteLine("[player] no handler " + target); return; }
+        Type pt = arg == null ? null : m.GetParameters()[0].ParameterType;
+        object[] a = arg == null ? new object[0] : new[] { pt.IsEnum ? Enum.Parse(pt, arg) : Convert.ChangeType(arg, pt) };
+        object r = m.Invoke(m.IsStatic ? null : c, a);
+        if (r is IEnumerator e) ((MonoBehaviour)c).StartCoroutine(e);
+    }
+
+    public static Component Live(string typeName)
+    {
+        Type t = FindType(typeName);
+        if (t == null) return null;
+        foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(t))
+            if (o is Component c && c.gameObject.activeInHierarchy) return c;
+        return null;
+    }
+
+    static Type FindType(string name)
+    {
+        foreach (Assembly a in new[] { typeof(FirstTimeLogin).Assembly, typeof(GameObject).Assembly, typeof(UILabel).Assembly })
+        {
+            Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
+            if (t != null) return t;
+        }
+        return null;
+    }
+
+    // builds a scene's roots: scripts added to inactive objects, serialized fields set, then activated
+    static List<GameObject> Fill(string name)
+    {
+        scene = name;
+        sceneFrames = 0;
+        var made = new List<GameObject>();
+        string[] roots;
+        if (!Scenes.TryGetValue(name, out roots)) return made;
+        var comps = new List<Component>();
+        foreach (string spec in roots)
+        {
+            string[] parts = spec.Split(':');
+            var go = new GameObject(parts[0].Trim());
+            go.SetActive(false);
+            if (go.name == "Main Camera") go.tag = "MainCamera";
+            foreach (string tn in parts[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                comps.Add(go.AddComponent(FindType(tn)));
+            made.Add(go);
+        }
+        // the objects that live across scenes get their game-script references at run time, not from a scene
+        foreach (Component c in comps) SetFields(c, comps, made, name == "Persistent" ? 99 : 0);
+        foreach (GameObject go in made) go.SetActive(true);
+        return made;
+    }
+
+    // a scene's serialized fields: references to the scene's own roots, else blank stand-ins (sub-objects filled in turn)
+    static void SetFields(Component c, List<Component> scene, List<GameObject> roots, int depth)
+    {
+        for (Type t = c.GetType(); t != null && t.Assembly != typeof(MonoBehaviour).Assembly; t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsInitOnly || f.IsLiteral || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                object v = f.GetValue(c);
+                Type ft = f.FieldType;
+                if (ft == typeof(string) && v == null) f.SetValue(c, "");
+                else if (ft.IsArray && (v == null || ArrayLengths.ContainsKey(t.Name + "." + f.Name)))
+                {
+                    int n;
+                    ArrayLengths.TryGetValue(t.Name + "." + f.Name, out n);
+                    Array arr = Array.CreateInstance(ft.GetElementType(), n);
+                    for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + i, c.gameObject, depth), i);
+                    f.SetValue(c, arr);
+                }
+                else if (typeof(UnityEngine.Object).IsAssignableFrom(ft) && (object)v == null)
+                {
+                    object found = ft == typeof(GameObject) ? (object)roots.FirstOrDefault(g => g.name == f.Name)
+                        : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
+                    f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
+                    string extra;
+                    if (found == null && WithComponent.TryGetValue(t.Name + "." + f.Name, out extra))
+                        ((Component)f.GetValue(c)).gameObject.AddComponent(FindType(extra));
+                }
+            }
+    }
+
+    // a blank stand-in for a scene reference: a child object (with the component), or an empty asset
+    static object Placeholder(Type t, string name, GameObject parent, int depth)
+    {
+        bool script = t.Assembly == typeof(FirstTimeLogin).Assembly;
+        if (t.IsAbstract || (script && depth >= 3)) return null;
+        if (t == typeof(TextAsset) && name == "nicknameDB") return new TextAsset(NicknameDB);
+        if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            if (t == typeof(GameObject)) return go;
+            if (t == typeof(Transform)) return go.transform;
+            Component c = go.AddComponent(t);
+            if (script) SetFields(c, new List<Component>(), new List<GameObject>(), depth + 1);
+            return c;
+        }
+        return typeof(ScriptableObject).IsAssignableFrom(t) ? ScriptableObject.CreateInstance(t) : Activator.CreateInstance(t, true);
+    }
+}

@@ -1,0 +1,293 @@
+// Stand-in for the game's server (not the real one): the request handlers and the player's state, kept in memory.
+// Each handler reads the project's own request message and answers with the reply type the client's NetCall reads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using proto_file.game.dragon;
+using ProtoBuf;
+
+namespace GameServer
+{
+    public class Session
+    {
+        public string PrivateKey;
+        public Player Player;
+    }
+
+    public class Reply
+    {
+        public int Id;
+        public byte[] Body;
+        public bool LocalKey;       // the NetCall decrypts with GameData.localKey (Gamelogic_Deserialize)
+        public string NewPrivateKey; // takes effect after this reply is sent
+    }
+
+    public class Player
+    {
+        public long Gid;
+        public string Nickname = ""; // unnamed until 1002, so the client runs role creation
+        public int Job = 103;        // the job the first login asks for
+        public int Level = 1;
+        public int Exp;
+        public int VipExp;
+        public int BagMax = 50;
+        public int SignDays;      // days signed this month
+        public string SignedOn;   // the day of the last daily sign-in
+        public List<DragonInfo> Dragons;   // made on first login from the data tables
+        public HashSet<int> Recharged = new HashSet<int>();  // recharge ids bought (none: billing answers unpaid)
+        public HashSet<int> VipDrawn = new HashSet<int>();   // VIP levels whose gift was taken
+        public Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 10000 }, { 2, 500 }, { 3, 60 } }; // CoinType Gold, Diamond, Vitality
+    }
+
+    public static class Handlers
+    {
+        static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
+        static long nextGid = 10001;
+        static readonly Random rnd = new Random();
+
+        // replies the client decrypts with localKey (its NetCall uses Serialize.Gamelogic_Deserialize)
+        static readonly HashSet<int> localKeyReplies = new HashSet<int> { 1001, 1002, 1003, 1005, 131, 11405, 11406, 11407, 12504, 12505, 21000, 21001 };
+
+        // requests sent without a callback: the client tracks no reply for them
+        static readonly HashSet<int> noReply = new HashSet<int> { 20002 };
+
+        static readonly Dictionary<int, Func<Session, byte[], object>> handlers = new Dictionary<int, Func<Session, byte[], object>>
+        {
+            { 1002, Name },
+            { 61, Money },
+            { 62, Money },
+            { 12341, VipInfo },
+            { 12344, VipAward },
+            { 12345, RechargeInfo },
+            { (int)proto_code.CODE_SERVER_TIME, ServerTime },
+            { 11101, SignStatus },
+            { 11102, SignIn },
+            { 11201, DragonList },
+            { 11501, Bag },
+            { 11502, BagAugment },
+        };
+
+        public static Reply Handle(Session s, int id, byte[] body)
+        {
+            if (id == 1001) return Login(s, body);
+            if (noReply.Contains(id)) { GameServerHost.Log("request " + id + " (no reply expected)"); return null; }
+            Func<Session, byte[], object> h;
+            lock (players)
+            {
+                if (s.Player == null || !handlers.TryGetValue(id, out h))
+                {
+                    GameServerHost.Log("request " + id + " (" + body.Length + " bytes): no handler, empty reply");
+                    return new Reply { Id = id, Body = new byte[0], LocalKey = localKeyReplies.Contains(id) };
+                }
+                GameServerHost.Log("request " + id);
+                return new Reply { Id = id, Body = Write(h(s, body)), LocalKey = localKeyReplies.Contains(id) };
+            }
+        }
+
+        static T Read<T>(byte[] body) { return Serializer.Deserialize<T>(new MemoryStream(body)); }
+
+        static byte[] Write(object msg)
+        {
+            var ms = new MemoryStream();
+            Serializer.NonGeneric.Serialize(ms, msg);
+            return ms.ToArray();
+        }
+
+        // 1001: the role of this openId (made on first sight, unnamed) and a new session key
+        static Reply Login(Session s, byte[] body)
+        {
+            LoginRequest req = Read<LoginRequest>(body);
+            string key = req.openId ?? "";
+            lock (players)
+            {
+                Player p;
+                if (!players.TryGetValue(key, out p))
+                {
+                    p = new Player { Gid = nextGid++ };
+                    if (req.job > 0) p.Job = req.job;
+                    players[key] = p;
+                }
+                s.Player = p;
+                if (p.Dragons == null) p.Dragons = StarterDragons();
+                GameServerHost.Log("request 1001 login openId=" + key + " action=" + req.action + " -> gid " + p.Gid + " '" + p.Nickname + "'");
+                var res = new LoginResponse
+                {
+                    roleinfo = new RoleBaseInfo { gid = p.Gid, nickname = p.Nickname, job = p.Job, level = p.Level, exp = p.Exp },
+                    packamount = p.BagMax,
+                    time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    private_key = NewKey(),
+                    vip_level = VipLevel(p.VipExp),
+                };
+                res.moneylist.AddRange(MoneyList(p, 0));
+                res.dragon_list.AddRange(p.Dragons);
+                res.sign_info.Add(SignStatusOf(p));
+                return new Reply { Id = 1001, Body = Write(res), LocalKey = true, NewPrivateKey = res.private_key };
+            }
+        }
+
+        static string NewKey()
+        {
+            const string chars = "ABCDEFGHJKLMNPQRSTUVWXYZabcdefghijkmnpqrstuvwxyz23456789";
+            char[] k = new char[16];
+            for (int i = 0; i < k.Length; i++) k[i] = chars[rnd.Next(chars.Length)];
+            return new string(k);
+        }
+
+        // 1002: name the role
+        static object Name(Session s, byte[] body)
+        {
+            NameRequest req = Read<NameRequest>(body);
+            bool ok = !string.IsNullOrEmpty(req.nickname);
+            if (ok) s.Player.Nickname = req.nickname;
+            return new ResultMessage { result = ok };
+        }
+
+        static List<MoneyNode> MoneyList(Player p, int mid)
+        {
+            var list = new List<MoneyNode>();
+            foreach (var c in p.Coins)
+                if (mid == 0 || mid == c.Key) list.Add(new MoneyNode { mid = c.Key, val = c.Value });
+            return list;
+        }
+
+        // 61/62: all currencies (mid 0) or one
+        static object Money(Session s, byte[] body)
+        {
+            MoneyRequest req = Read<MoneyRequest>(body);
+            var res = new MoneyResponse();
+            res.moneylist.AddRange(MoneyList(s.Player, req.mid));
+            return res;
+        }
+
+        // the game's data tables, as shipped in the data bundles the status list points at: "[Name.csv]", a header line, rows
+        static readonly Dictionary<string, List<Dictionary<string, string>>> tables = new Dictionary<string, List<Dictionary<string, string>>>();
+        static List<Dictionary<string, string>> Table(string name)
+        {
+            List<Dictionary<string, string>> rows;
+            if (tables.TryGetValue(name, out rows)) return rows;
+            rows = new List<Dictionary<string, string>>();
+            foreach (string file in Directory.GetFiles(GameServerHost.dataDir, "*.assetbundle"))
+            {
+                string[] lines = File.ReadAllLines(file);
+                int i = Array.IndexOf(lines, "[" + name + "]");
+                if (i < 0 || i + 1 >= lines.Length) continue;
+                string[] head = lines[i + 1].Split(',');
+                for (int j = i + 2; j < lines.Length && !lines[j].StartsWith("["); j++)
+                {
+                    string[] cells = lines[j].Split(',');
+                    var row = new Dictionary<string, string>();
+                    for (int k = 0; k < head.Length && k < cells.Length; k++) row[head[k]] = cells[k];
+                    rows.Add(row);
+                }
+            }
+            return tables[name] = rows;
+        }
+
+        static int VipLevel(int exp)
+        {
+            int level = 0;
+            foreach (var row in Table("VipInfoDataList.csv"))
+                if (exp >= int.Parse(row["need_diamond"])) level = Math.Max(level, int.Parse(row["id"]));
+            return level;
+        }
+
+        // 12341: VIP experience and each level's gift: 0 not reached, 1 to take, 2 taken
+        static object VipInfo(Session s, byte[] body)
+        {
+            Player p = s.Player;
+            var res = new GetVipInfoResponse { vip_exp = p.VipExp };
+            int level = VipLevel(p.VipExp);
+            foreach (var row in Table("VipInfoDataList.csv"))
+            {
+                int lv = int.Parse(row["id"]);
+                if (lv > 0) res.draw_info.Add(new VipDrawInfo { vip_level = lv, draw_status = p.VipDrawn.Contains(lv) ? 2 : lv <= level ? 1 : 0 });
+            }
+            return res;
+        }
+
+        // 12344: take a reached level's gift
+        static object VipAward(Session s, byte[] body)
+        {
+            int lv = Read<GetVipAwardRequest>(body).vip_level;
+            if (lv > 0 && lv <= VipLevel(s.Player.VipExp)) s.Player.VipDrawn.Add(lv);
+            return new GetVipAwardResponse();
+        }
+
+        // 12345: which recharge offers still carry the first-purchase bonus
+        static object RechargeInfo(Session s, byte[] body)
+        {
+            var res = new GetRechargeInfoResponse();
+            foreach (var row in Table("RechargeInfoDataList.csv"))
+            {
+                int id = int.Parse(row["id"]);
+                res.first_recharge_info.Add(new FirstRechargeInfo { recharge_id = id, is_first = s.Player.Recharged.Contains(id) ? 0 : 1 });
+            }
+            return res;
+        }
+
+        // 12901: the server's clock (Type -1 asks for every timer; only the server time runs here)
+        static object ServerTime(Session s, byte[] body)
+        {
+            TimeRequest req = Read<TimeRequest>(body);
+            var res = new TimeResponse();
+            if (req.Type == -1 || req.Type == (int)TimeCode.TIME_TYPE_SERVER)
+                res.timers.Add(new TimeNode { Type = (int)TimeCode.TIME_TYPE_SERVER, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+            return res;
+        }
+
+        static string Today() { return DateTime.UtcNow.ToString("yyyy-MM-dd"); }
+
+        static SignStatusResponse SignStatusOf(Player p)
+        {
+            return new SignStatusResponse { already_sign_days = p.SignDays, continuous_sign_days = p.SignDays, surplus_times = 0, is_sign = p.SignedOn == Today() ? 1 : 0 };
+        }
+
+        // 11101: this month's sign-in state
+        static object SignStatus(Session s, byte[] body)
+        {
+            return SignStatusOf(s.Player);
+        }
+
+        // 11102: sign in today (stype 1); make-up signing (2) has no days left here
+        static object SignIn(Session s, byte[] body)
+        {
+            SignInRequest req = Read<SignInRequest>(body);
+            Player p = s.Player;
+            if (req.stype == 1 && p.SignedOn != Today()) { p.SignedOn = Today(); p.SignDays++; }
+            return new SignInResponse { stype = req.stype, already_sign_days = p.SignDays, continuous_sign_days = p.SignDays };
+        }
+
+        // a new role owns the dragons that need no unlock item (DragonInitDataList unlock_props_id 0) and rides the first
+        static List<DragonInfo> StarterDragons()
+        {
+            var list = new List<DragonInfo>();
+            foreach (var row in Table("DragonInitDataList.csv"))
+                if (row["unlock_props_id"] == "0")
+                    list.Add(new DragonInfo { id = int.Parse(row["id"]), isget = true, stars = int.Parse(row["unlock_dragon_star"]), quality = 1, level = 1, ison = list.Count == 0 });
+            return list;
+        }
+
+        // 11201: the role's dragons
+        static object DragonList(Session s, byte[] body)
+        {
+            var res = new DragonListResponse();
+            res.dragon_list.AddRange(s.Player.Dragons);
+            return res;
+        }
+
+        // 11501: bag size and currencies
+        static object Bag(Session s, byte[] body)
+        {
+            var res = new BagListResponse { amount = s.Player.BagMax };
+            res.moneylist.AddRange(MoneyList(s.Player, 0));
+            return res;
+        }
+
+        // 11502: enlarge the bag
+        static object BagAugment(Session s, byte[] body)
+        {
+            s.Player.BagMax += Read<BagAugmentRequest>(body).amount;
+            return new BagAugmentResponse { all_amount = s.Player.BagMax };
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Xunit;
+
+[Collection("game")]
+public class StartTests
+{
+    // J02, J04, J06, J07: sign-in, status list, server choice, 1001 login, naming (1002), main interface
+    [Fact]
+    public void TheStartSignsInNamesTheRoleAndReachesTheMainInterface()
+    {
+        Assert.Equal("Maininterface", UnityEngine.Application.loadedLevelName);
+        Assert.True(GameLogic.loginState);
+        Assert.NotEqual(GameData.localKey, GameData.privateKey);
+        Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
+        Assert.Same(AttributeData.GetIns.roleDataDic[103], AttributeData.GetIns.useRoleData);
+    }
+}
