@@ -22,7 +22,7 @@ namespace GameServer
         public string NewPrivateKey; // takes effect after this reply is sent
     }
 
-    public class Player
+    public partial class Player
     {
         public long Gid;
         public string Nickname = ""; // unnamed until 1002, so the client runs role creation
@@ -39,8 +39,26 @@ namespace GameServer
         public Dictionary<int, int> Coins = new Dictionary<int, int> { { 1, 10000 }, { 2, 500 }, { 3, 60 } }; // CoinType Gold, Diamond, Vitality
     }
 
-    public static class Handlers
+    public static partial class Handlers
     {
+        // each group of jobs adds its handlers (and player state, Player being partial) in its own file
+        static partial void AddAccount(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddBattle(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddBattleModes(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddGrowth(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddEconomy(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddSocial(Dictionary<int, Func<Session, byte[], object>> h);
+
+        static Handlers()
+        {
+            AddAccount(handlers);
+            AddBattle(handlers);
+            AddBattleModes(handlers);
+            AddGrowth(handlers);
+            AddEconomy(handlers);
+            AddSocial(handlers);
+        }
+
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
         static long nextGid = 10001;
         static readonly Random rnd = new Random();
