@@ -102,7 +102,8 @@ public static class PlayerHost
         {
             if (done()) return true;
             Frame();
-            Thread.Sleep(2);
+            // while a request waits for its reply, frames keep real time, so the client's timeouts mean what they say
+            Thread.Sleep(MessageManager.instance != null && MessageManager.instance.requestDict.Count > 0 ? (int)(Dt * 1000) : 2);
         }
         return done();
     }
