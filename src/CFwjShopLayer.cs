@@ -1,13 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// The endless-mode shop opened before an endless run: battle items to buy (one row each, named
-/// "Sprite_WjShopIte_" + item id and showing how many the bag holds), the pre-battle wish and the
-/// way on to the formation.
+/// The endless-mode shop opened before an endless run: the run shop's battle items to buy
+/// (AttributeData.runShop_List; one row each, named "Sprite_WjShopIte_" + item id and showing how
+/// many the bag holds), the pre-battle wish and the way on to the formation.
 /// </summary>
 public class CFwjShopLayer : MonoBehaviour
 {
-    public int[] shopItemIds = new int[0];
     public GameObject itemPrefab;
     public UIGrid grid;
     public UILabel wishLabel;
@@ -15,11 +14,11 @@ public class CFwjShopLayer : MonoBehaviour
 
     void Start()
     {
-        for (int i = 0; i < shopItemIds.Length; i++)
+        foreach (runShop goods in AttributeData.GetIns.runShop_List)
         {
             GameObject row = NGUITools.AddChild(grid.gameObject, itemPrefab);
-            row.name = "Sprite_WjShopIte_" + shopItemIds[i];
-            BagItemBase item = GameData.me.Bag[shopItemIds[i]];
+            row.name = "Sprite_WjShopIte_" + goods.item_id;
+            BagItemBase item = GameData.me.Bag[goods.item_id];
             upShopLayerData(row.name, item != null ? item.Count : 0);
             UIEventListener.Get(row).onClick = upBuyItem;
         }

@@ -295,23 +295,23 @@ public partial class CPermanentUI
     }
 
     /// <summary>
-    /// A friend has sent stamina.
+    /// Stamina has been sent to the friend (the row's is_send).
     /// </summary>
     public void upFriendsSend(long uid)
     {
         int i = iGetFriendsID(uid);
         if (i >= 0)
-            rankingWorld_List[i].is_accept = 1;
+            rankingWorld_List[i].is_send = 1;
     }
 
     /// <summary>
-    /// Stamina sent to the friend being viewed.
+    /// The player's own accept state, from the toggle on the own row (is_accept).
     /// </summary>
     public void upUseFormation(int status)
     {
-        int i = iGetFriendsID(fr_DataTemp.uid);
+        int i = iGetFriendsID(AttributeData.GetIns.iUIID);
         if (i >= 0)
-            rankingWorld_List[i].is_send = status;
+            rankingWorld_List[i].is_accept = status;
     }
 
     /// <summary>
@@ -390,10 +390,12 @@ public partial class CPermanentUI
     }
 
     /// <summary>
-    /// The main scene is about to show: the main menu is its first layer.
+    /// The main scene is about to show: the main menu is its first layer. From now on the scene's
+    /// CPanelFirst reports a battle's result (CTool.bSenOf) and a new login keeps the scene.
     /// </summary>
     public void newSenBSenOf()
     {
+        CTool.bSenOf = true;
         newDynamicLayer("MainMenuPanelUI", true);
     }
 

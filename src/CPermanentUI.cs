@@ -321,12 +321,14 @@ public partial class CPermanentUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Tears down the persistent UI with all it holds.
+    /// Ends the session (logout, SDK logout, forced quit): the persistent UI goes with all its
+    /// layers and the login scene opens, which asks for a fresh one.
     /// </summary>
     public void DeletThis()
     {
         deletLayerAll();
-        Destroy(gameObject);
+        Destroy(this);
+        Application.LoadLevel("Login");
     }
 
     /// <summary>

@@ -123,7 +123,7 @@ public class CorpsNoPanel : MonoBehaviour {
         }
 
         NGUITools.SetActive(findCorpsInfo.gameObject, true);
-        findCorpsInfo.isFindCorps = false;
+        findCorpsInfo.isFindCorps = true;
         findCorpsInfo.RefreshUI();
     }
 

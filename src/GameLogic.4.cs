@@ -857,6 +857,7 @@ public static partial class GameLogic {
             GameData.me.InitVipData();
             Money_Init(data.moneylist);
             GameData.me.InitMailData();
+            GameData.me.InitCorpsData();
             Task_Init();
             //是否有红点主界面显示？ 每次轮询都会发送
             AttributeData.GetIns.red_point = data.roger_list;

@@ -128,7 +128,9 @@ public class SocketConnect {
 	public void Callback_ReceiveHeadOK(IAsyncResult ar) {
 		try {
 			MessagePacket mp = (MessagePacket)ar.AsyncState;
-			int byteCount = socket.EndReceive(ar);
+			Socket s = socket;
+			if(s == null) return; // the connection was closed while this receive was pending
+			int byteCount = s.EndReceive(ar);
 			mp.PacketHeadUnpack();
 				
 			if(mp.bufferSize == 0) {
@@ -150,12 +152,16 @@ public class SocketConnect {
 			Debuger.LogError("E " + e);
 			CloseConnection("invalid packet");
 		}
+		catch(ObjectDisposedException) {
+		}
 	}
 
 	public void Callback_ReceiveBodyOK(IAsyncResult ar) {
 		try {
 			MessagePacket mp = (MessagePacket)ar.AsyncState;
-			int byteCount = socket.EndReceive(ar);
+			Socket s = socket;
+			if(s == null) return; // the connection was closed while this receive was pending
+			int byteCount = s.EndReceive(ar);
 
 			mp.bufferPoint += byteCount;
 			if(mp.bufferPoint == mp.bufferSize) {
@@ -168,6 +174,8 @@ public class SocketConnect {
 		}
 		catch(SocketException e) {
 			CatchException(e);
+		}
+		catch(ObjectDisposedException) {
 		}
 	}
 

@@ -26,11 +26,16 @@ public static class PlayerHost
         { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "VersionLabel: UILabel" } },
         { "LoadToMain", new[] { "CLoadToMain: CLoadToMain", "Main Camera: Camera" } },
         { "CreateRoleScene", new[] { "CRoleCreate: CRoleCreate" } },
-        { "Maininterface", new[] { "CMainWorld: CMainWorld", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
+        { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
+        // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
+        { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance", "Monsters: WaveRefreshManager MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component
-    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" } };
-    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 } };
+    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" } };
+    // scene values of simple fields: "Type.field" -> value
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" } };
+    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
 
@@ -262,6 +267,8 @@ public static class PlayerHost
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
                 if (f.IsInitOnly || f.IsLiteral || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
+                object fv;
+                if (FieldValues.TryGetValue(t.Name + "." + f.Name, out fv)) { f.SetValue(c, fv); continue; }
                 object v = f.GetValue(c);
                 Type ft = f.FieldType;
                 if (ft == typeof(string) && v == null) f.SetValue(c, "");
@@ -280,7 +287,7 @@ public static class PlayerHost
                     f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
                     string extra;
                     if (found == null && WithComponent.TryGetValue(t.Name + "." + f.Name, out extra))
-                        ((Component)f.GetValue(c)).gameObject.AddComponent(FindType(extra));
+                        (f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject).AddComponent(FindType(extra));
                 }
             }
     }

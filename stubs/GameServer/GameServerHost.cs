@@ -1,7 +1,8 @@
 // Stand-in for the game's server (not the real one): transport only, on 127.0.0.1.
 // HTTP: the status list (server list JSON) at status_url of src/StreamingAssets/settings.txt, and the data bundles
 // that the list's datadir points at (served from src/StreamingAssets/Android/).
-// TCP: the game protocol at game_port (17-byte big-endian head, AES-ECB-PKCS7 bodies); Handlers answers each request.
+// TCP: the game protocol at game_port (17-byte big-endian head, AES-ECB-PKCS7 bodies), and the same at account_port for
+// the account server; Handlers answers each request.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +20,7 @@ namespace GameServer
         public static string LocalKey;
         internal static string dataDir; // src/StreamingAssets/Android
         static HttpListener http;
-        static TcpListener tcp;
+        static TcpListener tcp, accountTcp;
         static volatile bool running;
         static readonly List<TcpClient> clients = new List<TcpClient>();
 
@@ -41,9 +42,12 @@ namespace GameServer
             http.Start();
             tcp = new TcpListener(IPAddress.Loopback, int.Parse(Settings["game_port"]));
             tcp.Start();
+            accountTcp = new TcpListener(IPAddress.Loopback, int.Parse(Settings["account_port"]));
+            accountTcp.Start();
             running = true;
             new Thread(HttpLoop) { IsBackground = true, Name = "status-http" }.Start();
-            new Thread(TcpLoop) { IsBackground = true, Name = "game-tcp" }.Start();
+            new Thread(() => TcpLoop(tcp)) { IsBackground = true, Name = "game-tcp" }.Start();
+            new Thread(() => TcpLoop(accountTcp)) { IsBackground = true, Name = "account-tcp" }.Start();
             Log("status list at " + status + ", game protocol at 127.0.0.1:" + Settings["game_port"]);
         }
 
@@ -52,7 +56,7 @@ namespace GameServer
             if (!running) return;
             running = false;
             try { http.Stop(); http.Close(); } catch (Exception) { }
-            try { tcp.Stop(); } catch (Exception) { }
+            try { tcp.Stop(); accountTcp.Stop(); } catch (Exception) { }
             lock (clients) { foreach (TcpClient c in clients) c.Close(); clients.Clear(); }
         }
 
@@ -117,7 +121,7 @@ namespace GameServer
                 + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{},\"server_notice_url\":\"\",\"activity_notice_url\":\"\"}";
         }
 
-        static void TcpLoop()
+        static void TcpLoop(TcpListener tcp)
         {
             while (running)
             {

@@ -92,7 +92,7 @@ namespace GameServer
             Func<Session, byte[], object> h;
             lock (players)
             {
-                if (s.Player == null || !handlers.TryGetValue(id, out h))
+                if ((s.Player == null && id != 1003) || !handlers.TryGetValue(id, out h)) // 1003 comes before any role
                 {
                     GameServerHost.Log("request " + id + " (" + body.Length + " bytes): no handler, empty reply");
                     return new Reply { Id = id, Body = new byte[0], LocalKey = localKeyReplies.Contains(id) };
@@ -139,6 +139,10 @@ namespace GameServer
                 res.moneylist.AddRange(MoneyList(p, 0));
                 res.dragon_list.AddRange(p.Dragons);
                 res.sign_info.Add(SignStatusOf(p));
+                GrowthLogin(p, res);
+                SocialLogin(p, res);
+                res.newbie.AddRange(p.NewbieDone);
+                res.stage.AddRange(StageList(p));
                 return new Reply { Id = 1001, Body = Write(res), LocalKey = true, NewPrivateKey = res.private_key };
             }
         }

@@ -146,9 +146,9 @@ namespace proto_file.game.dragon
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CorpsResponse")]
     public class CorpsResponse : global::ProtoBuf.IExtensible {
-        [global::System.ComponentModel.DefaultValue("")]
+        // null when the role is in no corps (Corps_My_NetCall tests for null)
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"corps_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public string corps_id { get; set; } = "";
+        public string corps_id { get; set; }
 
         [global::System.ComponentModel.DefaultValue("")]
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"corps_name", DataFormat = global::ProtoBuf.DataFormat.Default)]

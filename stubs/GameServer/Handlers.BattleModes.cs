@@ -1,0 +1,214 @@
+// Stand-in for the game's server (not the real one): the battle modes' requests — the endless pre-battle shop and
+// wish, the activity stage list, the expedition (stations, garrisons, reset) and the newbie guide's saved steps.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using proto_file.game.dragon;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        public Dictionary<int, int> Items = new Dictionary<int, int>();        // items held: item id -> count
+        public HashSet<int> NewbieDone = new HashSet<int>();                   // newbie guide modules finished
+        public int ExpStage = -2;                                              // expedition stage to fight (-1 all cleared, -2 not started)
+        public int ExpResets;                                                  // expedition resets used
+        public Dictionary<int, int> Garrison = new Dictionary<int, int>();     // station id -> dragon id
+        public int EndlessBest;                                                // best endless score
+    }
+
+    public static partial class Handlers
+    {
+        static partial void AddBattleModes(Dictionary<int, Func<Session, byte[], object>> h)
+        {
+            h[12004] = PrewarBuy;
+            h[12014] = BattleWish;
+            h[11709] = ActivityStages;
+            h[23000] = ExpeditionInfo;
+            h[23001] = ExpeditionGarrison;
+            h[23002] = ExpeditionReset;
+            h[131] = SetNewbie;
+            // the modes' battles start and settle on the main line's ids: a mode's copy id is answered here
+            Func<Session, byte[], object> start = h[11702], end = h[11703];
+            h[11702] = (s, b) => ModeBattleStart(s, b) ?? start(s, b);
+            h[11703] = (s, b) => ModeBattleEnd(s, b) ?? end(s, b);
+        }
+
+        // the client's rule (AttributeData.sLevel_UseKey): three characters endless, a leading 8 expedition
+        static bool IsEndless(int copyid) { return copyid.ToString().Length == 3; }
+        static bool IsExpedition(int copyid) { return copyid.ToString().Length > 3 && copyid.ToString()[0] == '8'; }
+
+        // 11702 for endless (stamina endless_consume) and the expedition's current stage (stamina its cost)
+        static object ModeBattleStart(Session s, byte[] body)
+        {
+            BattleRequest req = Read<BattleRequest>(body);
+            Player p = s.Player;
+            if (!IsEndless(req.copyid) && !IsExpedition(req.copyid)) return null;
+            var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
+            int cost = IsEndless(req.copyid) ? int.Parse(BaseConfigValue("endless_consume")) : RowPart(StageRow(req.copyid), "cost", 2);
+            if (p.Coins[3] < cost || (IsExpedition(req.copyid) && req.copyid != ExpeditionOf(p).stage_id)) return res;
+            p.InBattle = req.copyid;
+            DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
+            var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
+            var prop = new DragonProperty { dragonid = d.id };
+            foreach (int owner in new[] { 50, 0 })
+                foreach (var t in new[] { Tuple.Create(1, "hp"), Tuple.Create(2, "attack"), Tuple.Create(3, "defense"), Tuple.Create(12, "element") })
+                    prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
+            res.dragonprodict.Add(prop);
+            res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
+            if (IsExpedition(req.copyid)) { res.expedition_info = ExpeditionOf(p); res.high_power = res.power; }
+            return res;
+        }
+
+        // 11703 after an endless run (its stamina, the gold picked up, the best score) or an expedition stage (a win
+        // takes the stamina, pays stage_award and moves on to the next stage)
+        static object ModeBattleEnd(Session s, byte[] body)
+        {
+            Player p = s.Player;
+            if (!IsEndless(p.InBattle) && !IsExpedition(p.InBattle)) return null;
+            AwardListRequest req = Read<AwardListRequest>(body);
+            var res = new AwardListResponse { copyid = p.InBattle, score = req.score, grade = req.result ? 1 : 0 };
+            if (IsEndless(p.InBattle))
+            {
+                SpendCoin(p, 3, int.Parse(BaseConfigValue("endless_consume")));
+                res.awardnodelist.AddRange(PayAwards(p, "1|1|1|" + Math.Max(0, req.coin), 1));
+                p.EndlessBest = Math.Max(p.EndlessBest, req.score);
+                res.highestscore = p.EndlessBest;
+            }
+            else if (req.result)
+            {
+                var lv = StageRow(p.InBattle);
+                SpendCoin(p, 3, RowPart(lv, "cost", 2));
+                res.awardnodelist.AddRange(PayAwards(p, lv["stage_award"], 1));
+                var stages = ExpeditionStages();
+                int i = stages.FindIndex(r => int.Parse(r["id"]) == p.InBattle);
+                p.ExpStage = i + 1 < stages.Count ? int.Parse(stages[i + 1]["id"]) : -1;
+            }
+            p.InBattle = 0;
+            return res;
+        }
+
+        // 12004: buy a battle item of the endless run shop (MallInfoList mall_type 7, price "coin|price|discount")
+        static object PrewarBuy(Session s, byte[] body)
+        {
+            OperateBuyRequest req = Read<OperateBuyRequest>(body);
+            Player p = s.Player;
+            var res = new BuyAwardList();
+            var row = Table("MallInfoList.csv").FirstOrDefault(r => r["mall_type"] == "7" && int.Parse(r["item_id"]) == req.id);
+            if (row == null || req.count <= 0) return res;
+            string[] price = row["price"].Split('|');
+            int coin = int.Parse(price[0]), cost = int.Parse(price[2]) * req.count;
+            int held;
+            if (!p.Coins.TryGetValue(coin, out held) || held < cost) return res; // not enough: no awards
+            p.Coins[coin] = held - cost;
+            var item = Table("ItemsDataList.csv").First(r => int.Parse(r["id"]) == req.id);
+            res.awards.Add(Give(p, int.Parse(item["item_type"]), req.id, int.Parse(row["item_num"]) * req.count));
+            return res;
+        }
+
+        // 12014: the pre-battle wish draws one buff of the buff table
+        static object BattleWish(Session s, byte[] body)
+        {
+            Read<BattleWishRequest>(body);
+            var buffs = Table("BuffDataList.csv");
+            return new BattleWishResponse { buff_id = buffs.Count == 0 ? 0 : int.Parse(buffs[rnd.Next(buffs.Count)]["id"]) };
+        }
+
+        // 11709: the activity stages, one group per stage type of ActivitiesInfoList, open to roles of the front level
+        static object ActivityStages(Session s, byte[] body)
+        {
+            var res = new ActivityStageList();
+            int times = int.Parse(VipRow(s.Player)["combat_activity_times"]);
+            foreach (var g in Table("ActivitiesInfoList.csv").GroupBy(r => int.Parse(r["stage_type"])))
+            {
+                var st = new ActivityStage { activity_id = g.Key, last_count = times, max_count = times, open = true };
+                st.stages.AddRange(g.Select(r => int.Parse(r["id"])));
+                for (int d = 1; d <= 7; d++) st.openday.Add(d);
+                res.activity_stage.Add(st);
+            }
+            return res;
+        }
+
+        static Dictionary<string, string> VipRow(Player p)
+        {
+            int lv = VipLevel(p.VipExp);
+            return Table("VipInfoDataList.csv").First(r => int.Parse(r["id"]) == lv);
+        }
+
+        // the expedition stages: CombatDataList rows of stage_type 8, in table order
+        static List<Dictionary<string, string>> ExpeditionStages()
+        {
+            return Table("CombatDataList.csv").Where(r => r["stage_type"] == "8").ToList();
+        }
+
+        static ExpeditionData ExpeditionOf(Player p)
+        {
+            var stages = ExpeditionStages();
+            if (p.ExpStage == -2) p.ExpStage = stages.Count > 0 ? int.Parse(stages[0]["id"]) : -1;
+            var res = new ExpeditionData { stage_id = p.ExpStage, reset_count = p.ExpResets, stage_level = p.Level };
+            var stage = stages.FirstOrDefault(r => int.Parse(r["id"]) == p.ExpStage);
+            if (stage != null)
+                foreach (string b in stage["boss_id"].Split(';'))
+                    if (b != "0") res.boss_list.Add(Boss(int.Parse(b), p.Level));
+            foreach (var row in Table("ExpeditionStationDataList.csv"))
+            {
+                int id = int.Parse(row["id"]), dragon;
+                bool on = p.Garrison.TryGetValue(id, out dragon);
+                res.stationed_list.Add(new StationedInfo { id = id, dragon_id = on ? dragon : -1, buff_times = on ? 1 : 0 });
+            }
+            return res;
+        }
+
+        // a boss at full health with the values of EnemyLvDataList (nature type and level, as the client looks them up)
+        static BossInfo Boss(int id, int level)
+        {
+            var e = Table("EnemyDataList.csv").First(r => int.Parse(r["id"]) == id);
+            var lv = Table("EnemyLvDataList.csv").First(r => r["id"] == e["nature_type"] + level.ToString("D4"));
+            int hp = (int)float.Parse(lv["hp"]);
+            return new BossInfo { id = id, cur_hp = hp, max_hp = hp, atk = (int)float.Parse(lv["atk"]), defense = (int)float.Parse(lv["def"]), e_atk = (int)float.Parse(lv["element"]), e_def = (int)float.Parse(lv["element_def"]) };
+        }
+
+        // 23000: the expedition as it stands
+        static object ExpeditionInfo(Session s, byte[] body)
+        {
+            return ExpeditionOf(s.Player);
+        }
+
+        // 23001: a dragon of the role takes a station (dragon -1 leaves it)
+        static object ExpeditionGarrison(Session s, byte[] body)
+        {
+            C2S_SetStationedInfo req = Read<C2S_SetStationedInfo>(body);
+            Player p = s.Player;
+            if (req.dragon_id == -1) { p.Garrison.Remove(req.stationed_id); return new S2C_SetStationedInfoResult { buff_times = 0 }; }
+            if (!p.Dragons.Any(d => d.id == req.dragon_id && d.isget)) return new S2C_SetStationedInfoResult { buff_times = 0 };
+            foreach (int st in p.Garrison.Where(g => g.Value == req.dragon_id).Select(g => g.Key).ToList()) p.Garrison.Remove(st);
+            p.Garrison[req.stationed_id] = req.dragon_id;
+            return new S2C_SetStationedInfoResult { buff_times = 1 };
+        }
+
+        // 23002: start the expedition again, within the VIP level's resets, at the tier's price (BaseConfig expedition_refresh_cost)
+        static object ExpeditionReset(Session s, byte[] body)
+        {
+            Player p = s.Player;
+            if (p.ExpResets >= int.Parse(VipRow(p)["expedition_refresh"])) return ExpeditionOf(p);
+            string cfg = Table("BaseConfig.csv").First(r => r["id"] == "expedition_refresh_cost")["value"];
+            string[] tiers = cfg.Split(';');
+            string[] tier = tiers[Math.Min(p.ExpResets, tiers.Length - 1)].Split('|'); // tier|type|coin|count
+            int coin = int.Parse(tier[2]), cost = int.Parse(tier[3]), held;
+            if (!p.Coins.TryGetValue(coin, out held) || held < cost) return ExpeditionOf(p);
+            p.Coins[coin] = held - cost;
+            p.ExpResets++;
+            p.ExpStage = -2;
+            p.Garrison.Clear();
+            return ExpeditionOf(p);
+        }
+
+        // 131: a newbie guide module is done
+        static object SetNewbie(Session s, byte[] body)
+        {
+            SetNewbieRequest req = Read<SetNewbieRequest>(body);
+            s.Player.NewbieDone.Add(req.newbieid);
+            return new SetNewbieResponse { newbieid = req.newbieid };
+        }
+    }
+}

@@ -1,0 +1,314 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// J32-J42: bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, QQ VIP, wish pool - from the main
+// interface against the server stand-in. Billing answers unpaid.
+[Collection("game")]
+public class EconomyTests
+{
+    static AttributeData A { get { return AttributeData.GetIns; } }
+    static Player Me { get { return Handlers.PlayerOf(A.id); } }
+    static int Coin(CoinType t) { return GameData.me.Coins[t].Count; }
+    static int Held(int id) { BagItemBase b = GameData.me.Bag[id]; return b == null ? 0 : b.Count; }
+    static CWarning[] Warnings() { return UnityEngine.Object.FindObjectsOfType<CWarning>(); }
+    static string[] TimedTexts() { return UnityEngine.Object.FindObjectsOfType<CWarning_TimeTxt>().Select(w => w.sName).ToArray(); }
+
+    // a click on one of several live objects of a type (list rows): its handler on that object
+    static void Click(Component c, string handler)
+    {
+        c.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, null);
+    }
+    static T Row<T>(Func<T, bool> which) where T : Component
+    {
+        T row = null;
+        Assert.True(PlayerHost.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(which)) != null, 5));
+        return row;
+    }
+    // a warning the last click opened
+    static CWarning NewWarning(CWarning[] before)
+    {
+        CWarning w = null;
+        PlayerHost.RunUntil(() => (w = Warnings().Except(before).FirstOrDefault()) != null, 5);
+        return w;
+    }
+    static void Back() { PlayerHost.Call("CMainWorld.upMainAllBack"); }
+    // the server's purse set for a test, shown after the next bag refresh
+    static void SetDiamonds(int n)
+    {
+        Me.Coins[2] = n;
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Coin(CoinType.Diamond) == n, 5));
+    }
+    static int Price(string cost) { return costClass.GetList(cost)[0].count; }
+
+    // J33: stamina (12005 id 9999, confirmed near the cap) and gold (id 9998) cost diamonds and use up the day's buys;
+    // with no stamina buys left the button offers the VIP level that has more instead of the panel
+    [Fact]
+    public void BuyingStaminaAndGoldUsesTheDailyBuys()
+    {
+        GameLogic.Shop_Init(); // the day's counts as the server keeps them (12001, asked again after a VIP change)
+        PlayerHost.RunUntil(() => false, 1);
+        int left = A.BuyHpCount, goldLeft = A.iShopMoney, stamina = A.useRoleData.iUse_Physical, diamonds = Coin(CoinType.Diamond);
+        Assert.True(left > 0 && goldLeft > 0);
+        int price = A.GetHpCost(A.GetVipDic(A.VipLevel).buy_time_times - left);
+        int goldPrice = GameLogic.GetLvCostList(BaseConfig.GetIns.ten_luck_draw_cost)[A.iShopMoneyMax - goldLeft + 1][0].count;
+        if (diamonds < price + goldPrice) SetDiamonds(diamonds = price + goldPrice);
+        Assert.True(MainInterface.Click("CMainWorld.AddHp", () => PlayerHost.Live("BuyPhysicalPanel") != null));
+        CWarning[] before = Warnings();
+        PlayerHost.Call("BuyPhysicalPanel.ButtonBuyPhysical");
+        CWarning ask = NewWarning(before);
+        if (ask != null) Click(ask, "FunctionEnter");
+        Assert.True(PlayerHost.RunUntil(() => A.BuyHpCount == left - 1 && Coin(CoinType.Diamond) == diamonds - price, 10));
+        Assert.Equal(Math.Min(stamina + int.Parse(BaseConfig.GetIns.buy_vitality_num), int.Parse(BaseConfig.GetIns.vitality_max)), A.useRoleData.iUse_Physical);
+
+        int gold = Coin(CoinType.Gold);
+        diamonds = Coin(CoinType.Diamond);
+        Assert.True(MainInterface.Click("CMainWorld.upShopMoneyKey", () => A.iShopMoney == goldLeft - 1 && Coin(CoinType.Gold) > gold && Coin(CoinType.Diamond) < diamonds));
+        Assert.Equal(A.iGetShopMoney(goldLeft, "ten_luck_draw_get"), Coin(CoinType.Gold) - gold);
+        Assert.Equal(goldPrice, diamonds - Coin(CoinType.Diamond));
+
+        if (A.BuyHpCount == 0)
+        {
+            before = Warnings();
+            PlayerHost.Call("CMainWorld.AddHp");
+            CWarning vip = NewWarning(before);
+            Assert.NotNull(vip);
+            Assert.Null(PlayerHost.Live("BuyPhysicalPanel"));
+            Click(vip, "FunctionCanel");
+        }
+    }
+
+    // J35: the gold packs (BuyGoldPanel) are the mystic goods: the sell panel buys one (12013) for diamonds
+    [Fact]
+    public void BuyingAMysticGoldPackSpendsDiamonds()
+    {
+        Assert.True(MainInterface.Click("CMainWorld.upShopMoney", () => PlayerHost.Live("BuyGoldPanel") != null));
+        BuyGoldItem pack = Row<BuyGoldItem>(i => i.unid > 0);
+        MallsGoodsTable goods = A.MallsGoods(A.magicNet[pack.unid].goods_id);
+        int used = A.magicNet[pack.unid].usedtimes, gold = Coin(CoinType.Gold), diamonds = Coin(CoinType.Diamond);
+        Assert.True(used < A.magicNet[pack.unid].maxtimes);
+        Click(pack, "ButtonBuy");
+        Assert.True(MainInterface.Click("MallsSellPanel.ButtonBuy", () => A.magicNet[pack.unid].usedtimes == used + 1 && Coin(CoinType.Gold) == gold + goods.itemNum));
+        Assert.Equal(diamonds - Price(goods.price), Coin(CoinType.Diamond));
+        Back();
+    }
+
+    // the malls check the price on the client: short of it, the code's warning opens and nothing is bought
+    [Fact]
+    public void AMallBuyShortOfThePriceWarnsAndBuysNothing()
+    {
+        int had = Me.Coins[2];
+        SetDiamonds(0);
+        try
+        {
+            Assert.True(MainInterface.Click("CMainWorld.upShopMoney", () => PlayerHost.Live("BuyGoldPanel") != null));
+            BuyGoldItem pack = Row<BuyGoldItem>(i => i.unid > 0);
+            int used = A.magicNet[pack.unid].usedtimes, gold = Coin(CoinType.Gold);
+            Click(pack, "ButtonBuy");
+            CWarning[] before = Warnings();
+            PlayerHost.Call("MallsSellPanel.ButtonBuy");
+            CWarning w = NewWarning(before);
+            Assert.NotNull(w);
+            PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 2);
+            Assert.Equal(used, A.magicNet[pack.unid].usedtimes);
+            Assert.Equal(gold, Coin(CoinType.Gold));
+            Click(w, "FunctionCanel");
+            Back();
+        }
+        finally { SetDiamonds(had); }
+    }
+
+    // J36: the expedition panel's shop lists the server's goods (12015) and sells them for expedition coins (12016)
+    [Fact]
+    public void TheExpeditionShopSellsForExpeditionCoins()
+    {
+        int id = A.myExpeditionList[0];
+        MallsGoodsTable goods = A.MallsGoods(id);
+        int coins0 = Coin(CoinType.ExpedetionCoin);
+        Handlers.Give(Me, 1, (int)CoinType.ExpedetionCoin, Price(goods.price));
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Coin(CoinType.ExpedetionCoin) == coins0 + Price(goods.price), 5));
+        int coins = Coin(CoinType.ExpedetionCoin), had = Held(goods.itemId);
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => PlayerHost.Live("ExpeditionPanel") != null));
+        Assert.True(MainInterface.Click("ExpeditionPanel.ButtonOpenShop", () => PlayerHost.Live("ExpeditionShop") != null));
+        Click(Row<ExpeditionGoodsItem>(g => g.goodsId == id), "ButtonChange");
+        Assert.True(MainInterface.Click("MallsSellPanel.ButtonBuy", () => Held(goods.itemId) == had + goods.itemNum));
+        Assert.Equal(coins - Price(goods.price), Coin(CoinType.ExpedetionCoin));
+        Back();
+    }
+
+    // J34: the city's shop opens the resident shop (goods of 12007); a good sells once (12009) into the bag
+    [Fact]
+    public void TheResidentShopSellsEachGoodOnce()
+    {
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal ShopResidentPanel", () => PlayerHost.Live("ShopResidentPanel") != null));
+        ShopResidentItem row = Row<ShopResidentItem>(r => r.unid > 0 && A.RandGetNetGoods(r.unid).lastCount > 0);
+        int unid = row.unid;
+        ShopInfoListTable goods = A.RandGetGoods(A.RandGetNetGoods(unid).goodId);
+        int had = Held(goods.itemId);
+        Click(row, "ButtonChange");
+        Assert.True(MainInterface.Click("MallsSellPanel.ButtonBuy", () => A.RandGetNetGoods(unid).lastCount == 0 && Held(goods.itemId) == had + goods.itemNum));
+        Back();
+    }
+
+    // paid restocks of the resident shop (12008) cost diamonds and stop at the VIP level's allowance,
+    // where the button offers the VIP panel instead
+    [Fact]
+    public void ResidentRestocksStopAtTheVipAllowance()
+    {
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal ShopResidentPanel", () => PlayerHost.Live("ShopResidentPanel") != null));
+        int allowed = A.vipDic[A.VipLevel].mall_mystery_refresh;
+        while (A.PayFreshResident < allowed)
+        {
+            int paid = A.PayFreshResident, diamonds = Coin(CoinType.Diamond);
+            CWarning[] ask = Warnings();
+            PlayerHost.Call("ShopResidentPanel.ButtonRefresh");
+            Click(NewWarning(ask), "FunctionEnter");
+            Assert.True(PlayerHost.RunUntil(() => A.PayFreshResident == paid + 1 && Coin(CoinType.Diamond) < diamonds, 10));
+        }
+        var goods = A.myGoodsUnidList.ToArray();
+        CWarning[] before = Warnings();
+        PlayerHost.Call("ShopResidentPanel.ButtonRefresh");
+        CWarning vip = NewWarning(before);
+        Assert.NotNull(vip);
+        Click(vip, "FunctionCanel");
+        Assert.Equal(goods, A.myGoodsUnidList.ToArray());
+        Back();
+    }
+
+    // J37: a recharge pack's button goes to billing (buyProduct with the pack's store id); billing answers unpaid
+    // and the code's not-paid warning shows; the VIP experience stays
+    [Fact]
+    public void ARechargeEndsInTheNotPaidWarning()
+    {
+        Assert.True(MainInterface.Click("CMainWorld.UpDiamond", () => PlayerHost.Live("VipPanel") != null));
+        ReChargeItem pack = Row<ReChargeItem>(r => r.keyId > 0);
+        int exp = A.VipExc, calls = NativeDevice.Calls.Count;
+        CWarning[] before = Warnings();
+        Click(pack, "ButtonRecharge");
+        CWarning unpaid = NewWarning(before);
+        Assert.NotNull(unpaid);
+        Assert.Contains(NativeDevice.Calls.Skip(calls), c => c.Contains("buyProduct") && c.Contains("&" + A.GetRechargeDic(pack.keyId).google_id));
+        Assert.Equal(exp, A.VipExc);
+        Click(unpaid, "FunctionEnter");
+        Back();
+    }
+
+    // a paid answer asks the server for the balance (12342): what billing credited raises the VIP level and
+    // refreshes the VIP gifts (12341)
+    [Fact]
+    public void APaidRechargeFetchesTheCreditedBalance()
+    {
+        Assert.True(MainInterface.Click("CMainWorld.UpDiamond", () => PlayerHost.Live("VipPanel") != null));
+        ReChargeItem pack = Row<ReChargeItem>(r => r.keyId > 0);
+        int exp = A.VipExc, credit = A.GetRechargeDic(pack.keyId).get_diamond;
+        Me.VipExp += credit; // what billing credits the server for the pack
+        CWarning[] before = Warnings();
+        NativeDevice.PayAnswer = "0";
+        try { Click(pack, "ButtonRecharge"); }
+        finally { NativeDevice.PayAnswer = "1"; }
+        Assert.True(PlayerHost.RunUntil(() => A.VipExc == exp + credit, 10));
+        Assert.Equal(GameLogic.GetVipLevel(exp + credit), A.VipLevel);
+        Assert.True(PlayerHost.RunUntil(() => A.awardStatusNet.Values.Any(a => a.vipLv <= A.VipLevel && a.status != 0), 5));
+        Click(NewWarning(before), "FunctionEnter");
+        Back();
+    }
+
+    // J38: the VIP panel takes the gift of a reached level (12344) into the purse; a level not reached only warns
+    [Fact]
+    public void TheVipPanelTakesAReachedLevelsGift()
+    {
+        if (A.VipLevel == 0)
+        {
+            Me.VipExp += A.GetVipDic(1).need_diamond; // a recharge billing credited
+            GameLogic.Vip_Exc_Tw();
+            Assert.True(PlayerHost.RunUntil(() => A.VipLevel == 1 && A.awardStatusNet[1].status == 1, 10));
+        }
+        int lv = A.VipLevel, diamonds = Coin(CoinType.Diamond);
+        Assert.Equal(1, A.awardStatusNet[lv].status);
+        Assert.True(MainInterface.Click("CMainWorld.upGoVIP", () => PlayerHost.Live("VipPanel") != null));
+        Assert.True(MainInterface.Click("VipPanel.ButtonReceive", () => A.awardStatusNet[lv].status == 2 && Coin(CoinType.Diamond) > diamonds));
+        Assert.Equal(diamonds + Price(A.GetVipDic(lv).award), Coin(CoinType.Diamond));
+
+        PlayerHost.Call("VipPanel.ButtonArrow_R");
+        PlayerHost.Call("VipPanel.ButtonReceive");
+        Assert.Contains(TextClientInfo.GetIns.GetText("500187"), TimedTexts());
+        Back();
+    }
+
+    // J39: the one-yuan pack goes to billing (remark gd_yhlb); unpaid, the code warns and re-enables its buttons
+    [Fact]
+    public void TheOneYuanPackEndsUnpaid()
+    {
+        Assert.True(MainInterface.Click("CPDataUp.OnOneBuyClick", () => PlayerHost.Live("FOneBuyPanel") != null));
+        FOneBuyPanel panel = (FOneBuyPanel)PlayerHost.Live("FOneBuyPanel");
+        int calls = NativeDevice.Calls.Count;
+        CWarning[] before = Warnings();
+        PlayerHost.Call("FOneBuyPanel.OnOkBtnClick");
+        CWarning unpaid = NewWarning(before);
+        Assert.NotNull(unpaid);
+        Assert.Contains(NativeDevice.Calls.Skip(calls), c => c.Contains("buyProduct") && c.Contains("&gd_yhlb&"));
+        Assert.True(panel.buyBtn.enabled);
+        Click(unpaid, "FunctionEnter");
+        PlayerHost.Call("FOneBuyPanel.OnCloseBtnClick");
+    }
+
+    // paid, the pack asks the server (12346); nothing credited yet, the code says so
+    [Fact]
+    public void APaidOneYuanPackNotYetCreditedSaysSo()
+    {
+        Assert.True(MainInterface.Click("CPDataUp.OnOneBuyClick", () => PlayerHost.Live("FOneBuyPanel") != null));
+        NativeDevice.PayAnswer = "0";
+        try { PlayerHost.Call("FOneBuyPanel.OnOkBtnClick"); }
+        finally { NativeDevice.PayAnswer = "1"; }
+        Assert.True(PlayerHost.RunUntil(() => TimedTexts().Contains("充值尚未到账！"), 10));
+        Assert.Null(PlayerHost.Live("FOneBuyPanel"));
+    }
+
+    // J40: the QQ VIP button hands the purchase to the QQ platform, which never answers here: nothing changes
+    [Fact]
+    public void TheQQVipButtonWaitsOnTheQQPlatform()
+    {
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal QQPanel", () => PlayerHost.Live("QQPanel") != null));
+        int qq = A.qq_vip, calls = NativeDevice.Calls.Count;
+        PlayerHost.Call("QQPanel.ButtonSure");
+        PlayerHost.RunUntil(() => false, 1);
+        Assert.Equal(calls, NativeDevice.Calls.Count);
+        Assert.Equal(qq, A.qq_vip);
+        Back();
+    }
+
+    // J42: the wish pool (12311) makes a wish (12902): its price for its goods, into the bag
+    [Fact]
+    public void AWishPaysItsPriceForItsGoods()
+    {
+        WishDataClass wish = A.wishDataList[1];
+        int price = wish.WishCost[0].count;
+        if (Coin(CoinType.Diamond) < price) SetDiamonds(price);
+        Assert.True(MainInterface.Click("CPermanentUI.upLayerUp 8", () => PlayerHost.Live("UI_Wish_Module") != null));
+        int goods = costClass.GetList(GameData.lotteryInfoList["1"].Split(',')[GameData.lotteryInfoTitle.IndexOf("goods")])[0].id;
+        int had = Held(goods), diamonds = Coin(CoinType.Diamond);
+        Assert.True(MainInterface.Click("UI_Wish_Module.ButtonWish", () => Held(goods) == had + 1 && Coin(CoinType.Diamond) == diamonds - price));
+        Back();
+    }
+
+    // J32: the city's bag (UI_Bagpack) lays out the server's items (11501) by stack; an item opens its tips
+    [Fact]
+    public void TheBagShowsTheServersItems()
+    {
+        int had = Held(60002);
+        Handlers.Give(Me, 3, 60002, 2);
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Held(60002) == had + 2, 5));
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal UI_Bagpack", () => UI_Bagpack_Script.instance != null));
+        UI_Bagpack_Item slot = Row<UI_Bagpack_Item>(i => i.item != null && i.item.Id == 60002);
+        Assert.Equal(had + 2, slot.item.Count);
+        Click(slot, "OnClick");
+        Assert.NotNull(PlayerHost.Live("UI_Item_Tips_Script"));
+        Back();
+    }
+}
