@@ -97,7 +97,7 @@ public partial class CPermanentUI
 
     /// <summary>
     /// The reward of the coin type in group iIndex of rData_List (every group when iIndex is -1),
-    /// or an empty one of that type.
+    /// or null when there is none.
     /// </summary>
     public CReward_Data getRewardData(CoinType type, int iIndex = -1)
     {
@@ -111,9 +111,7 @@ public partial class CPermanentUI
                     return rData_List[i][j];
             }
         }
-        CReward_Data data = new CReward_Data();
-        data.iType = type;
-        return data;
+        return null;
     }
 
     public List<CReward_Data> getRewardListData(ItemType type, int iIndex = -1)

@@ -497,6 +497,7 @@ public partial class CPermanentUI : MonoBehaviour
     public void FirstLogin()
     {
         deletLayerAll();
+        CTool.bSenOf = false; // the next login loads the main scene again
         upNewData();
     }
 

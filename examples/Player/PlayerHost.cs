@@ -29,13 +29,13 @@ public static class PlayerHost
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
-        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance", "Monsters: WaveRefreshManager MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" } };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" } };
-    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null } };
+    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
 
@@ -279,6 +279,12 @@ public static class PlayerHost
                     Array arr = Array.CreateInstance(ft.GetElementType(), n);
                     for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + i, c.gameObject, depth), i);
                     f.SetValue(c, arr);
+                }
+                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && ArrayLengths.ContainsKey(t.Name + "." + f.Name))
+                {
+                    var list = (IList)Activator.CreateInstance(ft);
+                    for (int i = 0; i < ArrayLengths[t.Name + "." + f.Name]; i++) list.Add(Placeholder(ft.GetGenericArguments()[0], f.Name + i, c.gameObject, depth));
+                    f.SetValue(c, list);
                 }
                 else if (typeof(UnityEngine.Object).IsAssignableFrom(ft) && (object)v == null)
                 {

@@ -161,6 +161,12 @@ namespace GameServer
                         if (r == null || matchID == 0) continue;
                         Send(ns, matchID, r.Id, Aes(r.LocalKey ? LocalKey : session.PrivateKey, r.Body, true));
                         if (r.NewPrivateKey != null) session.PrivateKey = r.NewPrivateKey;
+                        if (session.Player != null)
+                            lock (session.Player.Pushes)
+                            {
+                                foreach (Reply push in session.Player.Pushes) Send(ns, 0, push.Id, Aes(session.PrivateKey, push.Body, true));
+                                session.Player.Pushes.Clear();
+                            }
                     }
                 }
             }

@@ -86,7 +86,8 @@ namespace GameServer
         }
 
         // 11702: start a level: it must be open with an attempt left and stamina for its cost; the reply carries
-        // the ridden dragon's battle properties (owner 50: 1 hp, 2 attack, 12 element attack; owner 0 the same sums)
+        // the ridden dragon's battle properties (owner 50: 1 hp, 2 attack, 12 element attack) and the battle's
+        // attributes (owner 0: the dragon's hp, attack, defense, element; BattleCalDataList's score and gold rates)
         static object BattleStart(Session s, byte[] body)
         {
             BattleRequest req = Read<BattleRequest>(body);
@@ -101,13 +102,12 @@ namespace GameServer
             DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
             var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
             var prop = new DragonProperty { dragonid = d.id };
-            foreach (int owner in new[] { 50, 0 })
-            {
-                prop.bulletlist.Add(new PropertyNode { owner = owner, type = 1, val = float.Parse(init["hp"]) });
-                prop.bulletlist.Add(new PropertyNode { owner = owner, type = 2, val = float.Parse(init["attack"]) });
-                prop.bulletlist.Add(new PropertyNode { owner = owner, type = 3, val = float.Parse(init["defense"]) });
-                prop.bulletlist.Add(new PropertyNode { owner = owner, type = 12, val = float.Parse(init["element"]) });
-            }
+            var own = new Dictionary<int, float> { { 1, float.Parse(init["hp"]) }, { 2, float.Parse(init["attack"]) }, { 3, float.Parse(init["defense"]) }, { 12, float.Parse(init["element"]) } };
+            foreach (var kv in own) if (kv.Key != 3) prop.bulletlist.Add(new PropertyNode { owner = 50, type = kv.Key, val = kv.Value });
+            foreach (var kv in own) prop.bulletlist.Add(new PropertyNode { owner = 0, type = kv.Key, val = kv.Value });
+            foreach (var row in Table("BattleCalDataList.csv"))
+                if (row["id"] == "24" || row["id"] == "25")   // score and gold rates
+                    prop.bulletlist.Add(new PropertyNode { owner = 0, type = int.Parse(row["id"]), val = float.Parse(row["nature_value"]) });
             res.dragonprodict.Add(prop);
             p.BattleHp = int.Parse(init["hp"]);
             res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));

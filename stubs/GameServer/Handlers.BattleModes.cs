@@ -1,5 +1,6 @@
 // Stand-in for the game's server (not the real one): the battle modes' requests — the endless pre-battle shop and
-// wish, the activity stage list, the expedition (stations, garrisons, reset) and the newbie guide's saved steps.
+// wish, the endless and expedition battles' start and settlement, the activity stage list, the expedition (stations,
+// garrisons, reset) and the newbie guide's saved steps.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -97,28 +98,26 @@ namespace GameServer
             var row = Table("MallInfoList.csv").FirstOrDefault(r => r["mall_type"] == "7" && int.Parse(r["item_id"]) == req.id);
             if (row == null || req.count <= 0) return res;
             string[] price = row["price"].Split('|');
-            int coin = int.Parse(price[0]), cost = int.Parse(price[2]) * req.count;
-            int held;
-            if (!p.Coins.TryGetValue(coin, out held) || held < cost) return res; // not enough: no awards
-            p.Coins[coin] = held - cost;
+            if (!SpendCoin(p, int.Parse(price[0]), int.Parse(price[2]) * req.count)) return res; // not enough: no awards
             var item = Table("ItemsDataList.csv").First(r => int.Parse(r["id"]) == req.id);
-            res.awards.Add(Give(p, int.Parse(item["item_type"]), req.id, int.Parse(row["item_num"]) * req.count));
+            AwardNode got = Give(p, int.Parse(item["item_type"]), req.id, int.Parse(row["item_num"]) * req.count);
+            got.origin = 0; // below 100: the client puts it in the bag itself (GameLogic.GetLottery), the shop row reads it at once
+            res.awards.Add(got);
             return res;
         }
 
         // 12014: the pre-battle wish draws one buff of the buff table
         static object BattleWish(Session s, byte[] body)
         {
-            Read<BattleWishRequest>(body);
             var buffs = Table("BuffDataList.csv");
             return new BattleWishResponse { buff_id = buffs.Count == 0 ? 0 : int.Parse(buffs[rnd.Next(buffs.Count)]["id"]) };
         }
 
-        // 11709: the activity stages, one group per stage type of ActivitiesInfoList, open to roles of the front level
+        // 11709: the activity stages, one group per stage type of ActivitiesInfoList, with the VIP level's attempts
         static object ActivityStages(Session s, byte[] body)
         {
             var res = new ActivityStageList();
-            int times = int.Parse(VipRow(s.Player)["combat_activity_times"]);
+            int times = int.Parse(Vip(s.Player)["combat_activity_times"]);
             foreach (var g in Table("ActivitiesInfoList.csv").GroupBy(r => int.Parse(r["stage_type"])))
             {
                 var st = new ActivityStage { activity_id = g.Key, last_count = times, max_count = times, open = true };
@@ -127,12 +126,6 @@ namespace GameServer
                 res.activity_stage.Add(st);
             }
             return res;
-        }
-
-        static Dictionary<string, string> VipRow(Player p)
-        {
-            int lv = VipLevel(p.VipExp);
-            return Table("VipInfoDataList.csv").First(r => int.Parse(r["id"]) == lv);
         }
 
         // the expedition stages: CombatDataList rows of stage_type 8, in table order
@@ -145,11 +138,19 @@ namespace GameServer
         {
             var stages = ExpeditionStages();
             if (p.ExpStage == -2) p.ExpStage = stages.Count > 0 ? int.Parse(stages[0]["id"]) : -1;
-            var res = new ExpeditionData { stage_id = p.ExpStage, reset_count = p.ExpResets, stage_level = p.Level };
+            // the enemies' level: the role's, up to the last level of the enemy level table (its ids: nature, 4-digit level)
+            int level = Math.Min(p.Level, Table("EnemyLvDataList.csv").Where(r => r["id"].Length == 5).Max(r => int.Parse(r["id"]) % 10000));
+            var res = new ExpeditionData { stage_id = p.ExpStage, reset_count = p.ExpResets, stage_level = level };
             var stage = stages.FirstOrDefault(r => int.Parse(r["id"]) == p.ExpStage);
             if (stage != null)
                 foreach (string b in stage["boss_id"].Split(';'))
-                    if (b != "0") res.boss_list.Add(Boss(int.Parse(b), p.Level));
+                    if (b != "0") res.boss_list.Add(Boss(int.Parse(b), level));
+            // the role's dragons at full health (the battle's hp, DragonInitDataList hp): the server hears no hp back
+            foreach (DragonInfo d in p.Dragons.Where(x => x.isget))
+            {
+                int hp = (int)float.Parse(Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString())["hp"]);
+                res.dragon_list.Add(new HPbyID { id = d.id, cur_hp = hp, max_hp = hp });
+            }
             foreach (var row in Table("ExpeditionStationDataList.csv"))
             {
                 int id = int.Parse(row["id"]), dragon;
@@ -190,13 +191,9 @@ namespace GameServer
         static object ExpeditionReset(Session s, byte[] body)
         {
             Player p = s.Player;
-            if (p.ExpResets >= int.Parse(VipRow(p)["expedition_refresh"])) return ExpeditionOf(p);
-            string cfg = Table("BaseConfig.csv").First(r => r["id"] == "expedition_refresh_cost")["value"];
-            string[] tiers = cfg.Split(';');
+            string[] tiers = BaseConfigValue("expedition_refresh_cost").Split(';');
             string[] tier = tiers[Math.Min(p.ExpResets, tiers.Length - 1)].Split('|'); // tier|type|coin|count
-            int coin = int.Parse(tier[2]), cost = int.Parse(tier[3]), held;
-            if (!p.Coins.TryGetValue(coin, out held) || held < cost) return ExpeditionOf(p);
-            p.Coins[coin] = held - cost;
+            if (p.ExpResets >= int.Parse(Vip(p)["expedition_refresh"]) || !SpendCoin(p, int.Parse(tier[2]), int.Parse(tier[3]))) return ExpeditionOf(p);
             p.ExpResets++;
             p.ExpStage = -2;
             p.Garrison.Clear();

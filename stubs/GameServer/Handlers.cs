@@ -24,6 +24,7 @@ namespace GameServer
 
     public partial class Player
     {
+        public readonly List<Reply> Pushes = new List<Reply>(); // sent after the next reply, with matchID 0
         public long Gid;
         public string Nickname = ""; // unnamed until 1002, so the client runs role creation
         public int Job = 103;        // the job the first login asks for
@@ -48,6 +49,7 @@ namespace GameServer
         static partial void AddGrowth(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddEconomy(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddSocial(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h);
 
         static Handlers()
         {
@@ -57,6 +59,7 @@ namespace GameServer
             AddGrowth(handlers);
             AddEconomy(handlers);
             AddSocial(handlers);
+            AddNetwork(handlers);
         }
 
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
@@ -98,8 +101,17 @@ namespace GameServer
                     return new Reply { Id = id, Body = new byte[0], LocalKey = localKeyReplies.Contains(id) };
                 }
                 GameServerHost.Log("request " + id);
-                return new Reply { Id = id, Body = Write(h(s, body)), LocalKey = localKeyReplies.Contains(id) };
+                object res = h(s, body);
+                // a handler may answer under another id, e.g. an error (400-404 with an ErrMessage)
+                return res as Reply ?? new Reply { Id = id, Body = Write(res), LocalKey = localKeyReplies.Contains(id) };
             }
+        }
+
+        public static Reply Push(Player p, int id, object msg)
+        {
+            var r = new Reply { Id = id, Body = Write(msg) };
+            lock (p.Pushes) p.Pushes.Add(r);
+            return r;
         }
 
         static T Read<T>(byte[] body) { return Serializer.Deserialize<T>(new MemoryStream(body)); }

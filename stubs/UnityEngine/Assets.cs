@@ -397,10 +397,22 @@ namespace UnityEngine
                         f.SetValue(c, list);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
-                        f.SetValue(c, Blank(ft, f.Name, root, extra, set, depth));
+                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, root, extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                 }
+        }
+
+        // a script's reference to the page or panel that holds it: the view's own object of that type above it
+        static Object Above(Type type, GameObject go)
+        {
+            if (!typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
+            for (Transform t = go.transform.parent; t != null; t = t.parent)
+            {
+                Component c = t.gameObject.GetComponent(type);
+                if (c != null) return c;
+            }
+            return null;
         }
 
         static string Setting(Dictionary<string, string> set, Type type, Type declaring, string field, string suffix)

@@ -8,7 +8,7 @@ using Xunit;
 // J32-J42: bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, QQ VIP, wish pool - from the main
 // interface against the server stand-in. Billing answers unpaid.
 [Collection("game")]
-public class EconomyTests
+public class EconomyTests : GameTest
 {
     static AttributeData A { get { return AttributeData.GetIns; } }
     static Player Me { get { return Handlers.PlayerOf(A.id); } }

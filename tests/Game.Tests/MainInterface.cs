@@ -8,6 +8,13 @@ using Xunit;
 [CollectionDefinition("game")]
 public class GameCollection : ICollectionFixture<MainInterface> { }
 
+// each job test starts in the main city, whatever the test before it left open
+[Collection("game")]
+public abstract class GameTest
+{
+    protected GameTest() { MainInterface.Home(); }
+}
+
 public class MainInterface
 {
     public MainInterface() : this(null) { }
@@ -19,6 +26,20 @@ public class MainInterface
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DIR", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
         PlayerHost.Boot();
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CMainWorld") != null, 120), "the start did not reach the main interface");
+    }
+
+    // back to the main city as its own buttons go: open warnings confirmed, then the main menu rebuilt over every layer
+    public static void Home()
+    {
+        PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
+        for (int i = 0; i < 10 && PlayerHost.Live("CWarning") != null; i++)
+        {
+            PlayerHost.Call("CWarning.FunctionEnter");
+            PlayerHost.RunUntil(() => false, 0.1f);
+        }
+        Assert.Equal("Maininterface", UnityEngine.Application.loadedLevelName);
+        Click("CMainWorld.upMainAllBack", () => CPermanentUI.getPerInstance.getObj_Layer() != null && CPermanentUI.getPerInstance.getObj_Layer().name == "MainMenuPanelUI");
+        PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
     }
 
     // a click, then frames until the condition holds

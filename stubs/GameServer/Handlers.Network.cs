@@ -1,0 +1,47 @@
+// Stand-in for the game's server (not the real one): the error replies (400-404: ErrMessage under the private key,
+// same matchID) and the pushes (matchID 0) a server sends where the player's state calls for them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using proto_file.game.dragon;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        const int ErrNoMail = 2531;  // the client's id for "no mail" (GameLogic.Err_Null_Msg_NetCall)
+        const int PushMail = 2;      // ChangeStateList id the client reads as new mail (ENetPushMsg.Net_Push_Mail)
+
+        static Reply Error(int id, int errId, string message)
+        {
+            return new Reply { Id = id, Body = Write(new ErrMessage { id = errId, message = message }) };
+        }
+
+        static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h)
+        {
+            // 12201: an empty mailbox is answered 404 (empty data)
+            Func<Session, byte[], object> list = h[12201];
+            h[12201] = (s, b) => s.Player.SysMails.Count + s.Player.FriendMails.Count == 0 ? Error(404, ErrNoMail, "no mail") : list(s, b);
+
+            // 12202: taking one mail (kind 3) that is no longer there is refused with a displayable error (403)
+            Func<Session, byte[], object> read = h[12202];
+            h[12202] = (s, b) =>
+            {
+                ReadRequest req = Read<ReadRequest>(b);
+                bool gone = req.kind == 3 && !s.Player.SysMails.Concat(s.Player.FriendMails).Any(m => m.uuid == req.uuid);
+                return gone ? Error(403, ErrNoMail, "mail not found") : read(s, b);
+            };
+
+            // 12322: a stamina gift that reaches the friend as mail is pushed to the friend (20001 ChangeStateList)
+            Func<Session, byte[], object> send = h[12322];
+            h[12322] = (s, b) =>
+            {
+                Player f = RoleOf(Read<SendPhysicalRequest>(b).friend_uid);
+                int had = f == null ? 0 : f.FriendMails.Count;
+                object r = send(s, b);
+                if (f != null && f.FriendMails.Count > had) Push(f, 20001, new ChangeStateList { ids = { PushMail } });
+                return r;
+            };
+        }
+    }
+}

@@ -1,0 +1,259 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// J01, J03, J05, J06, J08, J53, J55, J56: boot and data, accounts, logout and relogin, settings, the main city,
+// the server clock and stamina, from the main interface against the server stand-in
+[Collection("game")]
+public class AccountTests : GameTest
+{
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+    }
+
+    static CPermanentUI UI { get { return CPermanentUI.getPerInstance; } }
+
+    // the role panel of the main city (CMainWorld.upRess), on top
+    static void OpenRolePanel()
+    {
+        Assert.True(PlayerHost.RunUntil(() => CTool.bMainRess, 5)); // the main menu is up
+        if (PlayerHost.Live("CMain_RoleIcon") == null)
+            Assert.True(MainInterface.Click("CMainWorld.upRess", () => PlayerHost.Live("CMain_RoleIcon") != null));
+    }
+
+    // each open warning confirmed, as its button would
+    static void CloseWarnings()
+    {
+        for (int i = 0; i < 10 && PlayerHost.Live("CWarning") != null; i++)
+        {
+            PlayerHost.Call("CWarning.FunctionEnter");
+            PlayerHost.RunUntil(() => false, 0.1f);
+        }
+        Assert.Null(PlayerHost.Live("CWarning"));
+    }
+
+    // back (CMainWorld.upMainBack) until the given layer is on top again
+    static void CloseLayersDownTo(GameObject top)
+    {
+        for (int i = 0; i < 10 && UI.getObj_Layer() != null && UI.getObj_Layer() != top; i++) PlayerHost.Call("CMainWorld.upMainBack");
+        PlayerHost.RunUntil(() => false, 0.2f);
+        Assert.Same(top, UI.getObj_Layer());
+    }
+
+    // the role panel's logout, confirmed in its warning: back at the login screen's platform sign-in
+    static void LogOut()
+    {
+        OpenRolePanel();
+        Assert.True(MainInterface.Click("CMain_RoleIcon.upKey_R", () => PlayerHost.Live("CWarning") != null));
+        Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => PlayerHost.State() == "PlatformLgoin", 20));
+        Assert.Equal("Login", Application.loadedLevelName);
+    }
+
+    // WeChat sign-in, the offered server, and the game server's login back to the main city
+    static void SignInAgain()
+    {
+        Assert.True(MainInterface.Click("LoginUIMaster.WXLogin", () => PlayerHost.State() == "SelectServer", 20));
+        Assert.True(MainInterface.Click("UI_LoginPanel_ServerList.Button_EnterGame", () => PlayerHost.Live("CMainWorld") != null, 60));
+        PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
+    }
+
+    // J55: the VIP button opens the VIP panel on the role's level; back closes it
+    [Fact]
+    public void VipButtonOpensTheVipPanelOnTheRolesLevel()
+    {
+        Assert.True(MainInterface.Click("CMainWorld.upGoVIP", () => PlayerHost.Live("VipPanel") != null));
+        Component vp = PlayerHost.Live("VipPanel");
+        Assert.Equal(AttributeData.GetIns.VipLevel.ToString(), Field<UILabel>(vp, "vipNowLevel").text);
+        VipInfoTable next = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel + 1);
+        Assert.Equal((next.need_diamond - AttributeData.GetIns.VipExc).ToString(), Field<UILabel>(vp, "needVal").text);
+        Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => PlayerHost.Live("VipPanel") == null));
+    }
+
+    // J55 rules: the endless and space-time maps stay shut below their opening levels (a warning instead);
+    // the role panel's policy links open the platform browser
+    [Fact]
+    public void LockedMapsWarnAndPolicyLinksOpenTheBrowser()
+    {
+        GameObject top = UI.getObj_Layer();
+        int level = AttributeData.GetIns.useRoleData.iLevel;
+        bool endless = level >= int.Parse(GameData.baseConfig["open_condition_endless_level"]);
+        bool spaceTime = level >= int.Parse(GameData.baseConfig["open_condition_combatactive_level"]);
+        int warnings = Object.FindObjectsOfType<CWarning>().Length;
+        PlayerHost.Call("CMainWorld.upGoWj");
+        PlayerHost.Call("CMainWorld.upSLMap");
+        PlayerHost.RunUntil(() => false, 0.2f);
+        Assert.Equal(warnings + (endless ? 0 : 1) + (spaceTime ? 0 : 1), Object.FindObjectsOfType<CWarning>().Length);
+        Assert.Equal(endless, UI.getObj_NameLayer("Panel_WjNum") != null);
+        CloseWarnings();
+        CloseLayersDownTo(top);
+
+        OpenRolePanel();
+        int calls = NativeDevice.Calls.Count;
+        PlayerHost.Call("CMain_RoleIcon.privacyPolicyBtnOnClick");
+        Assert.Contains(NativeDevice.Calls.GetRange(calls, NativeDevice.Calls.Count - calls), c => c.Contains("showwebview") && c.Contains("privacypolicy.shtml"));
+        CloseLayersDownTo(top);
+    }
+
+    // J53: settings from the role panel: music off/on and the quality switch, both saved
+    [Fact]
+    public void SettingsToggleMusicAndQualityAndSaveThem()
+    {
+        GameObject top = UI.getObj_Layer();
+        OpenRolePanel();
+        Assert.True(MainInterface.Click("CMain_RoleIcon.upKey_L", () => PlayerHost.Live("CMain_Stup") != null));
+        PlayerHost.RunUntil(() => false, 0.1f); // its Start reads the saved settings
+        bool music = BGMPlayer.instance.canBGMPlay;
+        string saved = PlayerPrefs.GetString("usestup");
+        PlayerHost.Call("CMain_Stup.upKey_0");
+        Assert.NotEqual(music, BGMPlayer.instance.canBGMPlay);
+        Assert.NotEqual(saved[0], PlayerPrefs.GetString("usestup")[0]);
+        bool high = GameData.isHighQuality;
+        PlayerHost.Call("CMain_Stup.upKey_6");
+        Assert.NotEqual(high, GameData.isHighQuality);
+        Assert.Equal(GameData.isHighQuality ? "1" : "0", PlayerPrefs.GetString("useSetPP"));
+        PlayerHost.Call("CMain_Stup.upKey_0");
+        PlayerHost.Call("CMain_Stup.upKey_6");
+        Assert.Equal(saved, PlayerPrefs.GetString("usestup"));
+        CloseLayersDownTo(top);
+    }
+
+    // J08, J06: logout from the role panel goes back to login; signing in again relogs the same role (action 1)
+    [Fact]
+    public void LogoutReturnsToLoginAndTheRoleSignsBackIn()
+    {
+        long id = AttributeData.GetIns.id;
+        string name = AttributeData.GetIns.playerName;
+        LogOut();
+        Assert.Null(PlayerHost.Live("CMainWorld"));
+        SignInAgain();
+        Assert.Equal("Maininterface", Application.loadedLevelName);
+        Assert.Equal(id, AttributeData.GetIns.id);
+        Assert.Equal(name, AttributeData.GetIns.playerName);
+        Assert.True(GameLogic.loginState);
+    }
+
+    // J05: at the login screen a user name account registers and logs in on the account server (1003);
+    // a taken name, a wrong password and an unknown name get the server's refusals
+    [Fact]
+    public void UsernameAccountRegistersAndLogsIn()
+    {
+        LogOut();
+        string user = "p" + System.Guid.NewGuid().ToString("N").Substring(0, 8), token = GameLogic.token;
+        Component regist = PlayerHost.Live("UI_LoginPanel_Regist"), login = PlayerHost.Live("UI_LoginPanel_Login");
+        Field<UIInput>(regist, "input_nickname").value = user;
+        Field<UIInput>(regist, "input_key").value = "secret1";
+        Field<UIInput>(regist, "input_key2").value = "secret1";
+        Assert.True(MainInterface.Click("UI_LoginPanel_Regist.Button_Regist", () => GameLogic.token != token));
+        Assert.Equal(user, PlayerPrefs.GetString("usernickname"));
+        Assert.Equal(GameLogic.token, PlayerPrefs.GetString("userOpenid"));
+
+        // the server list replaced the form; back to the login form
+        token = GameLogic.token;
+        PlayerHost.Call("LoginPanel.ShowLogin");
+        Field<UIInput>(login, "input_nickname").value = user;
+        Field<UIInput>(login, "input_key").value = "secret1";
+        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => GameLogic.token != token));
+        Assert.Equal(GameLogic.token, GameData.sessionID);
+
+        // refusals leave the session as it is and show a warning each: name taken, wrong password, no such user
+        token = GameLogic.token;
+        int warnings = Object.FindObjectsOfType<CWarning>().Length;
+        PlayerHost.Call("LoginPanel.ShowRegist");
+        Assert.True(MainInterface.Click("UI_LoginPanel_Regist.Button_Regist", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 1));
+        PlayerHost.Call("LoginPanel.ShowLogin");
+        Field<UIInput>(login, "input_key").value = "secret2";
+        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 2));
+        Field<UIInput>(login, "input_nickname").value = user + "x";
+        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 3));
+        Assert.Equal(token, GameLogic.token);
+        CloseWarnings();
+
+        SignInAgain();
+        Assert.Equal("Maininterface", Application.loadedLevelName);
+    }
+
+    // J56: the login's time sync set the server clock, and with stamina below the cap the recovery countdown
+    [Fact]
+    public void TimeSyncSetsTheClockAndTheStaminaCountdown()
+    {
+        System.TimeSpan off = GameLogic.GetServerTime() - System.DateTime.UtcNow.AddHours(8);
+        Assert.True(System.Math.Abs(off.TotalSeconds) < 5);
+        int step = int.Parse(BaseConfig.GetIns.vitality_recover);
+        if (AttributeData.GetIns.useRoleData.iUse_Physical < AttributeData.GetIns.useRoleData.iUse_PhysicalMax)
+            Assert.InRange(AttributeData.GetIns.iSevTime, 1, step);
+    }
+
+    // J01: a first run (no first_login, no device id) ends the logo on the newbie battle's entry, not on Login
+    [Fact]
+    public void FirstRunLogoOffersTheNewbieBattleInsteadOfLogin()
+    {
+        Assert.Equal("0", GameData.deviceID);
+        var go = new GameObject("LogoSceneJumper");
+        go.SetActive(false);
+        var newbie = new GameObject("newbieSprite");
+        LogoSceneJumper logo = go.AddComponent<LogoSceneJumper>();
+        typeof(LogoSceneJumper).GetField("newbieSprite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(logo, newbie);
+        PlayerPrefs.DeleteKey("first_login");
+        try
+        {
+            go.SetActive(true);
+            Assert.True(PlayerHost.RunUntil(() => !newbie.activeSelf, 1)); // Start hides it while the logo plays
+            logo.SendMessage("LogoAnmFinished");
+            PlayerHost.RunUntil(() => false, 0.2f);
+            Assert.True(newbie.activeSelf);
+            Assert.Equal("Maininterface", Application.loadedLevelName);
+            Assert.Equal(0, PlayerPrefs.GetInt("first_login", 0));
+        }
+        finally
+        {
+            PlayerPrefs.SetInt("first_login", 1);
+            Object.Destroy(go);
+            Object.Destroy(newbie);
+        }
+    }
+
+    // J03: the status list's datadir and dataversion make the bundle address; the data bundles load from it
+    [Fact]
+    public void DataBundlesLoadFromTheStatusListsDataDir()
+    {
+        Assert.Equal(GameData.AssetbundleUrl, PlayerPrefs.GetString("UrlPrefix"));
+        Assert.EndsWith("/" + PlayerPrefs.GetString("DataVersionInCatche") + "/android/", GameData.AssetbundleUrl);
+        var down = new GameObject("DownDB").AddComponent<DownDBSceneManager>();
+        down.DownloadBegin();
+        Assert.True(PlayerHost.RunUntil(() => down.isFinsish, 20));
+        Assert.Equal("vitality_recover," + GameData.baseConfig["vitality_recover"], DBReader.ReadAllCols("BaseConfig.csv")["vitality_recover"]);
+        Object.Destroy(down.gameObject);
+    }
+
+    // J06 rule: failed logins (1001 unanswered while logged out) count; the 3rd to 5th lock login 10 s, the 6th on 60 s
+    [Fact]
+    public void FailedLoginsLockLoginLongerAndLonger()
+    {
+        bool state = GameLogic.loginState;
+        GameLogic.loginState = false;
+        PlayerPrefs.SetInt("LoginTimes", 0);
+        try
+        {
+            MessagePacket login = MessageManager.instance.packProtocol(1001, new byte[0], null);
+            Assert.False(GameLogic.CheckLoginRequest(MessageManager.instance.packProtocol(11101, new byte[0], null)));
+            Assert.False(GameLogic.CheckLoginRequest(login));
+            Assert.False(GameLogic.CheckLoginRequest(login));
+            Assert.False(PlayerPrefs.HasKey("LoginForbidTime"));
+            Assert.True(GameLogic.CheckLoginRequest(login));
+            Assert.Equal(10, PlayerPrefs.GetInt("LoginForbidTime"));
+            Assert.True(GameLogic.CheckLoginRequest(login));
+            Assert.True(GameLogic.CheckLoginRequest(login));
+            Assert.Equal(10, PlayerPrefs.GetInt("LoginForbidTime"));
+            Assert.True(GameLogic.CheckLoginRequest(login));
+            Assert.Equal(60, PlayerPrefs.GetInt("LoginForbidTime"));
+            Assert.Equal(6, PlayerPrefs.GetInt("LoginTimes"));
+        }
+        finally
+        {
+            GameLogic.loginState = state;
+            PlayerPrefs.SetInt("LoginTimes", 0);
+            PlayerPrefs.DeleteKey("LoginForbidTime");
+        }
+    }
+}

@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J14-J21: the battle modes' screens and requests, from the main interface.
+[Collection("game")]
+public class BattleModesTests : GameTest
+{
+    static GameObject Top() { return CPermanentUI.getPerInstance.getObj_Layer(); }
+    static bool TopIs(string name) { return Top() != null && Top().name == name; }
+
+    // the server's record of the signed-in role
+    static GameServer.Player ServerPlayer() { return GameServer.Handlers.PlayerOf(AttributeData.GetIns.id); }
+
+    // the main menu alone on top, nothing pending (the layers closed go at the frame's end)
+    static void Home()
+    {
+        PlayerHost.Call("CMainWorld.upMainAllBack");
+        Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(CPDataUp)).Length == 1 && MessageManager.instance.requestDict.Count == 0, 10));
+    }
+
+    // a test from the main menu, at a level the role needs for a module
+    static void AtLevel(int level, Action test)
+    {
+        int was = AttributeData.GetIns.useRoleData.iLevel;
+        Home();
+        AttributeData.GetIns.useRoleData.iLevel = level;
+        try { test(); }
+        finally
+        {
+            AttributeData.GetIns.useRoleData.iLevel = was;
+            Home();
+        }
+    }
+
+    // at least n of a currency (1 gold, 2 diamonds, 3 stamina) on the server, and the client told (61)
+    static void Ensure(int coin, int n)
+    {
+        GameServer.Player p = ServerPlayer();
+        if (p.Coins[coin] >= n) return;
+        p.Coins[coin] = n;
+        GameLogic.GetAllMoney();
+        Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[(CoinType)coin].Count == n, 10));
+    }
+
+    // the battle's pause menu, Quit (what UI_Battle_Quit.QuitGame does: resume, then the forced quit), then frames
+    // until the main interface is back
+    static void QuitBattle()
+    {
+        BattleSceneStaticRef.instance.Pause(false);
+        BattleMsgCenter.ForceQuitHandler(null, new BattleEventArgs());
+        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 120));
+        Assert.True(PlayerHost.RunUntil(() => ServerPlayer().InBattle == 0 && MessageManager.instance.requestDict.Count == 0 && CPermanentUI.getPerInstance.getObj_Layer() != null, 20)); // settled
+    }
+
+    static int Count(int item) { BagItemBase b = GameData.me.Bag[item]; return b != null ? b.Count : 0; }
+
+    // J14: endless screen -> run shop (buy a battle item with 12004, wish with 12014) -> formation in endless mode
+    [Fact]
+    public void EndlessModeOpensBuysAWishesAndGoesToTheFormation()
+    {
+        AtLevel(int.Parse(GameData.baseConfig["open_condition_endless_level"]), () =>
+        {
+            Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
+            Ensure(2, AttributeData.GetIns.runShop_List[0].price[1]);
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
+            Assert.Equal(BaseConfig.GetIns.endless_consume, Top().GetComponent<CFWjNum>().m_phLable.text);
+            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop") && Top().GetComponent<CFwjShopLayer>().grid.transform.childCount > 0));
+
+            CFwjShopLayer shop = Top().GetComponent<CFwjShopLayer>();
+            runShop goods = AttributeData.GetIns.runShop_List[0];
+            GameServer.Player p = ServerPlayer();
+            int had = Count(goods.item_id), diamonds = p.Coins[2];
+            GameObject row = shop.grid.transform.Find("Sprite_WjShopIte_" + goods.item_id).gameObject;
+            UIEventListener.Get(row).onClick(row);
+            Assert.True(PlayerHost.RunUntil(() => Count(goods.item_id) == had + goods.item_num && p.Coins[2] == diamonds - goods.price[1] && GameData.me.Coins[CoinType.Diamond].Count == p.Coins[2], 10));
+            Assert.Equal((had + goods.item_num).ToString(), row.GetComponentInChildren<UILabel>().text);
+
+            Assert.True(MainInterface.Click("CFwjShopLayer.upWish", () => shop.wishLabel.text != ""));
+            Assert.Equal(new BuffDataClass(AttributeData.GetIns.m_BattleWish_Response_buffId.ToString()).describe, shop.wishLabel.text);
+
+            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+            Assert.Equal(1, Top().GetComponent<CFormation>().iMapType);
+        });
+    }
+
+    // J14: an endless run from the formation (11702 with key 999): the waves come; the player quits; back on the main
+    // interface the run is settled (11703 takes the run's stamina)
+    [Fact]
+    public void EndlessRunIsPlayedAndSettled()
+    {
+        GameServer.Player p = ServerPlayer();
+        AtLevel(10, () =>
+        {
+            Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
+            int stamina = p.Coins[3];
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
+            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
+            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro")));
+            Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
+            Assert.Equal(EBattleLevelStageType.Endless, AttributeData.GetIns.currentBattleType);
+            Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(EnemyBase)).Length > 0, 60));
+            QuitBattle();
+            Assert.Equal(EBattleLevelOverStage.BattleLevel_Endless, AttributeData.GetIns.iGameOverID);
+            Assert.True(PlayerHost.RunUntil(() => p.Coins[3] == stamina - int.Parse(BaseConfig.GetIns.endless_consume) && AttributeData.GetIns.useRoleData.iUse_Physical == p.Coins[3], 10));
+        });
+    }
+
+    // J14 gates: below the opening level a warning shows instead; without the stamina a run costs, stamina buying opens
+    [Fact]
+    public void EndlessModeNeedsTheLevelAndTheStamina()
+    {
+        AtLevel(1, () =>
+        {
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => PlayerHost.Live("CWarning") != null));
+            Assert.Null(CPermanentUI.getPerInstance.getObj_NameLayer("Panel_WjNum"));
+            Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => PlayerHost.Live("CWarning") == null));
+        });
+        GameServer.Player p = ServerPlayer();
+        int stamina = p.Coins[3];
+        AtLevel(10, () =>
+        {
+            try
+            {
+                p.Coins[3] = int.Parse(BaseConfig.GetIns.endless_consume) - 1;
+                GameLogic.GetAllMoney();
+                Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical == p.Coins[3], 10));
+                Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum")));
+                Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("BuyPhysicalPanel")));
+                Assert.Null(CPermanentUI.getPerInstance.getObj_NameLayer("Panel_WjShop"));
+            }
+            finally { p.Coins[3] = stamina; GameLogic.GetAllMoney(); }
+        });
+    }
+
+    // J15: the activity stage list (11709 at login) and the activity screen behind its level gate
+    [Fact]
+    public void ActivityStagesLoadAtLoginAndTheirScreenOpens()
+    {
+        var group = AttributeData.GetIns.sActivity_List.Single();
+        Assert.Equal(new[] { 900001, 900002 }, group.stages.ToArray());
+        Assert.Equal(new[] { "900001", "900002" }, AttributeData.GetIns.allGameActivity_Dic[0].Select(a => a.id).ToArray());
+        AtLevel(int.Parse(GameData.baseConfig["open_condition_combatactive_level"]) - 1, () =>
+        {
+            Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => PlayerHost.Live("CWarning") != null));
+            Assert.Null(CPermanentUI.getPerInstance.getObj_NameLayer("Panel_Activities"));
+            Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => PlayerHost.Live("CWarning") == null));
+        });
+        AtLevel(int.Parse(GameData.baseConfig["open_condition_combatactive_level"]), () =>
+            Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && CPermanentUI.getPerInstance.bActRunTime)));
+    }
+
+    // J17: the expedition (23000 at login) on its panel; the current stage's boss panel; a reset (23002) within the VIP allowance
+    [Fact]
+    public void ExpeditionShowsTheStageItsBossesAndResets()
+    {
+        List<GameLevel> stages = AttributeData.GetIns.allGameLevel_Dic[7];
+        ExpeditionNetInfo info = AttributeData.GetIns.expeditionNetInfo;
+        Assert.True(PlayerHost.RunUntil(() => info.stationed_dic.Count > 0, 10)); // 23000, sent at login
+        AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
+        {
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+            Assert.Equal(stages[0].id, info.stage_id.ToString());
+            Assert.Equal(stages[0].boss_id_array, info.boss_list.Select(b => b.id.ToString()).ToArray());
+            Assert.True(MainInterface.Click("ExpeditionLevelItem.OnClick", () => TopIs("ExpeditionBossInfo")));
+            Assert.Equal(stages[0].id, AttributeData.GetIns.sLevel_UseKey);
+            PlayerHost.Call("CPermanentUI.backDeletLayer");
+
+            // VIP 0 has no resets: the warning names the VIP level that has one, nothing is sent
+            GameServer.Player p = ServerPlayer();
+            int resets = info.reset_count;
+            Assert.True(MainInterface.Click("ExpeditionPanel.ButtonRefresh", () => PlayerHost.Live("CWarning") != null));
+            Assert.True(MainInterface.Click("CWarning.FunctionCanel", () => PlayerHost.Live("CWarning") == null));
+            Assert.Equal(resets, p.ExpResets);
+
+            // with VIP 1 (the panel opened again) the reset costs the first tier's diamonds and counts one reset
+            PlayerHost.Call("CPermanentUI.backDeletLayer");
+            int vipExp = p.VipExp;
+            p.VipExp = Math.Max(p.VipExp, 60);
+            try
+            {
+                GameLogic.Vip_Init();
+                Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.VipLevel >= 1, 10));
+                Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+                Ensure(2, GameLogic.GetLvCostList(BaseConfig.GetIns.expedition_refresh_cost)[info.reset_count + 1][0].count);
+                int diamonds = p.Coins[2];
+                Assert.True(MainInterface.Click("ExpeditionPanel.ButtonRefresh", () => PlayerHost.Live("CWarning") != null));
+                Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => info.reset_count == resets + 1 && p.Coins[2] < diamonds));
+                Assert.Equal(stages[0].id, info.stage_id.ToString());
+            }
+            finally { p.VipExp = vipExp; GameLogic.Vip_Init(); } // the VIP level of the role as it was
+        });
+    }
+
+    // J17: a station takes a dragon that is not in the formation (23001): the station shows the dragon and its buff;
+    // withdrawing empties it
+    [Fact]
+    public void ExpeditionStationIsGarrisonedAndLeft()
+    {
+        ExpeditionNetInfo info = AttributeData.GetIns.expeditionNetInfo;
+        GameServer.Player p = ServerPlayer();
+        Assert.True(PlayerHost.RunUntil(() => info.stationed_dic.Count > 0, 10)); // 23000, sent at login
+        // a second dragon (the formation's own cannot garrison): dragon 202's soul stones from the server, unlocked (11202)
+        DragonDataClass second = AttributeData.GetIns.GetCurrentDragon("202");
+        if (!second.isActivate)
+        {
+            Home();
+            GameServer.Handlers.Give(p, 4, 202, second.propUnlockList[0].count);
+            GameLogic.Bagpack_Init();
+            Assert.True(PlayerHost.RunUntil(() => Count(202) >= second.propUnlockList[0].count, 10));
+            GameLogic.Dragon_Unlock(202);
+            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.myDragonActivateList.Contains("202"), 10));
+        }
+        AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
+        {
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+            Assert.True(MainInterface.Click("ExpeditionStationItem.ButtonOpen", () => TopIs("ExpeditionGarrison")));
+            ExpeditionGarrisonItem item = Top().GetComponentsInChildren<ExpeditionGarrisonItem>().First(i => i.dragonId == 202);
+            item.ButtonGarrison();
+            Assert.True(PlayerHost.RunUntil(() => info.stationed_dic[ExpeditionGarrison.stationId].dragon_id == 202, 10));
+            Assert.Equal(202, p.Garrison[ExpeditionGarrison.stationId]);
+            Assert.Contains("+", GameLogic.GetBuffTxt(ExpeditionGarrison.stationId));
+            item.ButtonWithdraw();
+            Assert.True(PlayerHost.RunUntil(() => info.stationed_dic[ExpeditionGarrison.stationId].dragon_id == -1, 10));
+            Assert.False(p.Garrison.ContainsKey(ExpeditionGarrison.stationId));
+        });
+    }
+
+    // J17 + J20: the expedition's current stage is fought (11702 with the expedition's state): its opening dialogue is
+    // read line by line and hands the battle back; a battle left unwon (11703) keeps the expedition at that stage
+    [Fact]
+    public void ExpeditionStageOpensWithItsStoryDialogue()
+    {
+        Home();
+        List<GameLevel> stages = AttributeData.GetIns.allGameLevel_Dic[7];
+        ExpeditionNetInfo info = AttributeData.GetIns.expeditionNetInfo;
+        GameServer.Player p = ServerPlayer();
+        Assert.True(PlayerHost.RunUntil(() => info.stationed_dic.Count > 0, 10)); // 23000, sent at login
+        string stage = info.stage_id.ToString();
+        Ensure(3, stages.First(l => l.id == stage).cost[1]);
+        int stamina = p.Coins[3];
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+        Assert.True(MainInterface.Click("ExpeditionLevelItem.OnClick", () => TopIs("ExpeditionBossInfo")));
+        Assert.True(MainInterface.Click("ExpeditionBossInfo.ButtonStartGame", () => ExpeditionDragon.Instanse != null && ExpeditionDragon.Instanse.obj_Dragon[0].transform.childCount > 0));
+        Assert.True(MainInterface.Click("ExpeditionDragon.upMapGo", () => Application.loadedLevelName == "BattleScene_1" && UI_Story_Controller.instance != null, 60));
+        Assert.Equal(EBattleLevelStageType.Expedition, AttributeData.GetIns.currentBattleType);
+        try
+        {
+            Assert.Equal(info.boss_list[0].max_hp, (int)BattleDataClass.enemyData.spawnBossList[0].hp);   // the server's boss
+            // the opening dialogue (stage -1) shows, its first speaker's box sliding in
+            List<StoryInfo> lines = AttributeData.GetIns.getGameLevel().Story[-1];
+            UI_Story_Talkbox_Controller[] boxes = UI_Story_Controller.instance.GetComponentsInChildren<UI_Story_Talkbox_Controller>(true);
+            Assert.True(PlayerHost.RunUntil(() => UI_Story_Controller.instance.gameObject.activeSelf && boxes.Any(b => b.beReset), 60));
+            PlayerHost.Call("UI_Story_Controller.StoryStart");
+            Assert.Contains(boxes, b => b.Info == lines[0].Info && b.Activity);
+            PlayerHost.Call("UI_Story_Controller.ReadNext");   // the other box slides in
+            PlayerHost.Call("UI_Story_Controller.StoryStart");
+            Assert.Contains(boxes, b => b.Info == lines[1].Info && b.Activity);
+            PlayerHost.Call("UI_Story_Controller.ReadNext");
+            Assert.False(UI_Story_Controller.instance.gameObject.activeSelf);
+            Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(EnemyBase)).Length > 0, 60)); // the first wave
+        }
+        finally { QuitBattle(); }
+        Assert.Equal(EBattleLevelOverStage.BattleLevel_6, AttributeData.GetIns.iGameOverID);
+        Assert.Equal(stage, info.stage_id.ToString());
+        Assert.True(PlayerHost.RunUntil(() => p.InBattle == 0, 10));
+        Assert.Equal(int.Parse(stage), p.ExpStage);
+        Assert.Equal(stamina, p.Coins[3]);
+    }
+
+    // J18: the world boss screen lays out its three bosses; a boss opens its description layer
+    [Fact]
+    public void WorldBossScreenOpensABossDescription()
+    {
+        AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
+        {
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal Panel_WorldBoss", () => TopIs("Panel_WorldBoss") && Top().GetComponentsInChildren<CWorldBossIte>().Length == 3));
+            Assert.True(MainInterface.Click("CWorldBossIte.OnClick", () => TopIs("Panel_BossSm") && Top().GetComponentInChildren<CBossIcon>() != null));
+        });
+    }
+
+    // J19: the PVP dragon list shows its eight entries for dragon 201
+    [Fact]
+    public void PvpDragonListShowsItsEntries()
+    {
+        AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
+        {
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal PvpDragonList", () => TopIs("PvpDragonList")));
+            PvpDragonItem[] items = Top().GetComponentsInChildren<PvpDragonItem>().Where(i => i.dragonId == "201").ToArray();
+            Assert.Equal(8, items.Length);
+        });
+    }
+
+    // J21: on the main menu the first guide starts; reading its last step saves the module (131)
+    [Fact]
+    public void NewbieGuideRunsAndSavesItsModule()
+    {
+        Home();
+        NewbieGuideState.getins.showNewbie = true;
+        try
+        {
+            UI_NewbieGuide_Controller guide = UI_NewbieGuide_Controller.getins;
+            Assert.True(MainInterface.Click("CPDataUp.CheckMainMenuOnly", () => guide.gameObject.activeSelf && guide.guideModule == ENewbieModule.Wish));
+            // each step: the typewriter finishes, then a click reads on
+            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadClick");
+            Assert.True(guide.gameObject.activeSelf);
+            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+            Assert.True(MainInterface.Click("UI_NewbieGuide_Message.OnMessageReadClick", () => AttributeData.GetIns.newbieGuideList.Contains(ENewbieModule.Wish)));
+            Assert.Contains((int)ENewbieModule.Wish, ServerPlayer().NewbieDone);
+        }
+        finally { NewbieGuideState.getins.showNewbie = false; }
+    }
+}
