@@ -21,7 +21,7 @@ public static class PlayerHost
     // scene name -> root objects "Name: Script Script ..."; serialized array lengths "Type.field=N"
     static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
     {
-        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer" } },
+        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket" } },
         { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
         { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "VersionLabel: UILabel" } },
         { "LoadToMain", new[] { "CLoadToMain: CLoadToMain", "Main Camera: Camera" } },

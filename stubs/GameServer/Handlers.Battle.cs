@@ -142,7 +142,7 @@ namespace GameServer
                     string[] cards = lv["star_full_award"].Split(';');
                     int k = rnd.Next(cards.Length);
                     st.gift = 1 << k;
-                    res.awardnodelist.AddRange(PayAwards(p, StarCard(cards[k]), 0));
+                    res.awardnodelist.AddRange(PayAwards(p, StarCard(cards[k]), 1));   // origin 1: the star card
                 }
             }
             res.curstage = st;

@@ -7,8 +7,39 @@ using proto_file.game.dragon;
 
 namespace GameServer
 {
+    public partial class Player
+    {
+        public Session LoginSession;     // the session of the role's last login; others are logged out (400)
+        public DateTime LoginHeldUntil;  // a next login waits until then (500)
+    }
+
     public static partial class Handlers
     {
+        const int LoginSpacing = 3;  // seconds between a role's logins
+
+        // before any handler (Handle): a login too soon after the last one waits (500, localKey: seconds to wait);
+        // a request on a session the role has left (logged in elsewhere) gets 400, one whose role is gone 401
+        static Reply Held(Session s, int id, byte[] body)
+        {
+            lock (players)
+            {
+                if (id == 1001)
+                {
+                    Player p;
+                    if (!players.TryGetValue(Read<LoginRequest>(body).openId ?? "", out p)) return null;
+                    double wait = (p.LoginHeldUntil - DateTime.UtcNow).TotalSeconds;
+                    if (wait > 0) return new Reply { Id = 500, Body = Write(new ErrMessage { id = 1, message = ((int)Math.Ceiling(wait)).ToString() }), LocalKey = true };
+                    p.LoginSession = s;
+                    p.LoginHeldUntil = DateTime.UtcNow.AddSeconds(LoginSpacing);
+                    return null;
+                }
+                if (s.Player == null || noReply.Contains(id)) return null;
+                if (!players.ContainsValue(s.Player)) return Error(401, 0, "role data lost");
+                if (s.Player.LoginSession != null && s.Player.LoginSession != s) return Error(400, 0, "logged in elsewhere");
+                return null;
+            }
+        }
+
         const int ErrNoMail = 2531;  // the client's id for "no mail" (GameLogic.Err_Null_Msg_NetCall)
         const int PushMail = 2;      // ChangeStateList id the client reads as new mail (ENetPushMsg.Net_Push_Mail)
 
@@ -40,6 +71,16 @@ namespace GameServer
                 int had = f == null ? 0 : f.FriendMails.Count;
                 object r = send(s, b);
                 if (f != null && f.FriendMails.Count > had) Push(f, 20001, new ChangeStateList { ids = { PushMail } });
+                return r;
+            };
+
+            // 11703: a battle won moves the tasks on: the task list is pushed (12103)
+            Func<Session, byte[], object> settle = h[11703];
+            h[11703] = (s, b) =>
+            {
+                int won = s.Player.BattlesWon;
+                object r = settle(s, b);
+                if (s.Player.BattlesWon > won) Push(s.Player, 12103, TaskList(s, new byte[0]));
                 return r;
             };
         }

@@ -123,7 +123,7 @@ namespace GameServer
         {
             NewStaminaDay(p);
             var list = new List<FriendsInfo>();
-            foreach (Player f in NamedRoles().Concat(p.Nickname == "" ? new[] { p } : new Player[0]))
+            foreach (Player f in NamedRoles())
                 list.Add(new FriendsInfo
                 {
                     uid = f.Gid, level = f.Level, icon = "", nickname_qq = f.Nickname, nickname_game = f.Nickname,

@@ -90,6 +90,7 @@ namespace GameServer
 
         public static Reply Handle(Session s, int id, byte[] body)
         {
+            Reply held = Held(s, id, body); if (held != null) return held; // the session's state first: 400/401, login wait 500
             if (id == 1001) return Login(s, body);
             if (noReply.Contains(id)) { GameServerHost.Log("request " + id + " (no reply expected)"); return null; }
             Func<Session, byte[], object> h;

@@ -1,0 +1,387 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// J43-J54: friends, rankings, mail, tasks, achievements, sign-in, corps, dragon missions, share, spokesperson guide
+[Collection("game")]
+public class SocialTests : GameTest, IDisposable
+{
+    // each test ends back on the main menu (its back-to-city button closes the layers opened over it)
+    public void Dispose()
+    {
+        PlayerHost.Call("CMainWorld.upMainAllBack");
+        PlayerHost.RunUntil(() => false, 0.3f);
+    }
+
+    static Player Me { get { return Handlers.PlayerOf(AttributeData.GetIns.id); } }
+
+    // a second role on the server (the friend list and the rankings hold every named role)
+    static Player Friend()
+    {
+        var all = (Dictionary<string, Player>)typeof(Handlers).GetField("players", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        lock (all)
+        {
+            Player f;
+            if (!all.TryGetValue("social-friend", out f))
+            {
+                all["social-friend"] = f = new Player { Gid = 90001, Nickname = "Pal", Level = 5 };
+                typeof(Player).GetField("Dragons").SetValue(f, typeof(Handlers).GetMethod("StarterDragons", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            }
+            return f;
+        }
+    }
+
+    // a request of that role, through the server's own handler (the server has its own copy of the messages)
+    static void Serve(Player p, int id, string message, params object[] fields)
+    {
+        object request = Activator.CreateInstance(typeof(Handlers).Assembly.GetType("proto_file.game.dragon." + message));
+        for (int i = 0; i < fields.Length; i += 2) request.GetType().GetProperty((string)fields[i]).SetValue(request, fields[i + 1]);
+        var ms = new MemoryStream();
+        ProtoBuf.Serializer.NonGeneric.Serialize(ms, request);
+        Handlers.Handle(new Session { Player = p }, id, ms.ToArray());
+    }
+
+    // a menu button (CMenuGo) opening the layer by name, clicked
+    static bool Open(string layer, Func<bool> done)
+    {
+        var button = new GameObject("Button_" + layer).AddComponent<CMenuGo>();
+        button.sUILayerGo_Name = layer;
+        typeof(CMenuGo).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, null);
+        UnityEngine.Object.Destroy(button.gameObject);
+        return PlayerHost.RunUntil(done, 10);
+    }
+
+    static int Coin(CoinType c) { return GameData.me.Coins[c].Count; }
+
+    static int Warnings() { return UnityEngine.Object.FindObjectsOfType<CWarning>().Length; }
+
+    // J45: a friend's stamina gift arrives as friend mail (12201); taking all friend mail (12202) pays it and empties the list
+    [Fact]
+    public void MailTakesAllFriendMailAndPaysTheStamina()
+    {
+        Me.AcceptStamina = true;
+        Friend().StaminaSentTo.Clear();
+        Serve(Friend(), 12322, "SendPhysicalRequest", "friend_uid", Me.Gid);
+        Assert.True(Open("MailPanel", () => PlayerHost.Live("MailPanel") != null) && Settle());
+        Assert.NotEmpty(AttributeData.GetIns.friMailIdList);
+        int had = Coin(CoinType.Vitality), gifts = AttributeData.GetIns.friendMailDic.Values.Sum(m => m.coinList.Sum(c => c.count));
+        PlayerHost.Call("MailPanel.ToggleClick1"); // the friend tab
+        Assert.True(MainInterface.Click("MailPanel.ButtonAllReceive", () => AttributeData.GetIns.friMailIdList.Count == 0 && Coin(CoinType.Vitality) > had));
+        Assert.Equal(had + gifts, Coin(CoinType.Vitality));
+        // nothing left: the code's own warning, no request
+        int warnings = Warnings();
+        PlayerHost.Call("MailPanel.ButtonAllReceive");
+        Assert.Equal(warnings + 1, Warnings());
+        Assert.Empty(MessageManager.instance.requestDict);
+    }
+
+    // a tab toggle of a screen, wired to its handler as the prefab does, clicked on
+    static void Tab(Component screen, string toggle, string handler)
+    {
+        var t = (UIToggle)screen.GetType().GetField(toggle, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(screen);
+        t.onChange.Clear();
+        t.onChange.Add(new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), screen, handler)));
+        t.Set(false);
+        t.Set(true);
+    }
+
+    // no request queued or awaiting its reply
+    static bool Quiet()
+    {
+        var queue = (System.Collections.ICollection)typeof(MessageManager).GetField("sendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MessageManager.instance);
+        return MessageManager.instance.requestDict.Count == 0 && queue.Count == 0;
+    }
+
+    // frames until the requests sent have been answered
+    static bool Settle() { PlayerHost.RunUntil(() => false, 0.3f); return PlayerHost.RunUntil(Quiet, 5); }
+
+    // J48: the sign-in panel asks the month's state (11101); signing (11102) marks today and pays the day's award;
+    // a second click sends nothing
+    [Fact]
+    public void SignInMarksTodayAndPaysTheDaysAward()
+    {
+        Assert.True(Settle());
+        Me.SignedOn = null; // a new day on the server
+        Assert.True(Open("SignPanel", () => Quiet() && !AttributeData.GetIns.todayhadSigned));
+        int days = AttributeData.GetIns.signRewardCount, gold = Coin(CoinType.Gold);
+        int award = GameData.me.signRewardDataList[days].rewards[0].count;
+        Assert.True(MainInterface.Click("UI_SignPanel.SignButton", () => AttributeData.GetIns.todayhadSigned && Quiet()));
+        Assert.Equal(days + 1, AttributeData.GetIns.signRewardCount);
+        Assert.Equal(gold + award, Coin(CoinType.Gold));
+        PlayerHost.Call("UI_SignPanel.SignButton");
+        Assert.True(Quiet());
+        Assert.Equal(days + 1, Me.SignDays);
+    }
+
+    // J46: three battles won make the daily battle task done (the 12103 push re-lists tasks); the daily tab shows it,
+    // taking it (12102) pays its award and removes it; a task not done yet pays nothing
+    [Fact]
+    public void ADoneDailyTaskPaysItsAwardOnce()
+    {
+        Assert.True(Settle());
+        Me.BattlesWon = 0;
+        GameLogic.Task_Init();
+        Assert.True(Settle());
+        Assert.True(Open("Panel_TaskNew", () => PlayerHost.Live("UI_Task_TaskPanelNew") != null));
+        var panel = PlayerHost.Live("UI_Task_TaskPanelNew");
+        Tab(panel, "dailyTogg", "OnDailyToggChange");
+        if (!AttributeData.GetIns.taskDailyDic.ContainsKey(4001)) return; // taken in an earlier run of this game
+        Assert.False(AttributeData.GetIns.taskDailyDic[4001].BeDone);
+        int gold = Coin(CoinType.Gold);
+        GameLogic.Task_GetAward(4001); // the server refuses a task not done
+        Assert.True(Settle());
+        Assert.Equal(gold, Coin(CoinType.Gold));
+        Assert.True(AttributeData.GetIns.taskDailyDic.ContainsKey(4001));
+
+        Me.BattlesWon = 3;
+        GameLogic.Task_Init();
+        Assert.True(PlayerHost.RunUntil(() => Quiet() && AttributeData.GetIns.taskDailyDic.ContainsKey(4001) && AttributeData.GetIns.taskDailyDic[4001].BeDone, 5));
+        Tab(panel, "dailyTogg", "OnDailyToggChange");
+        var row = UnityEngine.Object.FindObjectsOfType<UI_Task_TaskItemNew>().First(r => r.gameObject.name == "4001");
+        int award = AttributeData.GetIns.taskDailyDic[4001].AwardList[0].count;
+        typeof(UI_Task_TaskItemNew).GetMethod("GetAwardWithTask").Invoke(row, null);
+        Assert.True(PlayerHost.RunUntil(() => Quiet() && !AttributeData.GetIns.taskDailyDic.ContainsKey(4001), 5));
+        Assert.Equal(gold + award, Coin(CoinType.Gold));
+    }
+
+    // J47: a battle won makes the first achievement done (the 21000 push); its award (21001) is paid once and it
+    // counts as taken
+    [Fact]
+    public void ADoneAchievementPaysItsAwardOnce()
+    {
+        Assert.True(Settle());
+        Me.BattlesWon = Math.Max(Me.BattlesWon, 1);
+        GameLogic.InitAchievementList();
+        Assert.True(PlayerHost.RunUntil(() => Quiet() && AttributeData.GetIns.achievementDic[1].BeDone, 5));
+        if (AttributeData.GetIns.achievementDic[1].BeTaken) return;
+        if (CWarning_Socket.getins == null) CPermanentUI.getPerInstance.newWaringLayerObj("Panel_Socket"); // the UI root's network overlay
+        Assert.True(Open("Panel_Achieve", () => UnityEngine.Object.FindObjectsOfType<UI_Achieve_Main>().Any(m => m.achieve_id == 1)));
+        int gold = Coin(CoinType.Gold);
+        var main = UnityEngine.Object.FindObjectsOfType<UI_Achieve_Main>().First(m => m.achieve_id == 1);
+        main.GetAward();
+        Assert.True(PlayerHost.RunUntil(() => Quiet() && AttributeData.GetIns.achievementDic[1].BeTaken, 5));
+        Assert.Equal(gold + 100, Coin(CoinType.Gold));
+        main.GetAward(); // taken: the server pays nothing more
+        Assert.True(Settle());
+        Assert.Equal(gold + 100, Coin(CoinType.Gold));
+    }
+
+    // a handler run from a toggle's onChange, with that toggle just checked
+    static void Toggled(string line)
+    {
+        var t = new GameObject("toggle").AddComponent<UIToggle>();
+        t.value = true;
+        UIToggle.current = t;
+        PlayerHost.Call(line);
+        UIToggle.current = null;
+        UnityEngine.Object.Destroy(t.gameObject);
+    }
+
+    static void Click(Component c, string method)
+    {
+        c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, null);
+    }
+
+    // J44: the power board (12301) ranks every role, the higher level first; the own row shows the own rank, and a row
+    // opens that role's details (12323)
+    [Fact]
+    public void RankingListsTheRolesAndARowOpensItsDetails()
+    {
+        Player pal = Friend();
+        pal.Level = Me.Level + 5;
+        Assert.True(Settle());
+        Assert.True(Open("Panel_AllPhb", () => PlayerHost.Live("CRankingAllDataLayer") != null));
+        Toggled("CRankingAllDataLayer.AtkScoreClick");
+        Assert.True(Settle());
+        var board = CPermanentUI.getPerInstance.rankingAllData_List;
+        Assert.True(board.FindIndex(r => r.uid == pal.Gid) < board.FindIndex(r => r.uid == Me.Gid));
+        var layer = (CRankingAllDataLayer)PlayerHost.Live("CRankingAllDataLayer");
+        Assert.Equal(CPermanentUI.getPerInstance.ranking_Use.rank.ToString(), layer.laber_List[2].text);
+        Assert.Equal(board.FindIndex(r => r.uid == Me.Gid) + 1, CPermanentUI.getPerInstance.ranking_Use.rank);
+        var row = UnityEngine.Object.FindObjectsOfType<CRankingAll_Ite>().First(r => r.lID == pal.Gid);
+        Click(row, "OnClick");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CFriends_Layer") != null, 5));
+        Assert.Equal(pal.Gid, CPermanentUI.getPerInstance.fr_DataTemp.uid);
+        Assert.Equal(pal.Nickname, ((CFriends_Layer)PlayerHost.Live("CFriends_Layer")).m_UserName.text);
+    }
+
+    // J43: the friend list (12324) shows every role; giving a friend stamina (12322) reaches the friend's mail once a
+    // day (a second tap sends nothing); the own row switches taking gifts off (12321)
+    [Fact]
+    public void FriendsGetStaminaOnceADayAndTheOwnRowSwitchesGiftsOff()
+    {
+        Player pal = Friend();
+        pal.AcceptStamina = true;
+        Me.StaminaSentTo.Remove(pal.Gid);
+        Assert.True(Settle());
+        GameLogic.GetFriendInfo(); // the list as the game refreshes it after the first dragon
+        Assert.True(Settle());
+        Assert.True(Open("Panel_Friends", () => UnityEngine.Object.FindObjectsOfType<CFriends_Ite>().Any(r => r.friends_Ite.uid == pal.Gid)));
+        var rows = UnityEngine.Object.FindObjectsOfType<CFriends_Ite>();
+        CFriends_Ite palRow = rows.First(r => r.friends_Ite.uid == pal.Gid), myRow = rows.First(r => r.friends_Ite.uid == Me.Gid);
+        Assert.False(palRow.bGetOn);
+        int mails = pal.FriendMails.Count;
+        palRow.upKeyOn();
+        Assert.True(Settle());
+        Assert.Equal(mails + 1, pal.FriendMails.Count);
+        Assert.Equal(1, CPermanentUI.getPerInstance.rankingWorld_List.First(f => f.uid == pal.Gid).is_send);
+        palRow.upKeyOn(); // already given today
+        Assert.True(Quiet());
+        Assert.Equal(mails + 1, pal.FriendMails.Count);
+
+        bool accepting = Me.AcceptStamina;
+        myRow.upKeyOn();
+        Assert.True(Settle());
+        Assert.Equal(!accepting, Me.AcceptStamina);
+        Assert.Equal(Me.AcceptStamina ? 1 : 0, CPermanentUI.getPerInstance.rankingWorld_List.First(f => f.uid == Me.Gid).is_accept);
+        Assert.Equal(Me.AcceptStamina, myRow.bSetOn);
+        Me.AcceptStamina = true;
+
+        // inviting goes to the platform (WeChat here), which this device lacks
+        CPermanentUI.getPerInstance.platforminstall = null;
+        PlayerHost.Call("CFriends.upGetFrieds");
+        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.platforminstall == "-1", 5));
+    }
+
+    static bool Noticed(string textId) { return UnityEngine.Object.FindObjectsOfType<CWarning_TimeTxt>().Any(w => w.sName == TextClientInfo.GetIns.GetText(textId)); }
+
+    static CPDataUp MainMenu()
+    {
+        if (PlayerHost.Live("CPDataUp") == null) PlayerHost.Call("CMainWorld.upMainAllBack");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CPDataUp") != null, 5));
+        return (CPDataUp)PlayerHost.Live("CPDataUp");
+    }
+
+    // J51: below dragon_risk_level the missions stay shut (the code's notice); at that level the list (22000) opens,
+    // a chosen dragon starts a one-dragon mission (22003), diamonds finish it at once (22004), its award is paid (22001)
+    [Fact]
+    public void ADragonMissionStartsFinishesAtOnceAndPays()
+    {
+        Assert.True(Settle());
+        int level = Me.Level;
+        try { Mission(int.Parse(GameData.baseConfig["dragon_risk_level"])); }
+        finally { AttributeData.GetIns.useRoleData.iLevel = Me.Level = level; }
+    }
+
+    static void Mission(int need)
+    {
+        AttributeData.GetIns.useRoleData.iLevel = need - 1;
+        MainMenu();
+        PlayerHost.Call("CPDataUp.upGoDragonMission");
+        Assert.True(Noticed("600013"));
+        Assert.True(Quiet());
+
+        AttributeData.GetIns.useRoleData.iLevel = Me.Level = need; // the role at that level, as its level-up leaves it
+        Me.Coins[2] = Math.Max(Me.Coins[2], 100);
+        GameLogic.GetAllMoney();
+        Assert.True(Settle());
+        MainMenu();
+        Assert.True(MainInterface.Click("CPDataUp.upGoDragonMission", () => PlayerHost.Live("UI_Task_Panel") != null));
+        Assert.True(Settle());
+        var item = UnityEngine.Object.FindObjectsOfType<UI_Task_Panel_Item>().First(i => i.m_selectTaskData.m_needDragonNum == 1 && !Me.MissionEnds.ContainsKey(i.m_TaskId));
+        item.ShowSelectDragonPanel();
+        Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().Any(d => d.DragonData != null), 5));
+        UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().First(d => d.DragonData != null).OnToggClick();
+        ((UI_Select_dragon)PlayerHost.Live("UI_Select_dragon")).OnOkClick();
+        item.ClickStartTask(null);
+        Assert.True(Settle());
+        Assert.True(Me.MissionEnds.ContainsKey(item.m_TaskId));
+
+        int diamonds = Coin(CoinType.Diamond), gold = Coin(CoinType.Gold);
+        item.ClickCompleteTask(null);
+        UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
+        Assert.True(Settle());
+        Assert.Equal(diamonds - int.Parse(GameData.baseConfig["dragon_risk_advance"]), Me.Coins[2]);
+        item.ClickGetReward(null);
+        Assert.True(Settle());
+        Assert.True(Me.Coins[1] > gold);
+        Assert.DoesNotContain(Me.Missions, m => m.id == item.m_TaskId);
+    }
+
+    static void Type(Component screen, string input, string text)
+    {
+        ((UIInput)screen.GetType().GetField(input, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(screen)).value = text;
+    }
+
+    // J50: the corps list (11901) shows a friend's corps and applying (11902) marks it; founding one (11903) lists it
+    // and its id finds it (11904); a role already in a corps cannot found another
+    [Fact]
+    public void CorpsAreAppliedToFoundedAndFound()
+    {
+        Assert.True(Settle());
+        Player pal = Friend();
+        if (pal.CorpsId == null) Serve(pal, 11903, "CreateCorpsRequest", "corps_name", "Wings of " + pal.Nickname, "corps_icon", "1");
+        Assert.True(Open("CorpsNoPanel", () => PlayerHost.Live("CorpsNoPanel") != null));
+        var panel = PlayerHost.Live("CorpsNoPanel");
+        PlayerHost.Call("CorpsNoPanel.ButtonRefresh");
+        Assert.True(Settle());
+        Assert.Contains(pal.CorpsId, AttributeData.GetIns.corpsListIdList);
+        UnityEngine.Object.FindObjectsOfType<CorpsShowItem>().First(r => r.id == pal.CorpsId).ButtonJoinCorps();
+        Assert.True(Settle());
+        Assert.True(AttributeData.GetIns.corpsListNetInfo[pal.CorpsId].is_apply);
+
+        string name = "Wings " + Me.Gid;
+        Type(panel, "inputCorpsName", name);
+        PlayerHost.Call("CorpsNoPanel.ButtonCreat");
+        Assert.True(Settle());
+        Type(panel, "inputCorpsName", name + " II"); // already in a corps
+        PlayerHost.Call("CorpsNoPanel.ButtonCreat");
+        Assert.True(Settle());
+        PlayerHost.Call("CorpsNoPanel.ButtonRefresh");
+        Assert.True(Settle());
+        var mine = AttributeData.GetIns.corpsListNetInfo.Values.Where(c => c.corps_name.StartsWith(name)).ToList();
+        Assert.Single(mine);
+        Type(panel, "inputCorpsId", mine[0].corps_id);
+        PlayerHost.Call("CorpsNoPanel.ButtonFind");
+        Assert.True(Settle());
+        Assert.Equal(new List<string> { mine[0].corps_id }, AttributeData.GetIns.findCorpsIdList);
+    }
+
+    // J52: sharing the ranking takes a shot and asks the device for QQ/WeChat; this device has neither, so the share
+    // ends there: no share request (12331), no reward
+    [Fact]
+    public void ShareOnADeviceWithoutQQOrWeChatEndsWithoutReward()
+    {
+        Assert.True(Settle());
+        if (PlayerHost.Live("CRankingAllDataLayer") == null)
+            Assert.True(Open("Panel_AllPhb", () => PlayerHost.Live("CRankingAllDataLayer") != null));
+        Toggled("CRankingAllDataLayer.AtkScoreClick");
+        Assert.True(Settle());
+        CPermanentUI.getPerInstance.platforminstall = null;
+        int diamonds = Coin(CoinType.Diamond);
+        PlayerHost.Call("CRankingAllDataLayer.upShare");
+        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.platforminstall != null, 5));
+        Assert.Equal("-1", CPermanentUI.getPerInstance.platforminstall);
+        Assert.True(Settle());
+        Assert.Empty(Me.Shared);
+        Assert.Equal(diamonds, Coin(CoinType.Diamond));
+    }
+
+    // J54: unread mail lights the mail module; the spokesperson's check lists it and the guide opened from the main
+    // menu shows its line
+    [Fact]
+    public void TheSpokespersonGuidesToUnreadMail()
+    {
+        Assert.True(Settle());
+        Me.AcceptStamina = true;
+        Friend().StaminaSentTo.Clear();
+        Serve(Friend(), 12322, "SendPhysicalRequest", "friend_uid", Me.Gid);
+        GameLogic.Mail_Init();
+        Assert.True(Settle());
+        Assert.Equal(0, AttributeData.GetIns.GetSpokesState(SpokesModule.Email));
+        AttributeData.GetIns.spokesPersonData.LinkList.Clear();
+        GameLogic.Client.SpokesCheckOther(); // the main menu's periodic check
+        Assert.Contains(SpokesModule.Email, AttributeData.GetIns.spokesPersonData.LinkList);
+        MainMenu();
+        Assert.True(MainInterface.Click("CPDataUp.OnSpokesGuideClick", () => PlayerHost.Live("UI_SpokePerson_Guide") != null));
+        var guide = (UI_SpokePerson_Guide)PlayerHost.Live("UI_SpokePerson_Guide");
+        string line = AttributeData.GetIns.spokesList[SpokesModule.Email].info;
+        var labels = (UILabel[])typeof(UI_SpokePerson_Guide).GetField("itemInfos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(guide);
+        Assert.Contains(labels, l => l.text == line);
+    }
+}
