@@ -228,7 +228,8 @@ namespace GameServer
 
         // ---- roles and their equipment ----
 
-        // a role's state: 0 usable, 1 locked, 2 rent over; duration: seconds of rent left (0 owned for good)
+        // a role's state: 0 usable, 1 locked by its unlock condition, 2 for sale (or rent over); duration: seconds of rent left (-1 owned for good: the
+        // client counts a rent down from any other value)
         static Dictionary<int, JobState> Roles(Player p)
         {
             if (p.Roles != null) return p.Roles;
@@ -236,7 +237,7 @@ namespace GameServer
             foreach (var row in Table("RoleProffessionDataList.csv"))
             {
                 int job = int.Parse(row["id"]);
-                var js = new JobState { job = job, state = job == p.Job || row["unlock_cost"].Trim() == "0" ? 0 : 1 };
+                var js = new JobState { job = job, state = job == p.Job || row["unlock_cost"].Trim() == "0" ? 0 : row["unlock_condition"].Trim() == "0" ? 2 : 1, duration = -1 };
                 foreach (string e in row["equipment"].Split(';'))
                 {
                     var eq = TableRow("EquipDataList.csv", e);
@@ -296,7 +297,7 @@ namespace GameServer
                         p.RentEnds[js.job] = end;
                         js.duration = (int)(end - NowSeconds());
                     }
-                    else { p.RentEnds.Remove(js.job); js.duration = 0; }
+                    else { p.RentEnds.Remove(js.job); js.duration = -1; }
                     break;
                 }
             res.jobnode.Add(js);

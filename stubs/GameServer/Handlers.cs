@@ -78,13 +78,8 @@ namespace GameServer
             { 61, Money },
             { 62, Money },
             { 12341, VipInfo },
-            { 12344, VipAward },
             { 12345, RechargeInfo },
-            { (int)proto_code.CODE_SERVER_TIME, ServerTime },
             { 11101, SignStatus },
-            { 11102, SignIn },
-            { 11201, DragonList },
-            { 11501, Bag },
             { 11502, BagAugment },
         };
 
@@ -257,16 +252,6 @@ namespace GameServer
                 int id = int.Parse(row["id"]);
                 res.first_recharge_info.Add(new FirstRechargeInfo { recharge_id = id, is_first = s.Player.Recharged.Contains(id) ? 0 : 1 });
             }
-            return res;
-        }
-
-        // 12901: the server's clock (Type -1 asks for every timer; only the server time runs here)
-        static object ServerTime(Session s, byte[] body)
-        {
-            TimeRequest req = Read<TimeRequest>(body);
-            var res = new TimeResponse();
-            if (req.Type == -1 || req.Type == (int)TimeCode.TIME_TYPE_SERVER)
-                res.timers.Add(new TimeNode { Type = (int)TimeCode.TIME_TYPE_SERVER, time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
             return res;
         }
 

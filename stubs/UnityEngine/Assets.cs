@@ -276,7 +276,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { done = true, prog = 1f }; }
 
-        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, tag=Name>"
+        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, Type.field^N holders, tag=Name>"
         static Dictionary<string, string> Views()
         {
             Dictionary<string, string> v = views;
@@ -301,13 +301,14 @@ namespace UnityEngine
         {
             string[] parts = line.Split('|');
             string path = parts[0].Trim();
-            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "tag"
+            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "Type.field^" -> holders, "tag"
             if (parts.Length > 2)
                 foreach (string item in parts[2].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    int eq = item.IndexOf('='), plus = item.IndexOf('+');
+                    int eq = item.IndexOf('='), plus = item.IndexOf('+'), caret = item.IndexOf('^');
                     string old;
-                    if (plus > 0 && (eq < 0 || plus < eq)) set[item.Substring(0, plus + 1)] = set.TryGetValue(item.Substring(0, plus + 1), out old) ? old + " " + item.Substring(plus + 1) : item.Substring(plus + 1);
+                    if (caret > 0 && eq < 0 && plus < 0) set[item.Substring(0, caret + 1)] = caret + 1 < item.Length ? item.Substring(caret + 1) : "1";
+                    else if (plus > 0 && (eq < 0 || plus < eq)) set[item.Substring(0, plus + 1)] = set.TryGetValue(item.Substring(0, plus + 1), out old) ? old + " " + item.Substring(plus + 1) : item.Substring(plus + 1);
                     else if (eq > 0) set[item.Substring(0, eq)] = item.Substring(eq + 1);
                 }
             bool was = Engine.buildingAsset;
@@ -374,7 +375,7 @@ namespace UnityEngine
 
         // Gives each serialized UnityEngine.Object field a blank of its type; views live as assets
         // (templates) until instantiated, so the child objects made here join the same asset tree.
-        // The view line's settings give array/list lengths, values of simple fields and extra components.
+        // The view line's settings give array/list lengths, values of simple fields, extra components and holder objects above a field's blanks.
         internal static void Fill(Component c, GameObject root, Dictionary<string, string> set, int depth)
         {
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
@@ -383,6 +384,8 @@ namespace UnityEngine
                     if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || !Cloner.IsSerialized(f)) continue;
                     Type ft = f.FieldType;
                     string value = Setting(set, c.GetType(), t, f.Name, ""), extra = Setting(set, c.GetType(), t, f.Name, "+");
+                    int holders;
+                    if (!int.TryParse(Setting(set, c.GetType(), t, f.Name, "^"), out holders)) holders = 0;
                     Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                     if (et != null && (typeof(Object).IsAssignableFrom(et) || value != null))
                     {
@@ -391,16 +394,28 @@ namespace UnityEngine
                         IList list = ft.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(ft);
                         for (int i = 0; i < n; i++)
                         {
-                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, root, extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
+                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, Holders(root, f.Name + i, holders), extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
                             if (ft.IsArray) list[i] = e; else list.Add(e);
                         }
                         f.SetValue(c, list);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
-                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, root, extra, set, depth));
+                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, Holders(root, f.Name, holders), extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                 }
+        }
+
+        // n objects nested under root (a prefab's sub-panels): the innermost holds the blank
+        static GameObject Holders(GameObject root, string name, int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                GameObject h = new GameObject(name + "_holder");
+                h.transform.SetParent(root.transform, false);
+                root = h;
+            }
+            return root;
         }
 
         // a script's reference to the page or panel that holds it: the view's own object of that type above it
