@@ -228,8 +228,8 @@ namespace GameServer
 
         // ---- roles and their equipment ----
 
-        // a role's state: 0 usable, 1 locked by its unlock condition, 2 for sale (or rent over); duration: seconds of rent left (-1 owned for good: the
-        // client counts a rent down from any other value)
+        // a role's state: 0 usable, 1 locked by its unlock condition, 2 for sale (or rent over); duration: seconds of
+        // rent left (-1 owned for good: the client counts a rent down from any other value)
         static Dictionary<int, JobState> Roles(Player p)
         {
             if (p.Roles != null) return p.Roles;
