@@ -197,6 +197,10 @@ namespace UnityEngine
             if (go != null)
             {
                 List<GameObject> tree = new List<GameObject>(go.transform.Tree(false));
+                // the whole tree is disabled before any of it is destroyed
+                foreach (GameObject g in tree)
+                    foreach (Component c in g.components.ToArray())
+                        if (c is MonoBehaviour m && !m.destroyed && m.onEnableDone) { m.onEnableDone = false; Call(m, "OnDisable"); }
                 foreach (GameObject g in tree)
                     foreach (Component c in g.components.ToArray()) EndComponent(c);
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
