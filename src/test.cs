@@ -558,7 +558,7 @@ public enum EDataType : int {
     rateVal = 2,
     baseVal = 0,
     sumVal = 4,
-    attributeVal = 3,
+    attributeVal = 0,
 }
 public enum ELevelStage : int {
     battle_performance = 0,

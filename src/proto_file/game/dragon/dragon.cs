@@ -142,7 +142,7 @@ namespace proto_file.game.dragon
     
     /// <summary>
     /// Every scalar here is optional. A response that omits a field reads back as an empty string
-    /// or zero, so zero is not a reliable sign that a field was present.
+    /// or zero (corps_id as null), so zero is not a reliable sign that a field was present.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CorpsResponse")]
     public class CorpsResponse : global::ProtoBuf.IExtensible {
