@@ -88,6 +88,7 @@ public static class PlayerHost
         PlayerPrefs.DeleteKey("LoginForbidTime");
         CTool.HadShowFloatView = true;
         foreach (GameObject go in Fill("Persistent")) UnityEngine.Object.DontDestroyOnLoad(go);
+        GameObject.Find("MessagePanel").SetActive(false); // the message box shows itself when needed
         Console.WriteLine("[player] scene loaded: Logo");
         Fill("Logo");
         AddStartSteps();

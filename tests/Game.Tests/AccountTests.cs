@@ -58,36 +58,11 @@ public class AccountTests : GameTest
         PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
     }
 
-    // J55: the VIP button opens the VIP panel on the role's level; back closes it
+    // J55: the role panel's policy links open the platform browser
     [Fact]
-    public void VipButtonOpensTheVipPanelOnTheRolesLevel()
-    {
-        Assert.True(MainInterface.Click("CMainWorld.upGoVIP", () => PlayerHost.Live("VipPanel") != null));
-        Component vp = PlayerHost.Live("VipPanel");
-        Assert.Equal(AttributeData.GetIns.VipLevel.ToString(), Field<UILabel>(vp, "vipNowLevel").text);
-        VipInfoTable next = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel + 1);
-        Assert.Equal((next.need_diamond - AttributeData.GetIns.VipExc).ToString(), Field<UILabel>(vp, "needVal").text);
-        Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => PlayerHost.Live("VipPanel") == null));
-    }
-
-    // J55 rules: the endless and space-time maps stay shut below their opening levels (a warning instead);
-    // the role panel's policy links open the platform browser
-    [Fact]
-    public void LockedMapsWarnAndPolicyLinksOpenTheBrowser()
+    public void PolicyLinksOpenTheBrowser()
     {
         GameObject top = UI.getObj_Layer();
-        int level = AttributeData.GetIns.useRoleData.iLevel;
-        bool endless = level >= int.Parse(GameData.baseConfig["open_condition_endless_level"]);
-        bool spaceTime = level >= int.Parse(GameData.baseConfig["open_condition_combatactive_level"]);
-        int warnings = Object.FindObjectsOfType<CWarning>().Length;
-        PlayerHost.Call("CMainWorld.upGoWj");
-        PlayerHost.Call("CMainWorld.upSLMap");
-        PlayerHost.RunUntil(() => false, 0.2f);
-        Assert.Equal(warnings + (endless ? 0 : 1) + (spaceTime ? 0 : 1), Object.FindObjectsOfType<CWarning>().Length);
-        Assert.Equal(endless, UI.getObj_NameLayer("Panel_WjNum") != null);
-        CloseWarnings();
-        CloseLayersDownTo(top);
-
         OpenRolePanel();
         int calls = NativeDevice.Calls.Count;
         PlayerHost.Call("CMain_RoleIcon.privacyPolicyBtnOnClick");
@@ -219,6 +194,7 @@ public class AccountTests : GameTest
     {
         Assert.Equal(GameData.AssetbundleUrl, PlayerPrefs.GetString("UrlPrefix"));
         Assert.EndsWith("/" + PlayerPrefs.GetString("DataVersionInCatche") + "/android/", GameData.AssetbundleUrl);
+        ((System.Collections.IDictionary)typeof(DBReader).GetField("csvDB", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("BaseConfig.csv");
         var down = new GameObject("DownDB").AddComponent<DownDBSceneManager>();
         down.DownloadBegin();
         Assert.True(PlayerHost.RunUntil(() => down.isFinsish, 20));

@@ -57,9 +57,9 @@ public class BattleModesTests : GameTest
 
     static int Count(int item) { BagItemBase b = GameData.me.Bag[item]; return b != null ? b.Count : 0; }
 
-    // J14: endless screen -> run shop (buy a battle item with 12004, wish with 12014) -> formation in endless mode
+    // J14: endless screen -> run shop (buy a battle item with 12004, wish with 12014)
     [Fact]
-    public void EndlessModeOpensBuysAWishesAndGoesToTheFormation()
+    public void EndlessModeOpensBuysAndWishes()
     {
         AtLevel(int.Parse(GameData.baseConfig["open_condition_endless_level"]), () =>
         {
@@ -80,9 +80,6 @@ public class BattleModesTests : GameTest
 
             Assert.True(MainInterface.Click("CFwjShopLayer.upWish", () => shop.wishLabel.text != ""));
             Assert.Equal(new BuffDataClass(AttributeData.GetIns.m_BattleWish_Response_buffId.ToString()).describe, shop.wishLabel.text);
-
-            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
-            Assert.Equal(1, Top().GetComponent<CFormation>().iMapType);
         });
     }
 

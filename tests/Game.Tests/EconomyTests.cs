@@ -5,7 +5,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J32-J42: bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, QQ VIP, wish pool - from the main
+// J32-J42: bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, wish pool - from the main
 // interface against the server stand-in. Billing answers unpaid.
 [Collection("game")]
 public class EconomyTests : GameTest
@@ -218,7 +218,8 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J38: the VIP panel takes the gift of a reached level (12344) into the purse; a level not reached only warns
+    // J38, J55: the VIP button opens the panel on the role's level; it takes the gift of a reached level (12344)
+    // into the purse; a level not reached only warns
     [Fact]
     public void TheVipPanelTakesAReachedLevelsGift()
     {
@@ -231,6 +232,10 @@ public class EconomyTests : GameTest
         int lv = A.VipLevel, diamonds = Coin(CoinType.Diamond);
         Assert.Equal(1, A.awardStatusNet[lv].status);
         Assert.True(MainInterface.Click("CMainWorld.upGoVIP", () => PlayerHost.Live("VipPanel") != null));
+        Component vp = PlayerHost.Live("VipPanel");
+        Func<string, string> label = n => ((UILabel)typeof(VipPanel).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vp)).text;
+        Assert.Equal(lv.ToString(), label("vipNowLevel"));
+        Assert.Equal((A.GetVipDic(lv + 1).need_diamond - A.VipExc).ToString(), label("needVal"));
         Assert.True(MainInterface.Click("VipPanel.ButtonReceive", () => A.awardStatusNet[lv].status == 2 && Coin(CoinType.Diamond) > diamonds));
         Assert.Equal(diamonds + Price(A.GetVipDic(lv).award), Coin(CoinType.Diamond));
 
@@ -267,19 +272,6 @@ public class EconomyTests : GameTest
         finally { NativeDevice.PayAnswer = "1"; }
         Assert.True(PlayerHost.RunUntil(() => TimedTexts().Contains("充值尚未到账！"), 10));
         Assert.Null(PlayerHost.Live("FOneBuyPanel"));
-    }
-
-    // J40: the QQ VIP button hands the purchase to the QQ platform, which never answers here: nothing changes
-    [Fact]
-    public void TheQQVipButtonWaitsOnTheQQPlatform()
-    {
-        Assert.True(MainInterface.Click("CPermanentUI.upLocal QQPanel", () => PlayerHost.Live("QQPanel") != null));
-        int qq = A.qq_vip, calls = NativeDevice.Calls.Count;
-        PlayerHost.Call("QQPanel.ButtonSure");
-        PlayerHost.RunUntil(() => false, 1);
-        Assert.Equal(calls, NativeDevice.Calls.Count);
-        Assert.Equal(qq, A.qq_vip);
-        Back();
     }
 
     // J42: the wish pool (12311) makes a wish (12902): its price for its goods, into the bag

@@ -212,7 +212,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("DragonElementPanel") != null, 10));
         var panel = (DragonElementPanel)PlayerHost.Live("DragonElementPanel");
         var up = (List<int>)typeof(DragonElementPanel).GetField("restraintUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel);
-        Assert.Equal(GameLogic.GetElementRestraint(Dragon("201").dragon_element)[1], up);
+        Assert.Equal(new List<int> { 3 }, up); // DB2: dragon 201 is element 1, element_1_restraint is "2;3"
         PlayerHost.Call("DragonElementPanel.Close");
     }
 

@@ -99,13 +99,14 @@ public class NetworkTests : GameTest
     }
 
     // J06: a login elsewhere logs this session out (400: a message box, whose button logs out to the login screen)
-    [Fact(Skip = "passes alone; after the 401 test's relogin the logout's load of the login scene does not come")]
+    [Fact]
     public void ALoginElsewhereLogsOut()
     {
         Assert.True(PlayerHost.RunUntil(Settled, 10));
+        Me.LoginHeldUntil = System.DateTime.MinValue; // not a login too soon after the last one (that one is held: 500)
         LoginElsewhere();
         GameLogic.RefreshServerTime();
-        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Warning_Base") != null, 10));
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Warning_Base") != null && Settled(), 10)); // the box is live (blank) from the start: wait for the 400 itself
         Assert.True(MainInterface.Click("UI_Warning_Base.OnEnterClick", () => PlayerHost.State() == "PlatformLgoin", 20));
         SignIn(() => { });
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CMainWorld") != null && Settled(), 60));

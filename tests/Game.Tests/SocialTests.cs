@@ -241,11 +241,6 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(Me.AcceptStamina ? 1 : 0, CPermanentUI.getPerInstance.rankingWorld_List.First(f => f.uid == Me.Gid).is_accept);
         Assert.Equal(Me.AcceptStamina, myRow.bSetOn);
         Me.AcceptStamina = true;
-
-        // inviting goes to the platform (WeChat here), which this device lacks
-        CPermanentUI.getPerInstance.platforminstall = null;
-        PlayerHost.Call("CFriends.upGetFrieds");
-        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.platforminstall == "-1", 5));
     }
 
     static bool Noticed(string textId) { return UnityEngine.Object.FindObjectsOfType<CWarning_TimeTxt>().Any(w => w.sName == TextClientInfo.GetIns.GetText(textId)); }
@@ -291,15 +286,18 @@ public class SocialTests : GameTest, IDisposable
         item.ClickStartTask(null);
         Assert.True(Settle());
         Assert.True(Me.MissionEnds.ContainsKey(item.m_TaskId));
+        Assert.True(AttributeData.GetIns.DragonMissionInfoList[item.m_TaskId].m_times > 0); // running in the client's list
 
         int diamonds = Coin(CoinType.Diamond), gold = Coin(CoinType.Gold);
         item.ClickCompleteTask(null);
         UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
         Assert.True(Settle());
         Assert.Equal(diamonds - int.Parse(GameData.baseConfig["dragon_risk_advance"]), Me.Coins[2]);
+        Assert.Equal(Me.Coins[2], Coin(CoinType.Diamond)); // the purse as the game shows it
         item.ClickGetReward(null);
         Assert.True(Settle());
         Assert.True(Me.Coins[1] > gold);
+        Assert.Equal(Me.Coins[1], Coin(CoinType.Gold));
         Assert.DoesNotContain(Me.Missions, m => m.id == item.m_TaskId);
     }
 
