@@ -276,7 +276,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { done = true, prog = 1f }; }
 
-        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, Type.field^N holders, tag=Name>"
+        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, Type.field^N holders, Type.field! prefab, tag=Name>"
         static Dictionary<string, string> Views()
         {
             Dictionary<string, string> v = views;
@@ -301,7 +301,7 @@ namespace UnityEngine
         {
             string[] parts = line.Split('|');
             string path = parts[0].Trim();
-            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "Type.field^" -> holders, "tag"
+            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "Type.field^" -> holders, "Type.field!" -> prefab, "tag"
             if (parts.Length > 2)
                 foreach (string item in parts[2].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
@@ -310,6 +310,7 @@ namespace UnityEngine
                     if (caret > 0 && eq < 0 && plus < 0) set[item.Substring(0, caret + 1)] = caret + 1 < item.Length ? item.Substring(caret + 1) : "1";
                     else if (plus > 0 && (eq < 0 || plus < eq)) set[item.Substring(0, plus + 1)] = set.TryGetValue(item.Substring(0, plus + 1), out old) ? old + " " + item.Substring(plus + 1) : item.Substring(plus + 1);
                     else if (eq > 0) set[item.Substring(0, eq)] = item.Substring(eq + 1);
+                    else if (item.EndsWith("!")) set[item] = "";
                 }
             bool was = Engine.buildingAsset;
             Engine.buildingAsset = true;
@@ -375,7 +376,8 @@ namespace UnityEngine
 
         // Gives each serialized UnityEngine.Object field a blank of its type; views live as assets
         // (templates) until instantiated, so the child objects made here join the same asset tree.
-        // The view line's settings give array/list lengths, values of simple fields, extra components and holder objects above a field's blanks.
+        // The view line's settings give array/list lengths, values of simple fields, extra components, holder objects above a field's blanks,
+        // and fields that reference a prefab (a row template the script instantiates): their blank is a template of its own, outside the view's tree.
         internal static void Fill(Component c, GameObject root, Dictionary<string, string> set, int depth)
         {
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
@@ -386,6 +388,7 @@ namespace UnityEngine
                     string value = Setting(set, c.GetType(), t, f.Name, ""), extra = Setting(set, c.GetType(), t, f.Name, "+");
                     int holders;
                     if (!int.TryParse(Setting(set, c.GetType(), t, f.Name, "^"), out holders)) holders = 0;
+                    GameObject under = Setting(set, c.GetType(), t, f.Name, "!") != null ? null : root;
                     Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
                     if (et != null && (typeof(Object).IsAssignableFrom(et) || value != null))
                     {
@@ -394,13 +397,13 @@ namespace UnityEngine
                         IList list = ft.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(ft);
                         for (int i = 0; i < n; i++)
                         {
-                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, Holders(root, f.Name + i, holders), extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
+                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, Holders(under, f.Name + i, holders), extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
                             if (ft.IsArray) list[i] = e; else list.Add(e);
                         }
                         f.SetValue(c, list);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
-                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, Holders(root, f.Name, holders), extra, set, depth));
+                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, Holders(under, f.Name, holders), extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                 }
@@ -436,12 +439,12 @@ namespace UnityEngine
             return set.TryGetValue(type.Name + "." + field + suffix, out v) || set.TryGetValue(declaring.Name + "." + field + suffix, out v) ? v : null;
         }
 
-        // A child of root holding the type (and the extra components); game scripts on it are filled too, 3 levels deep.
+        // A child of root (no root: a template of its own) holding the type (and the extra components); game scripts on it are filled too, 3 levels deep.
         static Object Blank(Type type, string name, GameObject root, string extra, Dictionary<string, string> set, int depth)
         {
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Make(type, name);
             GameObject go = new GameObject(name);
-            go.transform.SetParent(root.transform, false);
+            if (root != null) go.transform.SetParent(root.transform, false);
             Object made = type == typeof(GameObject) ? go : type.IsAbstract ? null : (Object)Add(go, type, set, depth);
             if (extra != null)
                 foreach (string typeName in extra.Split(' '))

@@ -148,15 +148,19 @@ public class AccountTests : GameTest
         Assert.Equal("Maininterface", Application.loadedLevelName);
     }
 
-    // J56: the login's time sync set the server clock, and with stamina below the cap the recovery countdown
+    // J56: the time sync (as the login sends it) sets the server clock, and with stamina below the cap the recovery countdown
     [Fact]
     public void TimeSyncSetsTheClockAndTheStaminaCountdown()
     {
+        int step = int.Parse(BaseConfig.GetIns.vitality_recover);
+        GameServer.Player me = GameServer.Handlers.PlayerOf(AttributeData.GetIns.id);
+        me.Coins[3] = AttributeData.GetIns.useRoleData.iUse_PhysicalMax - 1;   // below the cap: a recovery runs
+        me.EnergyFrom = 0;
+        AttributeData.GetIns.iSevTime = 0;
+        GameLogic.RefreshAllTime();   // the sync the login sends (12901, every timer)
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.iSevTime >= 1 && AttributeData.GetIns.iSevTime <= step, 10));
         System.TimeSpan off = GameLogic.GetServerTime() - System.DateTime.UtcNow.AddHours(8);
         Assert.True(System.Math.Abs(off.TotalSeconds) < 5);
-        int step = int.Parse(BaseConfig.GetIns.vitality_recover);
-        if (AttributeData.GetIns.useRoleData.iUse_Physical < AttributeData.GetIns.useRoleData.iUse_PhysicalMax)
-            Assert.InRange(AttributeData.GetIns.iSevTime, 1, step);
     }
 
     // J01: a first run (no first_login, no device id) ends the logo on the newbie battle's entry, not on Login

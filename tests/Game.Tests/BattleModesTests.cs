@@ -159,6 +159,12 @@ public class BattleModesTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => info.stationed_dic.Count > 0, 10)); // 23000, sent at login
         AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
         {
+            GameServer.Player p = ServerPlayer();
+            int vipExp = p.VipExp;
+            p.VipExp = 0;                                                         // VIP 0 for the test (others raise it)
+            GameLogic.Vip_Init();
+            PlayerHost.RunUntil(() => false, 0.2f);                               // the request sent (it is asked once at a time)
+            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.VipLevel == 0 && MessageManager.instance.requestDict.Count == 0, 10));
             Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
             Assert.Equal(stages[0].id, info.stage_id.ToString());
             Assert.Equal(stages[0].boss_id_array, info.boss_list.Select(b => b.id.ToString()).ToArray());
@@ -167,7 +173,6 @@ public class BattleModesTests : GameTest
             PlayerHost.Call("CPermanentUI.backDeletLayer");
 
             // VIP 0 has no resets: the warning names the VIP level that has one, nothing is sent
-            GameServer.Player p = ServerPlayer();
             int resets = info.reset_count;
             Assert.True(MainInterface.Click("ExpeditionPanel.ButtonRefresh", () => PlayerHost.Live("CWarning") != null));
             Assert.True(MainInterface.Click("CWarning.FunctionCanel", () => PlayerHost.Live("CWarning") == null));
@@ -175,8 +180,7 @@ public class BattleModesTests : GameTest
 
             // with VIP 1 (the panel opened again) the reset costs the first tier's diamonds and counts one reset
             PlayerHost.Call("CPermanentUI.backDeletLayer");
-            int vipExp = p.VipExp;
-            p.VipExp = Math.Max(p.VipExp, 60);
+            p.VipExp = 60;
             try
             {
                 GameLogic.Vip_Init();

@@ -162,13 +162,20 @@ public class BattleTests : GameTest
     [Fact]
     public void ResetGivesBackTheAttemptsOnceAtVipZero()
     {
-        Me.Stages[100101].times = 0;                             // the day's attempts are used up
-        Times = 0;
-        CReward panel = OpenLevel();
-        Assert.False(panel.buton_Go.gameObject.activeSelf);
-        int diamonds = Diamonds, fresh = Fresh;
-        if (fresh < AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel).stage_refresh)
+        int vipExp = Me.VipExp;
+        Me.VipExp = 0;                                           // VIP 0 for the test (others raise it)
+        Handlers.Give(Me, 1, 2, 20);                             // the first reset's diamonds
+        GameLogic.Vip_Init();
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.VipLevel == 0 && Diamonds == Me.Coins[2] && MessageManager.instance.requestDict.Count == 0, 10));
+        try
         {
+            Me.Stages[100101].times = Me.Stages[100101].freshtimes = 0; // the day's attempts are used up, no reset taken
+            CPermanentUI.getPerInstance.getMapSeLevel(Level).freshtimes = 0;
+            Times = 0;
+            CReward panel = OpenLevel();
+            Assert.False(panel.buton_Go.gameObject.activeSelf);
+            int diamonds = Diamonds;
             panel.BtnRefreshAtkTime();
             Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => Times == 10));
             Assert.True(PlayerHost.RunUntil(() => Diamonds == diamonds - 20, 5));  // stage_refresh_cost's first tier
@@ -176,15 +183,14 @@ public class BattleTests : GameTest
             Me.Stages[100101].times = 0;
             Times = 0;
             diamonds = Diamonds;
+            // the allowance is used: the VIP offer shows, nothing is charged
+            panel.BtnRefreshAtkTime();
+            Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 5));
+            Assert.Equal(0, Times);
+            Assert.Equal(diamonds, Diamonds);
+            Assert.Equal(Fresh, Me.Stages[100101].freshtimes);
+            while (PlayerHost.Live("CWarning") != null) { PlayerHost.Call("CWarning.deletThis"); PlayerHost.Frame(); }
         }
-        // the allowance is used: the VIP offer shows, nothing is charged
-        panel.BtnRefreshAtkTime();
-        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 5));
-        Assert.Equal(0, Times);
-        Assert.Equal(diamonds, Diamonds);
-        Assert.Equal(Fresh, Me.Stages[100101].freshtimes);
-        while (PlayerHost.Live("CWarning") != null) { PlayerHost.Call("CWarning.deletThis"); PlayerHost.Frame(); }
-        Me.Stages[100101].times = 10;
-        Times = 10;
+        finally { Me.VipExp = vipExp; GameLogic.Vip_Init(); Me.Stages[100101].times = 10; Times = 10; }
     }
 }

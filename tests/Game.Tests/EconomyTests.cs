@@ -160,24 +160,32 @@ public class EconomyTests : GameTest
     [Fact]
     public void ResidentRestocksStopAtTheVipAllowance()
     {
-        Assert.True(MainInterface.Click("CPermanentUI.upLocal ShopResidentPanel", () => PlayerHost.Live("ShopResidentPanel") != null));
-        int allowed = A.vipDic[A.VipLevel].mall_mystery_refresh;
-        while (A.PayFreshResident < allowed)
+        int vipExp = Me.VipExp;
+        Me.VipExp = A.GetVipDic(1).need_diamond;                 // VIP 1: one paid restock a day, none used yet
+        Me.ResidentPaidFresh = 0;
+        SetDiamonds(Math.Max(Coin(CoinType.Diamond), 20));
+        try
         {
-            int paid = A.PayFreshResident, diamonds = Coin(CoinType.Diamond);
+            GameLogic.Vip_Init();
+            GameLogic.ShopResident_Init();
+            PlayerHost.RunUntil(() => false, 0.2f);                      // the requests sent (each is asked once at a time)
+            Assert.True(PlayerHost.RunUntil(() => A.VipLevel == 1 && A.PayFreshResident == 0 && MessageManager.instance.requestDict.Count == 0, 10));
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal ShopResidentPanel", () => PlayerHost.Live("ShopResidentPanel") != null));
+            int diamonds = Coin(CoinType.Diamond);
             CWarning[] ask = Warnings();
             PlayerHost.Call("ShopResidentPanel.ButtonRefresh");
             Click(NewWarning(ask), "FunctionEnter");
-            Assert.True(PlayerHost.RunUntil(() => A.PayFreshResident == paid + 1 && Coin(CoinType.Diamond) < diamonds, 10));
+            Assert.True(PlayerHost.RunUntil(() => A.PayFreshResident == 1 && Coin(CoinType.Diamond) < diamonds, 10));
+            var goods = A.myGoodsUnidList.ToArray();
+            CWarning[] before = Warnings();
+            PlayerHost.Call("ShopResidentPanel.ButtonRefresh");
+            CWarning vip = NewWarning(before);
+            Assert.NotNull(vip);
+            Click(vip, "FunctionCanel");
+            Assert.Equal(goods, A.myGoodsUnidList.ToArray());
+            Back();
         }
-        var goods = A.myGoodsUnidList.ToArray();
-        CWarning[] before = Warnings();
-        PlayerHost.Call("ShopResidentPanel.ButtonRefresh");
-        CWarning vip = NewWarning(before);
-        Assert.NotNull(vip);
-        Click(vip, "FunctionCanel");
-        Assert.Equal(goods, A.myGoodsUnidList.ToArray());
-        Back();
+        finally { Me.VipExp = vipExp; GameLogic.Vip_Init(); }
     }
 
     // J37: a recharge pack's button goes to billing (buyProduct with the pack's store id); billing answers unpaid

@@ -33,6 +33,15 @@ public class GrowthTests : GameTest
 
     static DragonDataClass Dragon(string id) { return AttributeData.GetIns.GetCurrentDragon(id); }
 
+    // the server's state of a dragon set for a test, then the game's own list request (11201) until it shows
+    static void SetDragon(int id, System.Action<dynamic> set, System.Func<DragonDataClass, bool> shown)
+    {
+        Settle();
+        lock (ServerLock) set(Me.Dragons.Find(d => d.id == id));   // (the server has its own copy of the message types)
+        GameLogic.Dragon_Init();
+        Assert.True(PlayerHost.RunUntil(() => shown(Dragon(id.ToString())), 20));
+    }
+
     // the role's level on both sides: the server's state, and the client's as a battle's level-up popup sets it
     // (CRoleMapLevelUp.upChild); a dragon's level is capped by it
     static void RoleLevel(int level)
@@ -68,8 +77,10 @@ public class GrowthTests : GameTest
     [Fact]
     public void DragonListPagesToALockedDragonAndUnlocksIt()
     {
+        if (Me.Dragons.Exists(d => d.id == 202)) SetDragon(202, d => d.isget = false, d => !d.isActivate); // locked again
         OpenNest("201");
         Assert.True(Dragon("201").isActivate);
+        Assert.False(Dragon("202").isActivate);
         Assert.Equal("202", GameLogic.GetDragonForwardIndex("201", true));
         Unlock202();
         Assert.Contains("202", AttributeData.GetIns.myDragonActivateList);
@@ -131,17 +142,18 @@ public class GrowthTests : GameTest
     [Fact]
     public void SoulStonesRaiseTheDragonsStarAndTooFewChangeNothing()
     {
+        int max = Dragon("201").maxStarLv;
+        SetDragon(201, d => d.stars = System.Math.Min(d.stars, max - 1), d => d.nowStarLv < max); // a star to go
+        lock (ServerLock) Me.Items.Remove(201);                                                    // no soul stones held
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Held(201) == 0, 20));
         OpenNest("201");
         int star = Dragon("201").nowStarLv;
-        if (star >= Dragon("201").maxStarLv) return;
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenStar", () => PlayerHost.Live("DragonStarPage") != null));
-        if (Held(201) < Dragon("201").propStarList[0].count)
-        {
-            Nest<DragonStarPage>(1).ButtonStarUp();
-            Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 10));
-            Assert.Equal(star, Dragon("201").nowStarLv);
-            PlayerHost.Call("CWarning.FunctionCanel");
-        }
+        Nest<DragonStarPage>(1).ButtonStarUp();
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 10));
+        Assert.Equal(star, Dragon("201").nowStarLv);
+        PlayerHost.Call("CWarning.FunctionCanel");
         Give(4, 201, Dragon("201").propStarList[0].count - Held(201));
         Give(3, 60201, System.Math.Max(0, Dragon("201").propFoodList[0].count - Held(60201)));
         OpenNest("201");   // the bag's refresh closes the star page
@@ -154,17 +166,15 @@ public class GrowthTests : GameTest
     [Fact]
     public void QualityAdvancesOnlyAtTheQualitysLevel()
     {
+        SetDragon(201, x => { x.quality = 1; x.level = 1; x.exp = 0; }, x => x.nowLevel == 1 && x.nowQtUpNeedLv > 1); // below its quality's level
         DragonDataClass d = Dragon("201");
-        int qt = d.nowQtLv;
-        if (d.nowLevel < d.nowQtUpNeedLv)
-        {
-            int gold = Gold;
-            Advance();
-            Settle();
-            Assert.Equal(qt, Dragon("201").nowQtLv);
-            Assert.Equal(gold, Gold);
-            FeedTo("201", d.nowQtUpNeedLv);
-        }
+        int qt = d.nowQtLv, gold = Gold;
+        Advance();
+        Settle();
+        Assert.Equal(qt, Dragon("201").nowQtLv);
+        Assert.Equal(gold, Gold);
+        FeedTo("201", d.nowQtUpNeedLv);
+        Give(1, 1, Dragon("201").propQtList[0].count);
         int cost = Dragon("201").propQtList[0].count, had = Gold;
         Advance();
         Assert.True(PlayerHost.RunUntil(() => Dragon("201").nowQtLv == qt + 1, 20));
@@ -185,18 +195,14 @@ public class GrowthTests : GameTest
     [Fact]
     public void ToysRaiseAffectionAndFondlingGivesExp()
     {
-        if (Dragon("201").feelHeart < 10) Give(3, 60003, 1);   // before the nest opens: the slots count the bag as they're made
+        SetDragon(201, d => { d.favorability = 0; d.fondle_times = System.Math.Max(d.fondle_times, 1); }, d => d.fondle_times > 0 && d.feelHeart < 10);
+        Give(3, 60003, 1);   // before the nest opens: the slots count the bag as they're made
         OpenNest("201");
-        Assert.True(PlayerHost.RunUntil(() => Dragon("201").fondle_times > 0 || Dragon("201").getDragonFondTime > 0, 20));
-        if (Dragon("201").fondle_times > 0)
-        {
-            int times = Dragon("201").fondle_times;
-            // DragonMainPage.ButtonAnimation sends only once a model's Animator shows: the models hang under objDragon_List entries named in the prefab
-            GameLogic.Dragon_Fondle();
-            Assert.True(PlayerHost.RunUntil(() => Dragon("201").fondle_times == times - 1, 20));
-        }
+        int times = Dragon("201").fondle_times;
+        // DragonMainPage.ButtonAnimation sends only once a model's Animator shows: the models hang under objDragon_List entries named in the prefab
+        GameLogic.Dragon_Fondle();
+        Assert.True(PlayerHost.RunUntil(() => Dragon("201").fondle_times == times - 1, 20));
         string feel = Dragon("201").nowFeelId;
-        if (Dragon("201").feelHeart >= 10) return;
         int toys = Held(60003);
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenFeel", () => PlayerHost.Live("DragonFeelPage") != null));
         Nest<DragonFeelFoodItem>(3, x => x.foodId == 60003).ButtonFeel();
@@ -263,30 +269,23 @@ public class GrowthTests : GameTest
     public void EquipmentLevelsAdvancesAndStars()
     {
         Give(1, 1, 5000);
+        lock (ServerLock) Me.Roles = null;   // the roles' equipment as it starts (the server makes it anew)
         OpenRoles();   // the role list it asks for makes the role's equipment anew
         EquipmentDataClass e = AttributeData.GetIns.useRoleData.equipList[0];
         Assert.True(MainInterface.Click("UI_Equipment_CharacterPanel.ShowEquipInfo Cloth", () => PlayerHost.Live("UI_Equipment_Detail") != null));
         int level = e.Level, quality = e.Quality, star = e.Star;
-        if (e.Level < e.LevelMax)
-        {
-            Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_LvUp") != null));
-            for (int i = 0; i < e.LevelMax; i++) PlayerHost.Call("UI_Equipment_LvUp.AddSliderValue");
-            PlayerHost.Call("UI_Equipment_LvUp.OnSliderChange");   // the slider's change event (wired in the prefab)
-            Assert.True(MainInterface.Click("UI_Equipment_LvUp.LevelUp", () => e.Level == e.LevelMax, 20));
-            Settle();
-        }
-        if (e.Quality < e.QualityMax)
-        {
-            Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_QualityUp") != null));
-            Assert.True(MainInterface.Click("UI_Equipment_QualityUp.QualityUp", () => e.Quality == quality + 1, 20));
-            Settle();
-        }
-        if (e.Star < e.StarMax)
-        {
-            int gold = Gold, cost = e.StarCost[0].count;
-            Assert.True(MainInterface.Click("UI_Equipment_Detail.StarUp", () => PlayerHost.Live("UI_Equipment_Star") != null));
-            Assert.True(MainInterface.Click("UI_Equipment_Star.StarUp", () => e.Star == star + 1 && Gold == gold - cost, 20));
-        }
+        Assert.True(level < e.LevelMax && quality < e.QualityMax && star < e.StarMax);
+        Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_LvUp") != null));
+        for (int i = 0; i < e.LevelMax; i++) PlayerHost.Call("UI_Equipment_LvUp.AddSliderValue");
+        PlayerHost.Call("UI_Equipment_LvUp.OnSliderChange");   // the slider's change event (wired in the prefab)
+        Assert.True(MainInterface.Click("UI_Equipment_LvUp.LevelUp", () => e.Level == e.LevelMax, 20));
+        Settle();
+        Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_QualityUp") != null));
+        Assert.True(MainInterface.Click("UI_Equipment_QualityUp.QualityUp", () => e.Quality == quality + 1, 20));
+        Settle();
+        int gold = Gold, cost = e.StarCost[0].count;
+        Assert.True(MainInterface.Click("UI_Equipment_Detail.StarUp", () => PlayerHost.Live("UI_Equipment_Star") != null));
+        Assert.True(MainInterface.Click("UI_Equipment_Star.StarUp", () => e.Star == star + 1 && Gold == gold - cost, 20));
     }
 
     // a timed warning of the game's text `id` shows
@@ -302,14 +301,11 @@ public class GrowthTests : GameTest
     {
         Unlock202();
         int lv = Dragon("202").curSkillId[0].skillLv;
-        FeedTo("202", lv);
-        if (Dragon("202").nowLevel == lv)
-        {
-            OpenSkill();
-            PlayerHost.Call("DragonSkillPanel.ButtonSkillLvUp");
-            Assert.True(Warned("200006"));
-            Assert.Equal(lv, Dragon("202").curSkillId[0].skillLv);
-        }
+        SetDragon(202, d => { d.level = lv; d.exp = 0; }, d => d.nowLevel == lv);   // the dragon at its skill's level
+        OpenSkill();
+        PlayerHost.Call("DragonSkillPanel.ButtonSkillLvUp");
+        Assert.True(Warned("200006"));
+        Assert.Equal(lv, Dragon("202").curSkillId[0].skillLv);
         FeedTo("202", lv + 1);
         Give(1, 1, 5000);
         OpenSkill();

@@ -125,12 +125,12 @@ public class SocialTests : GameTest, IDisposable
     {
         Assert.True(Settle());
         Me.BattlesWon = 0;
+        Me.TasksTaken.Remove(4001);                     // not taken yet today
         GameLogic.Task_Init();
         Assert.True(Settle());
         Assert.True(Open("Panel_TaskNew", () => PlayerHost.Live("UI_Task_TaskPanelNew") != null));
         var panel = PlayerHost.Live("UI_Task_TaskPanelNew");
         Tab(panel, "dailyTogg", "OnDailyToggChange");
-        if (!AttributeData.GetIns.taskDailyDic.ContainsKey(4001)) return; // taken in an earlier run of this game
         Assert.False(AttributeData.GetIns.taskDailyDic[4001].BeDone);
         int gold = Coin(CoinType.Gold);
         GameLogic.Task_GetAward(4001); // the server refuses a task not done
@@ -156,9 +156,9 @@ public class SocialTests : GameTest, IDisposable
     {
         Assert.True(Settle());
         Me.BattlesWon = Math.Max(Me.BattlesWon, 1);
+        Me.AchievementsTaken.Remove(1);                 // not taken yet
         GameLogic.InitAchievementList();
-        Assert.True(PlayerHost.RunUntil(() => Quiet() && AttributeData.GetIns.achievementDic[1].BeDone, 5));
-        if (AttributeData.GetIns.achievementDic[1].BeTaken) return;
+        Assert.True(PlayerHost.RunUntil(() => Quiet() && AttributeData.GetIns.achievementDic[1].BeDone && !AttributeData.GetIns.achievementDic[1].BeTaken, 5));
         if (CWarning_Socket.getins == null) CPermanentUI.getPerInstance.newWaringLayerObj("Panel_Socket"); // the UI root's network overlay
         Assert.True(Open("Panel_Achieve", () => UnityEngine.Object.FindObjectsOfType<UI_Achieve_Main>().Any(m => m.achieve_id == 1)));
         int gold = Coin(CoinType.Gold);
