@@ -2,21 +2,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Places its active children in equal cells, row by row (or column by column), maxPerLine to a line (0: no limit).</summary>
-public class UIGrid : MonoBehaviour
+/// <summary>A container that lays out its active children at start, and again on the frame after repositionNow is set.</summary>
+public abstract class UILayoutBase : MonoBehaviour
 {
-    public enum Arrangement { Horizontal, Vertical }
-    public enum Sorting { None, Alphabetic, Custom }
-
-    public Arrangement arrangement = Arrangement.Horizontal;
-    public Sorting sorting = Sorting.None;
-    public int maxPerLine;
-    public float cellWidth = 200f;
-    public float cellHeight = 200f;
     /// <summary>Set to lay the children out again on the next frame.</summary>
     public bool repositionNow;
-    /// <summary>Orders the children when set (or when sorting is Custom).</summary>
-    public System.Comparison<Transform> onCustomSort;
 
     void Start() { Reposition(); }
 
@@ -33,6 +23,28 @@ public class UIGrid : MonoBehaviour
         Transform t = transform;
         for (int i = 0; i < t.childCount; ++i)
             if (t.GetChild(i).gameObject.activeSelf) children.Add(t.GetChild(i));
+        Place(children);
+    }
+
+    protected abstract void Place(List<Transform> children);
+}
+
+/// <summary>Places its active children in equal cells, row by row (or column by column), maxPerLine to a line (0: no limit).</summary>
+public class UIGrid : UILayoutBase
+{
+    public enum Arrangement { Horizontal, Vertical }
+    public enum Sorting { None, Alphabetic, Custom }
+
+    public Arrangement arrangement = Arrangement.Horizontal;
+    public Sorting sorting = Sorting.None;
+    public int maxPerLine;
+    public float cellWidth = 200f;
+    public float cellHeight = 200f;
+    /// <summary>Orders the children when set (or when sorting is Custom).</summary>
+    public System.Comparison<Transform> onCustomSort;
+
+    protected override void Place(List<Transform> children)
+    {
         if (onCustomSort != null) children.Sort(onCustomSort);
         else if (sorting == Sorting.Alphabetic) children.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
 
@@ -50,27 +62,12 @@ public class UIGrid : MonoBehaviour
 
 /// <summary>Places its active children in rows of columns (0: one row), each cell as big as the widest child of its
 /// column and the tallest of its row (a child's size is that of its widget, or of the first widget under it).</summary>
-public class UITable : MonoBehaviour
+public class UITable : UILayoutBase
 {
     public int columns;
-    /// <summary>Set to lay the children out again on the next frame.</summary>
-    public bool repositionNow;
 
-    void Start() { Reposition(); }
-
-    void Update()
+    protected override void Place(List<Transform> children)
     {
-        if (!repositionNow) return;
-        repositionNow = false;
-        Reposition();
-    }
-
-    public void Reposition()
-    {
-        List<Transform> children = new List<Transform>();
-        Transform t = transform;
-        for (int i = 0; i < t.childCount; ++i)
-            if (t.GetChild(i).gameObject.activeSelf) children.Add(t.GetChild(i));
         int cols = columns > 0 ? columns : Mathf.Max(1, children.Count);
         int rows = (children.Count + cols - 1) / cols;
         float[] colWidth = new float[cols];
