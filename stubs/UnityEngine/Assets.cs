@@ -276,7 +276,7 @@ namespace UnityEngine
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { done = true, prog = 1f }; }
 
-        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N or value, Type.field+Component, Type.field^N holders, Type.field! prefab, tag=Name>"
+        // src/Views.txt: "<prefab path> | <root script types> | <settings: Type.field=N, names or value, Type.field+Component, Type.field^N holders, Type.field! prefab, tag=Name, /Child/Path+Component>"
         static Dictionary<string, string> Views()
         {
             Dictionary<string, string> v = views;
@@ -301,10 +301,12 @@ namespace UnityEngine
         {
             string[] parts = line.Split('|');
             string path = parts[0].Trim();
-            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N" or value, "Type.field+" -> components, "Type.field^" -> holders, "Type.field!" -> prefab, "tag"
+            Dictionary<string, string> set = new Dictionary<string, string>();   // "Type.field" -> "N", names or value, "Type.field+" -> components, "Type.field^" -> holders, "Type.field!" -> prefab, "tag"
+            List<string> children = new List<string>();   // "/A/B+UILabel+UIButton": a named child object under the root, with its components
             if (parts.Length > 2)
                 foreach (string item in parts[2].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
+                    if (item.StartsWith("/")) { children.Add(item.Substring(1)); continue; }
                     int eq = item.IndexOf('='), plus = item.IndexOf('+'), caret = item.IndexOf('^');
                     string old;
                     if (caret > 0 && eq < 0 && plus < 0) set[item.Substring(0, caret + 1)] = caret + 1 < item.Length ? item.Substring(caret + 1) : "1";
@@ -319,6 +321,23 @@ namespace UnityEngine
                 GameObject root = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
                 string tag;
                 if (set.TryGetValue("tag", out tag)) root.tag = tag;
+                foreach (string child in children)
+                {
+                    string[] comps = child.Split('+');
+                    Transform at = root.transform;
+                    foreach (string name in comps[0].Split('/'))
+                    {
+                        Transform next = at.Find(name);
+                        if (next == null) { next = new GameObject(name).transform; next.SetParent(at, false); }
+                        at = next;
+                    }
+                    for (int i = 1; i < comps.Length; i++)
+                    {
+                        Type ct = Placeholder.FindType(comps[i]);
+                        if (ct == null) Debug.LogError("Views.txt: no component type " + comps[i] + " for " + path);
+                        else Placeholder.Add(at.gameObject, ct, set, 0);
+                    }
+                }
                 if (parts.Length > 1)
                     foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                     {
@@ -393,17 +412,18 @@ namespace UnityEngine
                     if (et != null && (typeof(Object).IsAssignableFrom(et) || value != null))
                     {
                         int n;
-                        if (!int.TryParse(value, out n)) n = 0;
+                        string[] names = null;   // "Type.field=a,b": two blanks named a and b
+                        if (!int.TryParse(value, out n)) { names = value != null && typeof(Object).IsAssignableFrom(et) ? value.Split(',') : null; n = names == null ? 0 : names.Length; }
                         IList list = ft.IsArray ? Array.CreateInstance(et, n) : (IList)Activator.CreateInstance(ft);
                         for (int i = 0; i < n; i++)
                         {
-                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, f.Name + i, Holders(under, f.Name + i, holders), extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
+                            object e = typeof(Object).IsAssignableFrom(et) ? Blank(et, names != null ? names[i] : f.Name + i, Holders(under, f.Name + i, holders), extra, set, depth) : et.IsValueType ? Activator.CreateInstance(et) : null;
                             if (ft.IsArray) list[i] = e; else list.Add(e);
                         }
                         f.SetValue(c, list);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
-                        f.SetValue(c, Above(ft, root) ?? Blank(ft, f.Name, Holders(under, f.Name, holders), extra, set, depth));
+                        f.SetValue(c, Above(ft, root) ?? Blank(ft, value ?? f.Name, Holders(under, f.Name, holders), extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                 }
@@ -456,7 +476,7 @@ namespace UnityEngine
             return made;
         }
 
-        static Component Add(GameObject go, Type type, Dictionary<string, string> set, int depth)
+        internal static Component Add(GameObject go, Type type, Dictionary<string, string> set, int depth)
         {
             Component c = go.GetComponent(type);
             if (c != null) return c;
