@@ -116,7 +116,7 @@ public class EnemyDataClass
         descriptionid = temp["descriptionid"];
         type = temp["type"];
         // The type column's number must line up with the MonsterType values: 0 none, 1 cannonfodder,
-        // 2 barbette, 3 captain, 4 general, 5 boss, 6 parkour, 7 activity, 8 pet_use.
+        // 2 barbette, 3 captain, 4 general, 5 boss, 6 parkour, 7 activity, 8 pet_use (9 all).
         enemyType = (MonsterType)int.Parse(temp["type"]);
         kick_hurt = float.Parse(temp["kick_hurt"]);
         hpcount = int.Parse(temp["hp_layer"]);

@@ -1,3 +1,4 @@
+// Stand-in for the platform's user-data reporting service (not rebuilt): it only writes each report to the log.
 /// <summary>
 /// Reports a game login and a finished recharge for the platform's user data. Each report is one
 /// '|'-separated line in the game log; nothing is sent over the network.

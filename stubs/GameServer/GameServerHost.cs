@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not the real one): transport only, on 127.0.0.1.
+// Stand-in for the game's server (not the real one), on 127.0.0.1: the status list and the transport.
 // HTTP: the status list (server list JSON) at status_url of src/StreamingAssets/settings.txt, and the data bundles
 // that the list's datadir points at (served from src/StreamingAssets/Android/).
 // TCP: the game protocol at game_port (17-byte big-endian head, AES-ECB-PKCS7 bodies), and the same at account_port for

@@ -190,7 +190,6 @@ namespace UnityEngine
         public static RenderTexture active { get; set; }
         public RenderTexture() { }
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
-        public bool Create() { return true; }
         public void Release() { }
     }
 
@@ -488,17 +487,10 @@ namespace UnityEngine
 
     public class AssetBundle : Object
     {
-        readonly string path;
         readonly byte[] data;
-        AssetBundle(string path, byte[] data) { this.path = path; this.data = data; }
+        AssetBundle(byte[] data) { this.data = data; }
 
-        public static AssetBundle LoadFromFile(string path)
-        {
-            if (File.Exists(path)) return new AssetBundle(path, File.ReadAllBytes(path)) { name = Path.GetFileName(path) };
-            if (Directory.Exists(path)) return new AssetBundle(path, null) { name = Path.GetFileName(path) };
-            return null;
-        }
-        public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(null, binary); }
+        public static AssetBundle LoadFromMemory(byte[] binary) { return binary == null ? null : new AssetBundle(binary); }
 
         // The bundle's main asset: its own bytes as text.
         public Object mainAsset { get { return data == null ? null : new TextAsset(data) { name = name }; } }
@@ -508,10 +500,6 @@ namespace UnityEngine
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
         public Object LoadAsset(string name, Type type)
         {
-            if (path != null && Directory.Exists(path))
-                foreach (string f in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
-                    if (Path.GetFileNameWithoutExtension(f) == name || Path.GetFileName(f) == name)
-                        return new TextAsset(File.ReadAllBytes(f)) { name = name };
             return type.IsAssignableFrom(typeof(TextAsset)) ? null : Placeholder.Make(type, name);
         }
         public bool Contains(string name) { return LoadAsset(name, typeof(TextAsset)) != null; }
