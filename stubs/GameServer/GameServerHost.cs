@@ -164,7 +164,7 @@ namespace GameServer
                         if (session.Player != null)
                             lock (session.Player.Pushes)
                             {
-                                foreach (Reply push in session.Player.Pushes) Send(ns, 0, push.Id, Aes(session.PrivateKey, push.Body, true));
+                                foreach (Reply push in session.Player.Pushes) Send(ns, 0, push.Id, Aes(push.LocalKey ? LocalKey : session.PrivateKey, push.Body, true));
                                 session.Player.Pushes.Clear();
                             }
                     }

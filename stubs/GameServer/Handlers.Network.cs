@@ -74,13 +74,14 @@ namespace GameServer
                 return r;
             };
 
-            // 11703: a battle won moves the tasks on: the task list is pushed (12103)
+            // 11703: a battle won moves the tasks and achievements on: the task list (12103) and the achievement list
+            // (21000) are pushed
             Func<Session, byte[], object> settle = h[11703];
             h[11703] = (s, b) =>
             {
                 int won = s.Player.BattlesWon;
                 object r = settle(s, b);
-                if (s.Player.BattlesWon > won) Push(s.Player, 12103, TaskList(s, new byte[0]));
+                if (s.Player.BattlesWon > won) { Push(s.Player, 12103, TaskList(s, new byte[0])); Push(s.Player, 21000, AchievementList(s.Player)); }
                 return r;
             };
         }

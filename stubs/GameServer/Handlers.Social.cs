@@ -70,10 +70,11 @@ namespace GameServer
                 h[11703] = (s, b) => { var r = (AwardListResponse)settle(s, b); if (r.grade != 0) s.Player.BattlesWon++; return r; };
         }
 
-        // the login reply's friend list and ranking switch (called from Login)
+        // the login reply's friend list, ranking switch and one-yuan offer (shown until a pay_type 2 recharge is bought)
         static void SocialLogin(Player p, LoginResponse res)
         {
             res.is_show_ranking = 1;
+            res.is_buy_one_yuan = Table("RechargeInfoDataList.csv").Any(r => r["pay_type"] == "2" && p.Recharged.Contains(int.Parse(r["id"]))) ? 0 : 1;
             res.friends_info.AddRange(FriendsOf(p));
         }
 
@@ -106,9 +107,12 @@ namespace GameServer
             return list;
         }
 
-        static List<Player> NamedRoles() { return players.Values.Where(x => x.Nickname != "").OrderBy(x => x.Gid).ToList(); }
+        // the named roles and the asking one (a new role is named only after its first login's reply)
+        static List<Player> NamedRoles(Player asking) { return players.Values.Where(x => x.Nickname != "" || x == asking).OrderBy(x => x.Gid).ToList(); }
 
         static Player RoleOf(long gid) { return players.Values.FirstOrDefault(x => x.Gid == gid); }
+
+        static string AccountOf(Player p) { return players.FirstOrDefault(x => x.Value == p).Key ?? ""; }
 
         static void NewStaminaDay(Player p)
         {
@@ -123,13 +127,13 @@ namespace GameServer
         {
             NewStaminaDay(p);
             var list = new List<FriendsInfo>();
-            foreach (Player f in NamedRoles())
+            foreach (Player f in NamedRoles(p))
                 list.Add(new FriendsInfo
                 {
                     uid = f.Gid, level = f.Level, icon = "", nickname_qq = f.Nickname, nickname_game = f.Nickname,
                     fighting_capacity = f.Level, is_accept = f.AcceptStamina ? 1 : 0, is_send = p.StaminaSentTo.Contains(f.Gid) ? 1 : 0,
                     dragon_id = f.Dragons != null && f.Dragons.Count > 0 ? f.Dragons.Find(d => d.ison)?.id ?? f.Dragons[0].id : 0,
-                    openid = "", fbid = "", highest_score = f.BestEndless, vip_level = VipLevel(f.VipExp),
+                    openid = AccountOf(f), fbid = "", highest_score = f.BestEndless, vip_level = VipLevel(f.VipExp),
                     dragon_stars = f.Dragons != null && f.Dragons.Count > 0 ? f.Dragons[0].stars : 0,
                 });
             return list;
@@ -142,29 +146,25 @@ namespace GameServer
             return new ChangeIsAcceptResponse { status = s.Player.AcceptStamina ? 1 : 0 };
         }
 
-        // 12322: give a friend stamina once a day; it reaches the friend as a friend mail when the friend takes gifts
+        // 12322: give a friend stamina once a day; it reaches the friend as a friend mail when the friend takes gifts.
+        // The reply names the friend's account, which the client offers to send a heart to
         static object SendStamina(Session s, byte[] body)
         {
             SendPhysicalRequest req = Read<SendPhysicalRequest>(body);
             Player p = s.Player, f = RoleOf(req.friend_uid);
             NewStaminaDay(p);
-            string text;
-            if (f == null || f == p) text = "no such friend";
-            else if (!p.StaminaSentTo.Add(f.Gid)) text = "stamina already given today";
-            else
+            if (f == null || f == p) return Error(403, 0, "no such friend");
+            if (!p.StaminaSentTo.Add(f.Gid)) return Error(403, 0, "stamina already given today");
+            if (f.AcceptStamina)
             {
-                if (f.AcceptStamina)
-                {
-                    var mail = new MailInfo { uuid = "m" + nextMail++, title = "stamina", from_name = p.Nickname, send_time = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm") };
-                    mail.items.Add(new ItemInfo { item_type = 1, item_id = 3, item_amount = StaminaGift });
-                    f.FriendMails.Add(mail);
-                }
-                text = "stamina given to " + f.Nickname;
+                var mail = new MailInfo { uuid = "m" + nextMail++, title = "stamina", from_name = p.Nickname, send_time = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm") };
+                mail.items.Add(new ItemInfo { item_type = 1, item_id = 3, item_amount = StaminaGift });
+                f.FriendMails.Add(mail);
             }
-            return new SendPhysicalResponse { friend_uid = req.friend_uid, openid = req.openid, fbid = text };
+            return new SendPhysicalResponse { friend_uid = req.friend_uid, openid = AccountOf(f), fbid = AccountOf(f) };
         }
 
-        // 12323: a role's details: job, dragons and scores
+        // 12323: a role's details: job, dragons, scores, and its role's equipment and attributes
         static object FriendDetail(Session s, byte[] body)
         {
             GetFriendInfoRequest req = Read<GetFriendInfoRequest>(body);
@@ -174,6 +174,20 @@ namespace GameServer
             foreach (DragonInfo d in f.Dragons ?? new List<DragonInfo>())
                 if (d.isget) res.dragon_info.Add(new FriendDragonInfo { id = d.id, level = d.level, stars = d.stars, quality = d.quality });
             res.other_info.stage_id.AddRange(Cleared(f));
+            JobState js;
+            if (!Roles(f).TryGetValue(f.Job, out js)) return res;
+            res.equip_info.AddRange(js.equip);
+            // the role's attributes: its equipment's base_nature ("attribute id|value;...", the attribute in the id's
+            // middle digits), summed by attribute
+            var attrs = new SortedDictionary<int, int>();
+            foreach (EquipBaseInfo_tx e in js.equip)
+                foreach (int[] a in Costs(TableRow("EquipDataList.csv", e.equip_id.ToString())["base_nature"]))
+                {
+                    int id = a[0] / 100 % 100, had;
+                    attrs.TryGetValue(id, out had);
+                    attrs[id] = had + a[1];
+                }
+            foreach (var a in attrs) res.role_battle_attr.Add(new BattleAttr { attr_id = a.Key, attr_val = a.Value });
             return res;
         }
         #endregion
@@ -185,7 +199,7 @@ namespace GameServer
             Func<Player, int> score = type == 2 ? (Func<Player, int>)(x => x.BestEndless) : type == 3 ? AchievePoints : x => x.Level;
             var res = new GetRankingResponse { rtype = type };
             int rank = 0;
-            foreach (Player x in NamedRoles().OrderByDescending(score).ThenBy(x => x.Gid))
+            foreach (Player x in NamedRoles(s.Player).OrderByDescending(score).ThenBy(x => x.Gid))
             {
                 rank++;
                 int last;
@@ -441,15 +455,16 @@ namespace GameServer
             return new S2C_StartDragonMissionResult { isSuccess = ok };
         }
 
-        // 22004: finish a running mission at once for dragon_risk_advance diamonds
+        // 22004: finish a running mission at once, for a diamond per dragon_risk_advance seconds of its time (as the client shows)
         static object MissionCompleteNow(Session s, byte[] body)
         {
             int id = Read<C2S_CompleteDragonMissionNow>(body).mission_id;
             Player p = s.Player;
             MissionList(p);
-            int cost = ConfigPart("dragon_risk_advance", 0), diamonds;
-            p.Coins.TryGetValue(2, out diamonds);
             DragonMissionInfo m = p.Missions.FirstOrDefault(x => x.id == id);
+            var row = RowOf("DragonRiskInfoList.csv", id.ToString());
+            int cost = row == null ? 0 : int.Parse(row["time"]) / ConfigPart("dragon_risk_advance", 0), diamonds;
+            p.Coins.TryGetValue(2, out diamonds);
             bool ok = m != null && m.status == 0 && p.MissionEnds.ContainsKey(id) && diamonds >= cost;
             if (ok) { p.Coins[2] = diamonds - cost; p.MissionEnds[id] = UnixNow(); m.status = 1; m.left_time = 0; }
             return new S2C_CompleteDragonMissionNowResult { isSuccess = ok };

@@ -50,6 +50,7 @@ namespace GameServer
         static partial void AddEconomy(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddSocial(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddRequests(Dictionary<int, Func<Session, byte[], object>> h);
 
         static Handlers()
         {
@@ -60,6 +61,7 @@ namespace GameServer
             AddEconomy(handlers);
             AddSocial(handlers);
             AddNetwork(handlers);
+            AddRequests(handlers);
         }
 
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
@@ -93,8 +95,8 @@ namespace GameServer
             {
                 if ((s.Player == null && id != 1003) || !handlers.TryGetValue(id, out h)) // 1003 comes before any role
                 {
-                    GameServerHost.Log("request " + id + " (" + body.Length + " bytes): no handler, empty reply");
-                    return new Reply { Id = id, Body = new byte[0], LocalKey = localKeyReplies.Contains(id) };
+                    GameServerHost.Log("request " + id + " (" + body.Length + " bytes): no handler, error reply");
+                    return Error(403, 0, "request " + id + " is not served");
                 }
                 GameServerHost.Log("request " + id);
                 object res = h(s, body);
@@ -105,7 +107,7 @@ namespace GameServer
 
         public static Reply Push(Player p, int id, object msg)
         {
-            var r = new Reply { Id = id, Body = Write(msg) };
+            var r = new Reply { Id = id, Body = Write(msg), LocalKey = localKeyReplies.Contains(id) };
             lock (p.Pushes) p.Pushes.Add(r);
             return r;
         }

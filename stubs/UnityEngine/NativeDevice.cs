@@ -1,8 +1,8 @@
 // Platform stand-in: the device's native side (the Android activity and its sign-in, billing,
 // share, web view, push and float view services), reached through AndroidJavaObject.Call.
 // Sign-in answers with an identity of its own making; billing always answers unpaid unless a
-// test sets PayAnswer; every other call is recorded and answered as on a device where nothing
-// is installed. Answers go back a frame later by SendMessage to the receiver object, as a
+// test sets PayAnswer; a share is answered as on a device with QQ and WeChat installed, where the
+// share completes; every other call is recorded. Answers go back a frame later by SendMessage to the receiver object, as a
 // device's UnitySendMessage does.
 using System;
 using System.Collections.Generic;
@@ -54,11 +54,15 @@ namespace UnityEngine
                     Answer("OnPayNotify", PayAnswer);
                     break;
                 case "CheckPlatformInstalled":
+                    // both QQ and WeChat are installed
+                    Answer("OnInstallNotify", "0");
+                    break;
                 case "sharePhoto":
                 case "QQandWXInviteFriends":
                 case "sendHeart":
-                    // no QQ or WeChat client on this device
-                    Answer("OnInstallNotify", "-1");
+                    // the share completes; a photo's answer carries its tag (the text after the image's path)
+                    string arg = method == "sharePhoto" && args.Length > 0 ? args[0].ToString() : "";
+                    Answer("OnShareNotify", arg.Substring(arg.IndexOf('&') + 1));
                     break;
             }
         }

@@ -53,10 +53,15 @@ public class BattleTests : GameTest
         Assert.True(MainInterface.Click("CFormation.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 20));
     }
 
-    // J09: level 1-1 is played from the chapter map: the waves pass, the result comes back from the server
+    // J09: level 1-1 is played from the chapter map: the waves pass, the result comes back from the server, and the
+    // achievement screen's list is pushed with the win
     [Fact]
     public void MainLineLevelIsPlayedAndSettled()
     {
+        Me.BattlesWon = 0;                                     // the first achievement (one battle won) not done yet
+        Me.AchievementsTaken.Remove(1);
+        GameLogic.InitAchievementList();
+        Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0 && !AttributeData.GetIns.achievementDic[1].BeDone, 5));
         int times = Times, stamina = Me.Coins[3], gold = Me.Coins[1];
         Play();
         Assert.Equal(times - 1, Times);
@@ -65,6 +70,7 @@ public class BattleTests : GameTest
         Assert.True(Me.Coins[1] >= gold + 100);                  // stage_award's gold
         Assert.Contains(AttributeData.GetIns.sInfoGameLevel_List, s => s.copyid == 100102); // the next level opened
         Assert.Equal(EBattleLevelOverStage.BattleLevel_Success, AttributeData.GetIns.iGameOverID);
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.achievementDic[1].BeDone, 5)); // pushed (21000) with the win
     }
 
     // J11: the waves bring the level's enemies (MonsterRefreshDataList); one killed (the damage a hit ends in, as

@@ -311,4 +311,37 @@ public class EconomyTests : GameTest
         Assert.NotNull(PlayerHost.Live("UI_Item_Tips_Script"));
         Back();
     }
+
+    // J32: a chest (130091, bought in the resident shop) opens from its tips (11304): the contents its item row lists
+    // arrive and the chest panel shows them; an item with no contents is refused with the server's message
+    [Fact]
+    public void AChestFromTheBagOpensAndItsItemsArrive()
+    {
+        const int chest = 130091;
+        var contents = new ItemDataClass(chest).Value;
+        Assert.NotEmpty(contents);
+        Handlers.Give(Me, 3, chest, 1);
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Held(chest) > 0, 5));
+        int chests = Held(chest), gold = Coin(CoinType.Gold);
+        var items = contents.Where(c => c.type != ItemType.Coin).ToDictionary(c => c.id, c => Held(c.id) + c.count);
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal UI_Bagpack", () => UI_Bagpack_Script.instance != null));
+        Click(Row<UI_Bagpack_Item>(i => i.item != null && i.item.Id == chest), "OnClick");
+        Assert.True(MainInterface.Click("UI_Item_Tips_Script.UseOne", () => PlayerHost.Live("UI_Wish_AwardShow") != null && Held(chest) == chests - 1));
+        int goldIn = contents.Where(c => c.type == ItemType.Coin && c.id == (int)CoinType.Gold).Sum(c => c.count);
+        Assert.True(PlayerHost.RunUntil(() => Coin(CoinType.Gold) == gold + goldIn, 5));
+        foreach (var item in items) Assert.True(PlayerHost.RunUntil(() => Held(item.Key) == item.Value, 5));
+        Back();
+
+        int food = Held(60001);
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal UI_Bagpack", () => UI_Bagpack_Script.instance != null));
+        Click(Row<UI_Bagpack_Item>(i => i.item != null && i.item.Id == 60001), "OnClick");
+        CWarning[] before = Warnings();
+        PlayerHost.Call("UI_Item_Tips_Script.UseOne");
+        CWarning refused = NewWarning(before);
+        Assert.NotNull(refused);
+        Assert.Equal(food, Held(60001));
+        Click(refused, "FunctionEnter");
+        Back();
+    }
 }

@@ -210,6 +210,28 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(pal.Nickname, ((CFriends_Layer)PlayerHost.Live("CFriends_Layer")).m_UserName.text);
     }
 
+    // J43: a friend's details (12323) open on its role tab with the role's equipment and its attributes from them
+    [Fact]
+    public void AFriendsRoleTabShowsItsEquipmentAndAttributes()
+    {
+        Player pal = Friend();
+        Assert.True(Settle());
+        GameLogic.GetFriendInfo(); // the list as the game refreshes it after the first dragon
+        Assert.True(Settle());
+        Assert.True(Open("Panel_Friends", () => UnityEngine.Object.FindObjectsOfType<CFriends_Ite>().Any(r => r.friends_Ite.uid == pal.Gid)));
+        Click(UnityEngine.Object.FindObjectsOfType<CFriends_Ite>().First(r => r.friends_Ite.uid == pal.Gid), "OnClick");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CFriends_Layer") != null, 5));
+        Toggled("CFriends_Layer.upMenu_3");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CFriends_Role") != null, 5));
+        PlayerHost.RunUntil(() => false, 0.2f);
+        var role = (CFriends_Role)PlayerHost.Live("CFriends_Role");
+        string equipment = GameData.roleProffessionDataList[pal.Job.ToString()].Split(',')[GameData.roleProffessionDataTitle.IndexOf("equipment")];
+        Assert.Equal(equipment.Split(';').Length, CPermanentUI.getPerInstance.fr_DataTemp.friend_Data_Equ_List.Count);
+        var attack = CPermanentUI.getPerInstance.fr_DataTemp.friend_Data_Role_List.First(a => a.attr_id == 1);
+        Assert.True(attack.attr_val > 0);
+        Assert.Equal(attack.attr_val.ToString(), role.laber_List[0].text);
+    }
+
     // J43: the friend list (12324) shows every role; giving a friend stamina (12322) reaches the friend's mail once a
     // day (a second tap sends nothing); the own row switches taking gifts off (12321)
     [Fact]
@@ -289,10 +311,12 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(AttributeData.GetIns.DragonMissionInfoList[item.m_TaskId].m_times > 0); // running in the client's list
 
         int diamonds = Coin(CoinType.Diamond), gold = Coin(CoinType.Gold);
+        Assert.False(string.IsNullOrEmpty(item.m_TaskOverMoney.text));
+        int shown = int.Parse(item.m_TaskOverMoney.text);  // the price on the mission's finish-now button
         item.ClickCompleteTask(null);
         UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
         Assert.True(Settle());
-        Assert.Equal(diamonds - int.Parse(GameData.baseConfig["dragon_risk_advance"]), Me.Coins[2]);
+        Assert.Equal(diamonds - shown, Me.Coins[2]);
         Assert.Equal(Me.Coins[2], Coin(CoinType.Diamond)); // the purse as the game shows it
         item.ClickGetReward(null);
         Assert.True(Settle());
@@ -340,24 +364,30 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(new List<string> { mine[0].corps_id }, AttributeData.GetIns.findCorpsIdList);
     }
 
-    // J52: sharing the ranking takes a shot and asks the device for QQ/WeChat; this device has neither, so the share
-    // ends there: no share request (12331), no reward
+    // J52: sharing the ranking takes a shot, finds QQ/WeChat on the device and shares; the completed share (12331)
+    // pays weekly_share_award once a week: a second share that week pays nothing
     [Fact]
-    public void ShareOnADeviceWithoutQQOrWeChatEndsWithoutReward()
+    public void AShareFromTheRankingPaysTheWeeklyRewardOnce()
     {
         Assert.True(Settle());
         if (PlayerHost.Live("CRankingAllDataLayer") == null)
             Assert.True(Open("Panel_AllPhb", () => PlayerHost.Live("CRankingAllDataLayer") != null));
         Toggled("CRankingAllDataLayer.AtkScoreClick");
         Assert.True(Settle());
-        CPermanentUI.getPerInstance.platforminstall = null;
+        Me.Shared.Clear();                                  // not shared this week yet
+        var award = costClass.GetList(GameData.baseConfig["weekly_share_award"])[0];
         int diamonds = Coin(CoinType.Diamond);
         PlayerHost.Call("CRankingAllDataLayer.upShare");
-        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.platforminstall != null, 5));
-        Assert.Equal("-1", CPermanentUI.getPerInstance.platforminstall);
+        Assert.True(PlayerHost.RunUntil(() => Me.Shared.Count == 1 && Quiet(), 5));
+        Assert.Equal(diamonds + award.count, Coin(CoinType.Diamond));
+        PlayerHost.Call("CMainWorld.upMainAllBack");
+        Assert.True(Open("Panel_AllPhb", () => PlayerHost.Live("CRankingAllDataLayer") != null));
+        Toggled("CRankingAllDataLayer.AtkScoreClick");
         Assert.True(Settle());
-        Assert.Empty(Me.Shared);
-        Assert.Equal(diamonds, Coin(CoinType.Diamond));
+        PlayerHost.Call("CRankingAllDataLayer.upShare");
+        PlayerHost.RunUntil(() => false, 0.5f);
+        Assert.True(Settle());
+        Assert.Equal(diamonds + award.count, Coin(CoinType.Diamond));
     }
 
     // J54: unread mail lights the mail module; the spokesperson's check lists it and the guide opened from the main

@@ -13,4 +13,14 @@ public class StartTests
         Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
         Assert.Same(AttributeData.GetIns.roleDataDic[103], AttributeData.GetIns.useRoleData);
     }
+
+    // the new role's login (1001) offers the one-yuan pack on the main menu and lists the role itself among friends
+    [Fact]
+    public void ANewRoleIsOfferedTheOneYuanPackAndListsItself()
+    {
+        Assert.Equal(1, AttributeData.GetIns.isBuyOneYuan);
+        Assert.True(MainInterface.Click("CMainWorld.upMainAllBack", () => PlayerHost.Live("CPDataUp") != null));
+        Assert.True(((CPDataUp)PlayerHost.Live("CPDataUp")).OneBuyPanel.activeSelf);
+        Assert.Contains(CPermanentUI.getPerInstance.rankingWorld_List, f => f.uid == AttributeData.GetIns.iUIID);
+    }
 }
