@@ -30,6 +30,8 @@ public class CMainWorld : MonoBehaviour {
     }
 
     void Start() {
+        // The main interface has started: upRoleData refreshes the labels from now on.
+        CTool.bGameMain = true;
 
         //角色形象替换
         GameLogic.Delegate.RefreshMoney += upRoleData;

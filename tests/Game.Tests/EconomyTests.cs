@@ -249,6 +249,7 @@ public class EconomyTests : GameTest
 
         PlayerHost.Call("VipPanel.ButtonArrow_R");
         PlayerHost.Call("VipPanel.ButtonReceive");
+        Assert.NotEmpty(TextClientInfo.GetIns.GetText("500187"));
         Assert.Contains(TextClientInfo.GetIns.GetText("500187"), TimedTexts());
         Back();
     }

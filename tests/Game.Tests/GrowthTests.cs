@@ -291,7 +291,8 @@ public class GrowthTests : GameTest
     // a timed warning of the game's text `id` shows
     static bool Warned(string id)
     {
-        return PlayerHost.RunUntil(() => System.Array.Exists(Object.FindObjectsOfType<CWarning_TimeTxt>(), x => x.sName == TextClientInfo.GetIns.GetText(id)), 5);
+        string text = TextClientInfo.GetIns.GetText(id);
+        return text != "" && PlayerHost.RunUntil(() => System.Array.Exists(Object.FindObjectsOfType<CWarning_TimeTxt>(), x => x.sName == text), 5);
     }
 
     // J26: the skill item opens the skill panel, whose button raises the soul skill one level for its table's learn

@@ -243,7 +243,7 @@ public class SocialTests : GameTest, IDisposable
         Me.AcceptStamina = true;
     }
 
-    static bool Noticed(string textId) { return UnityEngine.Object.FindObjectsOfType<CWarning_TimeTxt>().Any(w => w.sName == TextClientInfo.GetIns.GetText(textId)); }
+    static bool Noticed(string textId) { string text = TextClientInfo.GetIns.GetText(textId); return text != "" && UnityEngine.Object.FindObjectsOfType<CWarning_TimeTxt>().Any(w => w.sName == text); }
 
     static CPDataUp MainMenu()
     {
@@ -379,6 +379,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(MainInterface.Click("CPDataUp.OnSpokesGuideClick", () => PlayerHost.Live("UI_SpokePerson_Guide") != null));
         var guide = (UI_SpokePerson_Guide)PlayerHost.Live("UI_SpokePerson_Guide");
         string line = AttributeData.GetIns.spokesList[SpokesModule.Email].info;
+        Assert.NotEmpty(line);
         var labels = (UILabel[])typeof(UI_SpokePerson_Guide).GetField("itemInfos", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(guide);
         Assert.Contains(labels, l => l.text == line);
     }
