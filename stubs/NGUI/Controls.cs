@@ -124,13 +124,16 @@ public class UIInput : MonoBehaviour
     }
 }
 
-/// <summary>A 0..1 bar; with numberOfSteps above 1 the value snaps to that many even steps. A new value runs onChange.</summary>
+/// <summary>A 0..1 bar; with numberOfSteps above 1 the value snaps to that many even steps. A new value runs onChange,
+/// and so does its start: the listeners learn the value it starts with.</summary>
 public class UIProgressBar : MonoBehaviour
 {
     public int numberOfSteps;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    float mValue = 1f;
+    [SerializeField] float mValue = 1f;
+
+    void Start() { EventDelegate.Execute(onChange); }
 
     public float value
     {

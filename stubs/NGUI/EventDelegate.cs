@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
-/// <summary>A call to run on an event: a plain callback, or a method of a MonoBehaviour named by string.</summary>
+/// <summary>A call to run on an event: a plain callback, or a method of a MonoBehaviour named by string (a prefab keeps these).</summary>
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     Callback mCallback;
-    MonoBehaviour mTarget;
-    string mMethodName;
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }

@@ -482,7 +482,34 @@ namespace UnityEngine
             if (c != null) return c;
             c = go.AddComponent(type);
             if (depth < 3 && type.Assembly.GetName().Name != "NGUI") Fill(c, go, set, depth + 1);
+            else Links(c, go, set);
             return c;
+        }
+
+        // what a prefab sets on a widget (NGUI): "Type.member=value" a number it starts with, then "Type.field=Method" an
+        // event list's link, a delegate to the script above that has the method (the list's element takes the target and the name)
+        static void Links(Component c, GameObject go, Dictionary<string, string> set)
+        {
+            for (int pass = 0; pass < 2; pass++)
+                for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
+                    foreach (KeyValuePair<string, string> s in set)
+                    {
+                        if (!s.Key.StartsWith(t.Name + ".")) continue;
+                        string name = s.Key.Substring(t.Name.Length + 1);
+                        FieldInfo f = c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public);
+                        PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+                        if (pass == 0 && p != null && p.CanWrite && p.PropertyType.IsPrimitive)
+                            p.SetValue(c, Convert.ChangeType(s.Value, p.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+                        if (pass == 1 && f != null && f.FieldType.IsGenericType && f.GetValue(c) is IList list)
+                            foreach (string method in s.Value.Split(','))
+                                for (Transform at = go.transform; at != null; at = at.parent)
+                                {
+                                    MonoBehaviour owner = Array.Find(at.GetComponents<MonoBehaviour>(), m => m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
+                                    if (owner == null) continue;
+                                    list.Add(Activator.CreateInstance(f.FieldType.GetGenericArguments()[0], owner, method));
+                                    break;
+                                }
+                    }
         }
     }
 

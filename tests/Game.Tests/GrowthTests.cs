@@ -199,9 +199,8 @@ public class GrowthTests : GameTest
         Give(3, 60003, 1);   // before the nest opens: the slots count the bag as they're made
         OpenNest("201");
         int times = Dragon("201").fondle_times;
-        // DragonMainPage.ButtonAnimation sends only once a model's Animator shows: the models hang under objDragon_List entries named in the prefab
-        GameLogic.Dragon_Fondle();
-        Assert.True(PlayerHost.RunUntil(() => Dragon("201").fondle_times == times - 1, 20));
+        // the fondle button sends once the dragon's model (under the prefab's objDragon_List entry "view_20") has its Animator
+        Assert.True(MainInterface.Click("DragonMainPage.ButtonAnimation", () => Dragon("201").fondle_times == times - 1, 20));
         string feel = Dragon("201").nowFeelId;
         int toys = Held(60003);
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenFeel", () => PlayerHost.Live("DragonFeelPage") != null));
@@ -276,8 +275,7 @@ public class GrowthTests : GameTest
         int level = e.Level, quality = e.Quality, star = e.Star;
         Assert.True(level < e.LevelMax && quality < e.QualityMax && star < e.StarMax);
         Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_LvUp") != null));
-        for (int i = 0; i < e.LevelMax; i++) PlayerHost.Call("UI_Equipment_LvUp.AddSliderValue");
-        PlayerHost.Call("UI_Equipment_LvUp.OnSliderChange");   // the slider's change event (wired in the prefab)
+        // the slider unmoved: its start value reaches OnSliderChange through the prefab's link (one step to the cap here)
         Assert.True(MainInterface.Click("UI_Equipment_LvUp.LevelUp", () => e.Level == e.LevelMax, 20));
         Settle();
         Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_QualityUp") != null));
