@@ -38,6 +38,8 @@ public class CPetPanel : MonoBehaviour
     void Start()
     {
         RefreshPetItems();
+        // the screen shows the server's pets: their list is asked for as it opens
+        GameLogic.InitPetList_Socket();
     }
 
     void OnDestroy()

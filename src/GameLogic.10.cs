@@ -45,7 +45,7 @@ public static partial class GameLogic
     /// <summary>
     /// 获取玩家宠物列表
     /// </summary>
-    private static MessagePacket InitPetList_Socket()
+    public static MessagePacket InitPetList_Socket()
     {
         byte[] bytes = new byte[0];
         return MessageManager.instance.SendMessageToGameSvr(12401, bytes, GetUserInfo_Pet_NetCall);
@@ -57,6 +57,11 @@ public static partial class GameLogic
         if (data != null)
         {
             InitUserPet(data.pets);
+            // the slots now hold the positions the list gives
+            if (Delegate.OnSetPetPosResponse != null)
+            {
+                Delegate.OnSetPetPosResponse();
+            }
         }
     }
 

@@ -318,7 +318,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("DragonSkillPanel") != null, 10));
     }
 
-    // pets the server gives (as a lottery or a battle would), then the game's own pet list request (12401)
+    // pets the server gives (as a lottery or a battle would), then the pet screen, which asks for their list (12401)
     static List<long> GivePets(int petid, int n, int level)
     {
         var ids = new List<long>();
@@ -329,8 +329,7 @@ public class GrowthTests : GameTest
                 pet.level = level;
                 ids.Add(pet.unid);
             }
-        Settle();
-        typeof(GameLogic).GetMethod("InitPetList_Socket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+        Open("Panel_Pet", "CPetPanel");   // the pet screen asks for the list as it opens (12401)
         Assert.True(PlayerHost.RunUntil(() => ids.TrueForAll(GameData.me.myPetsDic.ContainsKey), 20));
         return ids;
     }
