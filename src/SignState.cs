@@ -18,6 +18,7 @@ public class SignState : MonoBehaviour
         // The handler is subscribed before the early return so that a later reward response can
         // still refresh a hidden indicator.
         GameLogic.Delegate.OnSetActivesRewardResponse += refreshItem;
+        GameLogic.Delegate.OnSetActivesLisResponse += refreshItem;
         if (GameData.me.loginRewardList.Count <= 0) {
             gameObject.active = false;
             return;
@@ -29,6 +30,7 @@ public class SignState : MonoBehaviour
     void OnDestroy()
     {
         GameLogic.Delegate.OnSetActivesRewardResponse -= refreshItem;
+        GameLogic.Delegate.OnSetActivesLisResponse -= refreshItem;
     }
 
     /// <summary>

@@ -50,6 +50,7 @@ namespace GameServer
         static partial void AddEconomy(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddSocial(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddActivity(Dictionary<int, Func<Session, byte[], object>> h);
 
         static Handlers()
         {
@@ -60,6 +61,7 @@ namespace GameServer
             AddEconomy(handlers);
             AddSocial(handlers);
             AddNetwork(handlers);
+            AddActivity(handlers);
         }
 
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();

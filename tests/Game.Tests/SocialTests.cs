@@ -118,6 +118,25 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(days + 1, Me.SignDays);
     }
 
+    // J49: the main menu's login-reward entry (SignState) opens its template (a list) on the server's activities
+    // (12501 at login); a reached day's reward (12502) is paid and marked taken; a day not reached pays nothing
+    [Fact]
+    public void ALoginRewardIsTakenFromTheActivityEntry()
+    {
+        Assert.True(Settle());
+        Assert.True(MainInterface.Click("SignState.OnClick", () => PlayerHost.Live("UI_Activity_TempletList") != null));
+        var rows = UnityEngine.Object.FindObjectsOfType<UI_Activity_TempletList_Node>().Where(x => x.gameObject.activeInHierarchy).ToList();
+        UI_Activity_TempletList_Node reached = rows.First(x => x._data.getState() == 1), later = rows.First(x => x._data.getState() == 0);
+        Assert.False(string.IsNullOrEmpty(reached.labtitle.text));
+        int gold = Coin(CoinType.Gold), award = reached._data.rewards[0].iNumCount;
+        later.OnBtnAward();
+        Assert.True(Settle());
+        Assert.Equal(0, later._data.getState());
+        Assert.Equal(gold, Coin(CoinType.Gold));
+        reached.OnBtnAward();
+        Assert.True(PlayerHost.RunUntil(() => reached._data.getState() == 2 && Coin(CoinType.Gold) == gold + award, 20));
+    }
+
     // J46: three battles won make the daily battle task done (the 12103 push re-lists tasks); the daily tab shows it,
     // taking it (12102) pays its award and removes it; a task not done yet pays nothing
     [Fact]
