@@ -51,6 +51,7 @@ namespace GameServer
         static partial void AddSocial(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddRequests(Dictionary<int, Func<Session, byte[], object>> h);
+        static partial void AddActivity(Dictionary<int, Func<Session, byte[], object>> h);
 
         static Handlers()
         {
@@ -62,6 +63,7 @@ namespace GameServer
             AddSocial(handlers);
             AddNetwork(handlers);
             AddRequests(handlers);
+            AddActivity(handlers);
         }
 
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();

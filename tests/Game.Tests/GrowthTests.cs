@@ -199,9 +199,8 @@ public class GrowthTests : GameTest
         Give(3, 60003, 1);   // before the nest opens: the slots count the bag as they're made
         OpenNest("201");
         int times = Dragon("201").fondle_times;
-        // DragonMainPage.ButtonAnimation sends only once a model's Animator shows: the models hang under objDragon_List entries named in the prefab
-        GameLogic.Dragon_Fondle();
-        Assert.True(PlayerHost.RunUntil(() => Dragon("201").fondle_times == times - 1, 20));
+        // the fondle button sends once the dragon's model (under the prefab's objDragon_List entry "view_20") has its Animator
+        Assert.True(MainInterface.Click("DragonMainPage.ButtonAnimation", () => Dragon("201").fondle_times == times - 1, 20));
         string feel = Dragon("201").nowFeelId;
         int toys = Held(60003);
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenFeel", () => PlayerHost.Live("DragonFeelPage") != null));
@@ -276,8 +275,7 @@ public class GrowthTests : GameTest
         int level = e.Level, quality = e.Quality, star = e.Star;
         Assert.True(level < e.LevelMax && quality < e.QualityMax && star < e.StarMax);
         Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_LvUp") != null));
-        for (int i = 0; i < e.LevelMax; i++) PlayerHost.Call("UI_Equipment_LvUp.AddSliderValue");
-        PlayerHost.Call("UI_Equipment_LvUp.OnSliderChange");   // the slider's change event (wired in the prefab)
+        // the slider unmoved: its start value reaches OnSliderChange through the prefab's link (one step to the cap here)
         Assert.True(MainInterface.Click("UI_Equipment_LvUp.LevelUp", () => e.Level == e.LevelMax, 20));
         Settle();
         Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_QualityUp") != null));
@@ -321,7 +319,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("DragonSkillPanel") != null, 10));
     }
 
-    // pets the server gives (as a lottery or a battle would), then the game's own pet list request (12401)
+    // pets the server gives (as a lottery or a battle would), then the pet screen, which asks for their list (12401)
     static List<long> GivePets(int petid, int n, int level)
     {
         var ids = new List<long>();
@@ -332,8 +330,7 @@ public class GrowthTests : GameTest
                 pet.level = level;
                 ids.Add(pet.unid);
             }
-        Settle();
-        typeof(GameLogic).GetMethod("InitPetList_Socket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+        Open("Panel_Pet", "CPetPanel");   // the pet screen asks for the list as it opens (12401)
         Assert.True(PlayerHost.RunUntil(() => ids.TrueForAll(GameData.me.myPetsDic.ContainsKey), 20));
         return ids;
     }
