@@ -224,11 +224,13 @@ public partial class CPermanentUI
     }
 
     /// <summary>
-    /// Back from a battle result to the main scene.
+    /// Back from a battle result to the chapter map, opened at the chapter of the level played.
+    /// The result screen is already in the main scene, whose settlement has been sent.
     /// </summary>
     public void upMapToUI()
     {
-        goTo_Level(useSceneName.Maininterface);
+        bMapAtkRun = true;
+        newDynamicLayer("Panel_LevelBack", false, "BackUp", "RUNBACK");
     }
 
     /// <summary>

@@ -16,6 +16,7 @@ namespace GameServer
         public int ExpResets;                                                  // expedition resets used
         public Dictionary<int, int> Garrison = new Dictionary<int, int>();     // station id -> dragon id
         public int EndlessBest;                                                // best endless score
+        public Dictionary<int, int> ActivityPlayed = new Dictionary<int, int>(); // activity group (stage_type) -> attempts used
     }
 
     public static partial class Handlers
@@ -33,6 +34,9 @@ namespace GameServer
             Func<Session, byte[], object> start = h[11702], end = h[11703];
             h[11702] = (s, b) => ModeBattleStart(s, b) ?? start(s, b);
             h[11703] = (s, b) => ModeBattleEnd(s, b) ?? end(s, b);
+            Func<Session, byte[], object> modeStart = h[11702];
+            h[11702] = (s, b) => ActivityBattleStart(s, b) ?? modeStart(s, b);
+            h[11710] = ActivityBattleEnd;
         }
 
         // the client's rule (AttributeData.sLevel_UseKey): three characters endless, a leading 8 expedition
@@ -120,10 +124,56 @@ namespace GameServer
             int times = int.Parse(Vip(s.Player)["combat_activity_times"]);
             foreach (var g in Table("ActivitiesInfoList.csv").GroupBy(r => int.Parse(r["stage_type"])))
             {
-                var st = new ActivityStage { activity_id = g.Key, last_count = times, max_count = times, open = true };
+                var st = new ActivityStage { activity_id = g.Key, last_count = times - ActivityPlayed(s.Player, g.Key), max_count = times, open = true };
                 st.stages.AddRange(g.Select(r => int.Parse(r["id"])));
                 for (int d = 1; d <= 7; d++) st.openday.Add(d);
                 res.activity_stage.Add(st);
+            }
+            return res;
+        }
+
+        static int ActivityPlayed(Player p, int group) { return p.ActivityPlayed.TryGetValue(group, out int n) ? n : 0; }
+
+        // 11702 for an activity stage (an ActivitiesInfoList id): the role at the activities' level
+        // (open_condition_combatactive_level), an attempt of its group left and stamina for its cost
+        static object ActivityBattleStart(Session s, byte[] body)
+        {
+            BattleRequest req = Read<BattleRequest>(body);
+            Player p = s.Player;
+            var row = Table("ActivitiesInfoList.csv").FirstOrDefault(r => r["id"] == req.copyid.ToString());
+            if (row == null) return null;
+            var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
+            int group = int.Parse(row["stage_type"]);
+            if (p.Level < int.Parse(BaseConfigValue("open_condition_combatactive_level")) || ActivityPlayed(p, group) >= int.Parse(Vip(p)["combat_activity_times"]) || p.Coins[3] < RowPart(row, "cost", 2))
+                return res;
+            p.InBattle = req.copyid;
+            DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
+            var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
+            var prop = new DragonProperty { dragonid = d.id };
+            foreach (int owner in new[] { 50, 0 })
+                foreach (var t in new[] { Tuple.Create(1, "hp"), Tuple.Create(2, "attack"), Tuple.Create(3, "defense"), Tuple.Create(12, "element") })
+                    prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
+            res.dragonprodict.Add(prop);
+            res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
+            return res;
+        }
+
+        // 11710: settle the activity stage started: a win takes an attempt of its group and the stamina and pays
+        // the stage's award; the score comes back
+        static object ActivityBattleEnd(Session s, byte[] body)
+        {
+            AwardListRequest req = Read<AwardListRequest>(body);
+            Player p = s.Player;
+            var res = new ActivityStageResponse { stage_id = p.InBattle, score = req.score };
+            var row = Table("ActivitiesInfoList.csv").FirstOrDefault(r => r["id"] == p.InBattle.ToString());
+            if (row == null) return res;
+            p.InBattle = 0;
+            if (req.result)
+            {
+                int group = int.Parse(row["stage_type"]);
+                p.ActivityPlayed[group] = ActivityPlayed(p, group) + 1;
+                SpendCoin(p, 3, RowPart(row, "cost", 2));
+                res.awardnodelist.AddRange(PayAwards(p, row["award"], 0));
             }
             return res;
         }

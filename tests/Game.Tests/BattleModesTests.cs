@@ -150,6 +150,54 @@ public class BattleModesTests : GameTest
             Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && CPermanentUI.getPerInstance.bActRunTime)));
     }
 
+    // J15: at the activities' level a stage is picked from Panel_Activities (its group and key), played (11702) and
+    // settled with 11710: its group's attempts count down on the client and the server; with none left the pick is refused
+    [Fact]
+    public void ActivityStageIsPickedPlayedAndSettled()
+    {
+        GameServer.Player p = ServerPlayer();
+        int level = p.Level, need = int.Parse(GameData.baseConfig["open_condition_combatactive_level"]);
+        p.Level = need;                                          // the server's record of a role at the activities' level
+        try
+        {
+            AtLevel(need, () =>
+            {
+                Ensure(3, 10);
+                var group = AttributeData.GetIns.sActivity_List[0];
+                int left = group.last_count, played = p.ActivityPlayed.TryGetValue(group.activity_id, out int n) ? n : 0;
+                Assert.True(left > 0);
+                Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && Top().GetComponentsInChildren<CActivities_Ite>().Length > 0));
+                CActivities_Ite row = Top().GetComponentsInChildren<CActivities_Ite>()[0];
+                Assert.Equal(left + "/" + group.max_count, row.m_Count.text);
+                row.OnClick();
+                Assert.True(PlayerHost.RunUntil(() => TopIs("Panel_Formation"), 5));
+                Assert.Equal(group.stages[0].ToString(), AttributeData.GetIns.sLevel_UseKey);
+                Assert.True(MainInterface.Click("CFormation.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 20));
+                // its enemies and boss killed as a hit ends them (as BattleTests do: the engine stand-in has no bullet contacts)
+                Assert.True(PlayerHost.RunUntil(() =>
+                {
+                    foreach (EnemyBase e in BattleStatic.monsters.ToArray())
+                        if (e.hp > 0) e.SetEnemyHp(new QtResult { value = -e.maxHp, source = EnumDamageSource.Normal });
+                    return Application.loadedLevelName == "Maininterface" && TopIs("Panel_Activities_End");
+                }, 200));
+                Assert.Equal(left - 1, group.last_count);
+                Assert.Equal(played + 1, p.ActivityPlayed[group.activity_id]);
+                Assert.Equal(0, p.InBattle);
+
+                // the day's attempts (VIP 0's one, as at login) are used: the pick is refused with a timed text
+                Assert.Equal(0, group.last_count);
+                Home();
+                Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && Top().GetComponentsInChildren<CActivities_Ite>().Length > 0));
+                row = Top().GetComponentsInChildren<CActivities_Ite>()[0];
+                Assert.Equal("0/" + group.max_count, row.m_Count.text);
+                row.OnClick();
+                Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning_TimeTxt") != null, 5));
+                Assert.True(TopIs("Panel_Activities"));
+            });
+        }
+        finally { p.Level = level; }
+    }
+
     // J17: the expedition (23000 at login) on its panel; the current stage's boss panel; a reset (23002) within the VIP allowance
     [Fact]
     public void ExpeditionShowsTheStageItsBossesAndResets()
