@@ -67,6 +67,21 @@ public class BattleTests : GameTest
         Assert.Equal(EBattleLevelOverStage.BattleLevel_Success, AttributeData.GetIns.iGameOverID);
     }
 
+    // J09: the result's "back to map" opens the chapter map of the level played over the result, in the same main
+    // scene: it is not loaded again, so the battle is settled once
+    [Fact]
+    public void BackToMapShowsTheChapterMapOnce()
+    {
+        Play();
+        Component world = PlayerHost.Live("CMainWorld");
+        Assert.True(MainInterface.Click("CReward_AtkEnd.upMenu_0", () => Top() != null && Top().name == "Panel_LevelBack"));
+        PlayerHost.RunUntil(() => false, 3);
+        Assert.Same(world, PlayerHost.Live("CMainWorld"));
+        Assert.Null(PlayerHost.Live("CReward_AtkEnd"));
+        Assert.Equal("Panel_LevelBack", Top().name);
+        Assert.Equal(new GameLevel(Level).chapter_id, CPermanentUI.getPerInstance.iGameChapterID.ToString());
+    }
+
     // J11: the waves bring the level's enemies (MonsterRefreshDataList); one killed (the damage a hit ends in, as
     // EnemyBase.SetDamage applies it: the engine stand-in has no 2D trigger contacts for the bullets) counts as a
     // kill with its score, and the score reaches the settlement (the server's 11703 reply)
