@@ -3,8 +3,9 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The chapter map (layer Panel_LevelBack): the current chapter's level buttons, arrows to the
-/// next and previous open chapter, and the elite button that switches between the normal and the
-/// elite chapters. The chapter group is AttributeData.iLevel_UseKey.
+/// next and previous open chapter, and a button for each level type (ELEVELTYPE: normal, elite,
+/// challenge) that has chapters, which shows that type's chapters. The chapter group is
+/// AttributeData.iLevel_UseKey.
 /// </summary>
 public class CLevel_menu_C : MonoBehaviour
 {
@@ -14,7 +15,9 @@ public class CLevel_menu_C : MonoBehaviour
     public CLevel_Btn_Item[] m_LevelItems;
     public UIButton m_RightClickBtn;
     public UIButton m_LeftClickBtn;
+    public UIButton m_Common_Button;
     public UIButton m_Jy_Button;
+    public UIButton m_Challenge_Button;
     /// <summary>
     /// Everything drawn over the map, hidden while a panel is open on top of it.
     /// </summary>
@@ -29,6 +32,9 @@ public class CLevel_menu_C : MonoBehaviour
 
     void Start()
     {
+        m_Common_Button.gameObject.SetActive(AttributeData.GetIns.chapter_List[(int)ELEVELTYPE.COMMON_LEVEL].Count > 0);
+        m_Jy_Button.gameObject.SetActive(AttributeData.GetIns.chapter_List[(int)ELEVELTYPE.ELITE_LEVEL].Count > 0);
+        m_Challenge_Button.gameObject.SetActive(AttributeData.GetIns.chapter_List[(int)ELEVELTYPE.CHALLENGE_LEVEL].Count > 0);
         ShowChapter(AttributeData.GetIns.getChapter_NumNameLR(AttributeData.GetIns.iLevel_UseKey));
     }
 
@@ -75,11 +81,33 @@ public class CLevel_menu_C : MonoBehaviour
     }
 
     /// <summary>
-    /// 精英: switches between the normal and the elite chapters.
+    /// 普通: the normal chapters.
+    /// </summary>
+    public void CommonClick()
+    {
+        ShowLevelType(ELEVELTYPE.COMMON_LEVEL);
+    }
+
+    /// <summary>
+    /// 精英: the elite chapters.
     /// </summary>
     public void JyClick()
     {
-        AttributeData.GetIns.iLevel_UseKey = AttributeData.GetIns.iLevel_UseKey == (int)ELEVELTYPE.ELITE_LEVEL ? (int)ELEVELTYPE.COMMON_LEVEL : (int)ELEVELTYPE.ELITE_LEVEL;
+        ShowLevelType(ELEVELTYPE.ELITE_LEVEL);
+    }
+
+    /// <summary>
+    /// 挑战: the challenge chapters, whose levels are cleared perfectly for an award.
+    /// </summary>
+    public void ChallengeClick()
+    {
+        ShowLevelType(ELEVELTYPE.CHALLENGE_LEVEL);
+    }
+
+    // The chapter of the type at the position of the chapter shown (AttributeData.getChapter_NumNameLR).
+    void ShowLevelType(ELEVELTYPE type)
+    {
+        AttributeData.GetIns.iLevel_UseKey = (int)type;
         ShowChapter(AttributeData.GetIns.getChapter_NumNameLR(AttributeData.GetIns.iLevel_UseKey));
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the game's server (not the real one): main-line levels — the stage list, battle start and
-// settlement, sweep, attempt reset, instant three stars, challenge award, and the friend helper dragon.
+// settlement (a challenge level's perfect clear), sweep, attempt reset, instant three stars, challenge award, and the
+// friend helper dragon.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -132,6 +133,7 @@ namespace GameServer
                 int grade = 1 | (req.relife == 0 ? 2 : 0) | (req.killboss > 0 || lv["boss_id"] == "0" ? 4 : 0) | (req.battledata != null && req.battledata.end_hp * 2 >= p.BattleHp ? 8 : 0);
                 res.grade = grade;
                 if (GradeBits(grade) > GradeBits(st.grade)) st.grade = grade;
+                if (lv["stage_type"] == "3" && grade == 15) st.perfect = true;   // a challenge level cleared with every star
                 res.awardnodelist.AddRange(PayAwards(p, lv["stage_award"], 0));
                 foreach (var next in Table("CombatDataList.csv"))
                     if (next["front_stage"] == lv["id"] && !p.Stages.ContainsKey(int.Parse(next["id"])))

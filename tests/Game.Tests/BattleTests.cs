@@ -19,10 +19,11 @@ public class BattleTests : GameTest
     // the chapter map (CPDataUp.upMapGo), then the level's button (CLevel_Btn_Item.ClickIntoLevel): its panel.
     // The panel is taken from the layer stack: with the views' flat blanks, CReward.upChlid hides laber_ListAll[4]'s
     // parent, which is the panel itself (in the prefab it is a sub-panel)
-    static CReward OpenLevel(string level = Level)
+    static CReward OpenLevel(string level = Level, string levelType = "CommonClick")
     {
         PlayerHost.Call("CMainWorld.upMainAllBack");
-        Assert.True(MainInterface.Click("CPDataUp.upMapGo", () => PlayerHost.Live("CLevel_Btn_Item") != null && ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).m_sLevelId != ""));
+        Assert.True(MainInterface.Click("CPDataUp.upMapGo", () => PlayerHost.Live("CLevel_Btn_Item") != null && ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).m_sLevelId != "" && CPermanentUI.getPerInstance.iGameChapterID != 0));
+        PlayerHost.Call("CLevel_menu_C." + levelType);                   // the map's level type (ELEVELTYPE)
         foreach (CLevel_Btn_Item item in Object.FindObjectsOfType(typeof(CLevel_Btn_Item)))
             if (item.m_sLevelId == level && item.gameObject.activeInHierarchy) item.ClickIntoLevel();
         Assert.True(PlayerHost.RunUntil(() => Top() != null && Top().name == "Panel_Reward", 5));
@@ -32,13 +33,13 @@ public class BattleTests : GameTest
 
     // Go on the level panel (its exit animation's event, upMoveActEnd, opens the formation), Go on the formation: 11702, the battle
     // scene, the waves; the battle's end goes back to the main interface, which settles with 11703
-    static void Play(string level = Level)
+    static void Play(string level = Level, string levelType = "CommonClick")
     {
-        StartBattle(level);
+        StartBattle(level, levelType);
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
     }
 
-    static void StartBattle(string level = Level)
+    static void StartBattle(string level = Level, string levelType = "CommonClick")
     {
         if (Me.Coins[3] < 10)                                     // stamina for the level (other tests spend it too)
         {
@@ -46,7 +47,7 @@ public class BattleTests : GameTest
             GameLogic.GetAllMoney();
             Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical >= 10, 5));
         }
-        CReward panel = OpenLevel(level);
+        CReward panel = OpenLevel(level, levelType);
         panel.upMenu_Map();
         typeof(CReward).GetMethod("upMoveActEnd", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(panel, null); // the exit animation's event
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CFormation") != null, 5));
@@ -128,6 +129,36 @@ public class BattleTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 20));   // its death animation over
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
         Assert.Equal(15, CPermanentUI.getPerInstance.getMapSeLevel("100103").grade);
+    }
+
+    // J13: a challenge level (the map's challenge type) has no award before it is cleared perfectly; cleared with every
+    // star it is marked perfect (11703) and its challenge_award is taken (11711), once
+    [Fact]
+    public void AChallengeLevelClearedPerfectlyGivesItsAwardOnce()
+    {
+        const string challenge = "300101";
+        var server = Me.Stages[int.Parse(challenge)];
+        Assert.False(server.perfect);
+        CReward panel = OpenLevel(challenge, "ChallengeClick");
+        Assert.Equal((int)ELEVELTYPE.CHALLENGE_LEVEL, AttributeData.GetIns.iLevel_UseKey);
+        int diamonds = Diamonds;
+        panel.GetChallengeReward();
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning_TimeTxt") != null, 5));
+        Assert.False(server.have_received);
+
+        Play(challenge, "ChallengeClick");
+        Assert.True(server.perfect);
+        Assert.True(CPermanentUI.getPerInstance.getMapSeLevel(challenge).perfect);
+        Assert.True(MainInterface.Click("CReward_AtkEnd.upMenu_0", () => Top() != null && Top().name == "Panel_LevelBack" && PlayerHost.Live("CLevel_Btn_Item") != null && ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).m_sLevelId == challenge));
+        ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).ClickIntoLevel();
+        Assert.True(PlayerHost.RunUntil(() => Top().name == "Panel_Reward", 5));
+        Assert.True(MainInterface.Click("CReward.GetChallengeReward", () => Diamonds == diamonds + 50 && PlayerHost.Live("CWarning") != null));
+        Assert.True(server.have_received);
+        Assert.True(CPermanentUI.getPerInstance.getMapSeLevel(challenge).have_received);
+        PlayerHost.Call("CWarning.FunctionEnter");
+        Assert.True(MainInterface.Click("CReward.GetChallengeReward", () => MessageManager.instance.requestDict.Count == 0));
+        PlayerHost.RunUntil(() => false, 1);
+        Assert.Equal(diamonds + 50, Diamonds);                                  // challenge_award 1|2|50, taken once
     }
 
     // J13: after a three-star result one star_full_award card is given (StageInfo.gift); the result's star panel
