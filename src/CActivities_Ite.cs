@@ -5,7 +5,8 @@ using proto_file.game.dragon;
 /// A row of the activity stages (CActivities): the stage's name and level and its group's attempts
 /// left. The pick chooses the stage (CPermanentUI.iActivitiesTypeID is the group's index in
 /// AttributeData.sActivity_List, sLevel_UseKey the stage) and goes on to the formation as the level
-/// panel does for a main-line level: stamina for the cost, or the stamina purchase.
+/// panel does for a main-line level: stamina for the cost, or the stamina purchase; with no attempt
+/// left (or the group closed) a warning.
 /// </summary>
 public class CActivities_Ite : MonoBehaviour
 {
@@ -31,7 +32,7 @@ public class CActivities_Ite : MonoBehaviour
         ActivityStage group = AttributeData.GetIns.sActivity_List[m_TypeID];
         if (!group.open || group.last_count <= 0)
         {
-            CPermanentUI.getPerInstance.newWarningTimeLayer(TextClientInfo.GetIns.GetText("300001"));
+            CPermanentUI.getPerInstance.newWarningLayer(TextClientInfo.GetIns.GetText("300001"), WarningLayerID.Determine);
             return;
         }
         if (AttributeData.GetIns.useRoleData.iUse_Physical < m_Activity.cost[1])

@@ -184,15 +184,16 @@ public class BattleModesTests : GameTest
                 Assert.Equal(played + 1, p.ActivityPlayed[group.activity_id]);
                 Assert.Equal(0, p.InBattle);
 
-                // the day's attempts (VIP 0's one, as at login) are used: the pick is refused with a timed text
+                // the day's attempts (VIP 0's one, as at login) are used: the pick is refused with a warning
                 Assert.Equal(0, group.last_count);
                 Home();
                 Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && Top().GetComponentsInChildren<CActivities_Ite>().Length > 0));
                 row = Top().GetComponentsInChildren<CActivities_Ite>()[0];
                 Assert.Equal("0/" + group.max_count, row.m_Count.text);
                 row.OnClick();
-                Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning_TimeTxt") != null, 5));
+                Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 5));
                 Assert.True(TopIs("Panel_Activities"));
+                Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => PlayerHost.Live("CWarning") == null));
             });
         }
         finally { p.Level = level; }
