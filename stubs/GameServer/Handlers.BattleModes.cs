@@ -1,6 +1,6 @@
 // Stand-in for the game's server (not the real one): the battle modes' requests — the endless pre-battle shop and
-// wish, the endless and expedition battles' start and settlement, the activity stage list, the expedition (stations,
-// garrisons, reset) and the newbie guide's saved steps.
+// wish, the endless and expedition battles' start and settlement, the activity stage list and its stages' start and
+// settlement, the expedition (stations, garrisons, reset) and the newbie guide's saved steps.
 using System;
 using System.Collections.Generic;
 using System.Linq;
