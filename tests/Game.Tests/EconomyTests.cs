@@ -64,6 +64,9 @@ public class EconomyTests : GameTest
         if (ask != null) Click(ask, "FunctionEnter");
         Assert.True(PlayerHost.RunUntil(() => A.BuyHpCount == left - 1 && Coin(CoinType.Diamond) == diamonds - price, 10));
         Assert.Equal(Math.Min(stamina + int.Parse(BaseConfig.GetIns.buy_vitality_num), int.Parse(BaseConfig.GetIns.vitality_max)), A.useRoleData.iUse_Physical);
+        CMainWorld main = CPermanentUI.getPerInstance.mainWorld; // the main interface's labels follow the buy
+        Assert.Equal(Coin(CoinType.Diamond).ToString(), main.laber_RMB.text);
+        Assert.Contains(A.useRoleData.iUse_Physical + "/", main.laber_Physical.text);
 
         int gold = Coin(CoinType.Gold);
         diamonds = Coin(CoinType.Diamond);
@@ -201,6 +204,9 @@ public class EconomyTests : GameTest
         CWarning unpaid = NewWarning(before);
         Assert.NotNull(unpaid);
         Assert.Contains(NativeDevice.Calls.Skip(calls), c => c.Contains("buyProduct") && c.Contains("&" + A.GetRechargeDic(pack.keyId).google_id));
+        string words = TextClientInfo.GetIns.GetText("100002"); // the warning says why
+        Assert.NotEmpty(words);
+        Assert.Equal(words, unpaid.transform.Find("Label_sm").GetComponent<UILabel>().text);
         Assert.Equal(exp, A.VipExc);
         Click(unpaid, "FunctionEnter");
         Back();
