@@ -421,6 +421,7 @@ namespace UnityEngine
                         }
                         f.SetValue(c, list);
                     }
+                    else if (typeof(Object).IsAssignableFrom(ft) && value == "null") { }   // a reference the prefab leaves empty
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
                         f.SetValue(c, Above(ft, root) ?? Blank(ft, value ?? f.Name, Holders(under, f.Name, holders), extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
