@@ -3,13 +3,31 @@ using UnityEngine;
 /// <summary>
 /// Moves the player's dragon by dragging: the dragon follows the pointer's movement since the last
 /// frame and stays inside the battle plane. Nothing moves while AllowMove is off (entry animation,
-/// boss shows, newbie guide) or while the game is paused.
+/// boss shows, newbie guide, death) or while the game is paused; the battle's ControlPauseOrResumeHandler turns it on and off.
 /// </summary>
 public class PlayerControl : PausableObject
 {
     public bool AllowMove = true;
 
     private Vector3 touchLastPosition;
+
+    // the battle's control switch (PlayerManager once the player is ready, on death, switching and victory)
+    protected override void OnEnable()
+    {
+        base.OnEnable();
+        BattleMsgCenter.ControlPauseOrResumeHandler += OnControl;
+    }
+
+    protected override void OnDisable()
+    {
+        BattleMsgCenter.ControlPauseOrResumeHandler -= OnControl;
+        base.OnDisable();
+    }
+
+    private void OnControl(GameObject go, BattleEventArgs e)
+    {
+        AllowMove = (bool)e.Arg["value"];
+    }
 
     protected override void UpdateProcess()
     {

@@ -29,13 +29,20 @@ public static class PlayerHost
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
-        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector BoxCollider2D", "Main Camera: Camera",
+            "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "Touch: TouchInput" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component
-    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" } };
+    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
+        { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
+        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" } };
+    // the state an animator of the scene starts in (its controller's default state)
+    static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
+    // scene objects that start hidden until the code shows them (the pause and relive panels)
+    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive" };
     // scene values of simple fields: "Type.field" -> value
     static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null } };
-    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 } };
+    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
 
@@ -228,7 +235,7 @@ public static class PlayerHost
 
     static Type FindType(string name)
     {
-        foreach (Assembly a in new[] { typeof(FirstTimeLogin).Assembly, typeof(GameObject).Assembly, typeof(UILabel).Assembly })
+        foreach (Assembly a in new[] { typeof(FirstTimeLogin).Assembly, typeof(GameObject).Assembly, typeof(UILabel).Assembly, typeof(PlayerHost).Assembly })
         {
             Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
             if (t != null) return t;
@@ -293,8 +300,16 @@ public static class PlayerHost
                         : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
                     f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
                     string extra;
-                    if (found == null && WithComponent.TryGetValue(t.Name + "." + f.Name, out extra))
-                        (f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject).AddComponent(FindType(extra));
+                    string state;
+                    if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);
+                    bool hide = Hidden.Contains(t.Name + "." + f.Name);
+                    if (found == null && (WithComponent.TryGetValue(t.Name + "." + f.Name, out extra) | hide))
+                    {
+                        GameObject made = f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject;
+                        Component added = extra == null ? null : made.AddComponent(FindType(extra));
+                        if (added != null && added.GetType().Assembly == typeof(FirstTimeLogin).Assembly) SetFields(added, new List<Component>(), new List<GameObject>(), depth + 1);
+                        if (hide) made.SetActive(false);
+                    }
                 }
             }
     }
@@ -316,5 +331,20 @@ public static class PlayerHost
             return c;
         }
         return typeof(ScriptableObject).IsAssignableFrom(t) ? ScriptableObject.CreateInstance(t) : Activator.CreateInstance(t, true);
+    }
+}
+
+// The host's touch for typed lines: `TouchInput.Drag dx,dy` puts a finger down at the screen's centre, moves it by
+// (dx, dy) pixels over ten frames and lifts it, as a player's drag on the battle screen.
+public class TouchInput : MonoBehaviour
+{
+    public IEnumerator Drag(string by)
+    {
+        string[] d = by.Split(',');
+        Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f), step = new Vector3(float.Parse(d[0]), float.Parse(d[1])) / 10f;
+        Input.Press(at);
+        for (int i = 1; i <= 10; i++) { yield return null; Input.Press(at + step * i); }
+        yield return null;
+        Input.Lift();
     }
 }

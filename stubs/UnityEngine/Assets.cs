@@ -463,6 +463,7 @@ namespace UnityEngine
         static Object Blank(Type type, string name, GameObject root, string extra, Dictionary<string, string> set, int depth)
         {
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Make(type, name);
+            if (root == null && Resources.IsView(name)) return Resources.Load(name, type);   // a prefab reference named after a view: that view
             GameObject go = new GameObject(name);
             if (root != null) go.transform.SetParent(root.transform, false);
             Object made = type == typeof(GameObject) ? go : type.IsAbstract ? null : (Object)Add(go, type, set, depth);

@@ -1,4 +1,5 @@
-// Part of the engine stand-in (UnityEngine): input; no device is attached, so nothing is pressed or touched unless a host sets it.
+// Part of the engine stand-in (UnityEngine): input; no device is attached, so nothing is pressed or touched unless a host
+// sets it: Press puts one finger (mouse button 0) down at a screen point or moves it there, Lift takes it away.
 namespace UnityEngine
 {
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
@@ -18,9 +19,22 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { return touches[index]; }
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        static bool pressed;
+        static int downFrame = -1, upFrame = -1;   // the frames that see the press begin and end
+        public static void Press(Vector3 screenPoint)
+        {
+            if (!pressed) downFrame = Time.frameCount + 1;
+            pressed = true;
+            mousePosition = screenPoint;
+        }
+        public static void Lift()
+        {
+            if (pressed) upFrame = Time.frameCount + 1;
+            pressed = false;
+        }
+        public static bool GetMouseButton(int button) { return button == 0 && pressed; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && pressed && Time.frameCount == downFrame; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && !pressed && Time.frameCount == upFrame; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
     }

@@ -382,6 +382,7 @@ namespace UnityEngine
                 fixedAcc -= fixedDt;
                 Time.fixedTime += fixedDt;
                 CallEach(Live(), "FixedUpdate");
+                Physics2D.Contacts();
                 RunCoroutines(2);
             }
 

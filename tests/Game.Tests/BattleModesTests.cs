@@ -45,12 +45,11 @@ public class BattleModesTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[(CoinType)coin].Count == n, 10));
     }
 
-    // the battle's pause menu, Quit (what UI_Battle_Quit.QuitGame does: resume, then the forced quit), then frames
-    // until the main interface is back
+    // the battle's pause menu, Quit, then frames until the main interface is back
     static void QuitBattle()
     {
-        BattleSceneStaticRef.instance.Pause(false);
-        BattleMsgCenter.ForceQuitHandler(null, new BattleEventArgs());
+        Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
+        PlayerHost.Call("UI_Battle_Quit.ButtonQuit");
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 120));
         Assert.True(PlayerHost.RunUntil(() => ServerPlayer().InBattle == 0 && MessageManager.instance.requestDict.Count == 0 && CPermanentUI.getPerInstance.getObj_Layer() != null, 20)); // settled
     }

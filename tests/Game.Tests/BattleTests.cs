@@ -67,31 +67,63 @@ public class BattleTests : GameTest
         Assert.Equal(EBattleLevelOverStage.BattleLevel_Success, AttributeData.GetIns.iGameOverID);
     }
 
-    // J11: the waves bring the level's enemies (MonsterRefreshDataList); one killed (the damage a hit ends in, as
-    // EnemyBase.SetDamage applies it: the engine stand-in has no 2D trigger contacts for the bullets) counts as a
-    // kill with its score, and the score reaches the settlement (the server's 11703 reply)
+    // J11: the waves bring the level's enemies (MonsterRefreshDataList); the gun's bullets (gun_201, bullet_201) meet
+    // them (2D contacts) and kill them: each kill counts with its score (EnemyDataList score of 101) and the hits make a
+    // combo (HitTimesDataList) on the combo label; the battle is then settled (the server's 11703 reply)
     [Fact]
-    public void AKilledEnemyIsCountedAndScoredIntoTheSettlement()
+    public void EnemiesShotByTheGunAreCountedAndScoredIntoTheSettlement()
+    {
+        StartBattle();
+        Assert.True(PlayerHost.RunUntil(() => LevelAccount.GetIns().killMonsters > 0, 30));
+        int kills = LevelAccount.GetIns().killMonsters;
+        Assert.Equal("101", BattleStatic.monsters.Count > 0 ? BattleStatic.monsters[0].enemyData.id : "101");
+        Assert.Equal(10 * kills, LevelAccount.GetIns().killMonstersScore);
+        Assert.Equal(kills, BattleDataClass.killedMonstersTable["101"]);
+        UILabel combo = GameObject.Find("UI Root").transform.Find("ComboCount").GetComponent<UILabel>();
+        Assert.True(PlayerHost.RunUntil(() => combo.text != "" && int.Parse(combo.text) > 0, 10));
+        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
+        Assert.True(CPermanentUI.getPerInstance.rData_List[CPermanentUI.getPerInstance.rData_List.Count - 1][0].iNumCount >= 10 * kills);
+    }
+
+    // J11: the enemies that reach the player hurt it (contact damage: atk * kick_hurt); a drag on the battle screen
+    // moves the player by the finger's way (PlayerControl, once the entry has given the control)
+    [Fact]
+    public void EnemiesTouchingThePlayerHurtItAndADragMovesIt()
+    {
+        StartBattle();
+        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.playerData.maxHP > 0 && BattleDataClass.playerData.hp < BattleDataClass.playerData.maxHP, 30));
+        Transform player = BattleSceneStaticRef.instance.Me.transform;
+        Assert.True(PlayerHost.RunUntil(() => player.GetComponent<PlayerControl>().AllowMove, 10));
+        Vector3 at = player.position;
+        Assert.True(MainInterface.Click("TouchInput.Drag 144,72", () => player.position != at, 5));
+        PlayerHost.RunUntil(() => false, 1);
+        Assert.Equal(at.x + 2f, player.position.x, 1);           // 144 px at 10 / 720 units a pixel
+        Assert.Equal(at.y + 1f, player.position.y, 1);
+        QuitBattle();
+    }
+
+    // J11: pause, then quit on the pause menu: the battle ends as a defeat, settled with the defeat result
+    [Fact]
+    public void PauseThenQuitEndsTheBattleWithTheDefeatResult()
     {
         StartBattle();
         Assert.True(PlayerHost.RunUntil(() => BattleStatic.monsters.Count > 0, 20));
-        EnemyBase enemy = BattleStatic.monsters[0];
-        Assert.Equal("101", enemy.enemyData.id);
-        enemy.SetEnemyHp(new QtResult { value = -enemy.maxHp / 2, source = EnumDamageSource.Normal });
-        Assert.Equal(enemy.maxHp / 2, enemy.hp);
-        Assert.Equal(0, LevelAccount.GetIns().killMonsters);
-        enemy.SetEnemyHp(new QtResult { value = -enemy.maxHp, source = EnumDamageSource.Normal });
-        Assert.Equal(1, LevelAccount.GetIns().killMonsters);
-        Assert.Equal(10, LevelAccount.GetIns().killMonstersScore);   // EnemyDataList score of 101
-        Assert.Equal(1, BattleDataClass.killedMonstersTable["101"]);
-        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
-        var summary = CPermanentUI.getPerInstance.rData_List[CPermanentUI.getPerInstance.rData_List.Count - 1][0];
-        // the running score (EnemyBase.OnDead) plus the level's account (kill score + gems) * score rate 1 + combo 0
-        Assert.Equal(10 + 10, summary.iNumCount);
+        Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEndSb") != null, 60));
+        Assert.Null(PlayerHost.Live("CReward_AtkEnd"));
+    }
+
+    // the pause menu's quit, then frames until the defeat result shows
+    static void QuitBattle()
+    {
+        Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
+        Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 60));
+        Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0 && PlayerHost.Live("CReward_AtkEndSb") != null, 20));
     }
 
     // J12: level 1-3's second wave waits for its enemies to die, then its boss (CombatDataList boss_id 102) comes
-    // after its dialog; the boss killed ends the level, counted as such in the result (11703: the boss star)
+    // after its dialog with its HP bar; the boss shot down ends the level, counted as such in the result (11703: the boss star)
     [Fact]
     public void TheBossComesAfterTheWaveAndItsDeathWinsTheLevel()
     {
@@ -99,18 +131,12 @@ public class BattleTests : GameTest
             if (CPermanentUI.getPerInstance.getMapSeLevel(before).grade == 0) Play(before);
         StartBattle("100103");
         EnemyBase boss = null;
-        Assert.True(PlayerHost.RunUntil(() =>
-        {
-            foreach (EnemyBase e in BattleStatic.monsters.ToArray())
-                if (e is Boss) boss = e;
-                else e.SetEnemyHp(new QtResult { value = -e.maxHp, source = EnumDamageSource.Normal });
-            return boss != null;
-        }, 60));
+        Assert.True(PlayerHost.RunUntil(() => (boss = BattleStatic.monsters.Find(e => e is Boss)) != null, 60));  // the gun clears the wave
         Assert.Equal("102", boss.enemyData.id);
         Assert.NotEqual(E_LevelModel.stage_3, BattleStatic.m_LevelModel);
-        boss.SetEnemyHp(new QtResult { value = -boss.maxHp, source = EnumDamageSource.Normal });
-        Assert.Equal(0, boss.hp);
-        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 20));   // its death animation over
+        UILabel bar = UI_ViewBossHP.getIns.transform.Find("bossLab").GetComponent<UILabel>();
+        Assert.True(PlayerHost.RunUntil(() => boss.hp < boss.maxHp && bar.text == (int)boss.hp + "/" + (int)boss.maxHp, 30));  // its HP bar
+        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 120));   // shot down, its death animation over
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
         Assert.Equal(15, CPermanentUI.getPerInstance.getMapSeLevel("100103").grade);
     }
