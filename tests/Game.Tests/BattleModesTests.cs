@@ -105,6 +105,37 @@ public class BattleModesTests : GameTest
         });
     }
 
+    // J11/J14: enemies that touch the player hurt it; dragged onto them again and again, the player dies and the relive
+    // panel offers a relive; declined, the run is lost and settled (11703)
+    [Fact]
+    public void AnEndlessRunIsLostWhenTheReliveIsDeclined()
+    {
+        GameServer.Player p = ServerPlayer();
+        AtLevel(10, () =>
+        {
+            Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
+            int stamina = p.Coins[3];
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
+            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
+            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro")));
+            Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
+            bool away = false;
+            Assert.True(PlayerHost.RunUntil(() =>
+            {
+                if (PlayerHost.Live("UI_Battle_Relive") != null) return true;
+                if (PlayerHost.Live("TouchInput") != null && BattleStatic.monsters.Count > 0) PlayerHost.Call((away = !away) ? "TouchInput.Drag 144,0" : "TouchInput.Drag -144,0");
+                PlayerHost.RunUntil(() => false, 0.7f);
+                return false;
+            }, 10));                                                                            // up to 200 drags
+            Assert.Equal(0, (int)BattleDataClass.playerData.hp);
+            Assert.True(MainInterface.Click("UI_Battle_Relive.ButtonCanel", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 60));
+            Assert.True(PlayerHost.RunUntil(() => p.InBattle == 0 && MessageManager.instance.requestDict.Count == 0, 20));
+            Assert.Equal(EBattleLevelOverStage.BattleLevel_Endless, AttributeData.GetIns.iGameOverID);
+            Assert.Equal(stamina - int.Parse(BaseConfig.GetIns.endless_consume), p.Coins[3]);
+        });
+    }
+
     // J14 gates: below the opening level a warning shows instead; without the stamina a run costs, stamina buying opens
     [Fact]
     public void EndlessModeNeedsTheLevelAndTheStamina()
