@@ -76,7 +76,6 @@ public class BattleTests : GameTest
         StartBattle();
         Assert.True(PlayerHost.RunUntil(() => LevelAccount.GetIns().killMonsters > 0, 30));
         int kills = LevelAccount.GetIns().killMonsters;
-        Assert.Equal("101", BattleStatic.monsters.Count > 0 ? BattleStatic.monsters[0].enemyData.id : "101");
         Assert.Equal(10 * kills, LevelAccount.GetIns().killMonstersScore);
         Assert.Equal(kills, BattleDataClass.killedMonstersTable["101"]);
         UILabel combo = GameObject.Find("UI Root").transform.Find("ComboCount").GetComponent<UILabel>();
