@@ -327,6 +327,7 @@ public partial class CPermanentUI : MonoBehaviour
     public void DeletThis()
     {
         deletLayerAll();
+        AttributeData.GetIns.bOneGameStart = false; // logged out: the next login is a first login, with its initial loading
         Destroy(this);
         Application.LoadLevel("Login");
     }

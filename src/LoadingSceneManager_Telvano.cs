@@ -65,6 +65,8 @@ public class LoadingSceneManager_Telvano :MonoBehaviour{
     private void OnLoadAssetFinished() {
         //设置Player是否为第一次登陆
         PlayerPrefs.SetInt("first_login", 1);
+        //新手战斗结束后由登录场景接手 (the tutorial's end goes on to the login scene)
+        GameLogic.Delegate.OnGreatBattleEndResponse = () => new GameObject("CRessGoLogin").AddComponent<CRessGoLogin>();
         //跳转场景
 		Application.LoadLevelAsync (AttributeData.GetIns.getGameLevel().map);
     }

@@ -31,6 +31,7 @@ public class WebViewTest : MonoBehaviour
         Debuger.Log("WebViewTest -- WebNotice --:" + url + " type:" + type);
         this.url = url;
         noticeType = type;
+        SDKInstance.Instance.CallFuntion_GameBrowser(url);
     }
 
     public void forceCloseWebview()

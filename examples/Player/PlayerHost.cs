@@ -23,7 +23,8 @@ public static class PlayerHost
     {
         { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket" } },
         { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
-        { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "VersionLabel: UILabel" } },
+        { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "ClearUserPassword: ClearUserPassword", "VersionLabel: UILabel" } },
+        { "LoadingScene_Telvano", new[] { "LoadingSceneManager_Telvano: LoadingSceneManager_Telvano" } },
         { "LoadToMain", new[] { "CLoadToMain: CLoadToMain", "Main Camera: Camera" } },
         { "CreateRoleScene", new[] { "CRoleCreate: CRoleCreate" } },
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
@@ -32,9 +33,13 @@ public static class PlayerHost
         { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component
-    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" } };
+    static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
+    // scene references that start hidden (shown by their scripts): "Type.field"
+    static readonly HashSet<string> Hidden = new HashSet<string> { "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
+    // scene references to another root's part: "Type.field" -> "RootType.field.field"
+    static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true } };
     static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
@@ -143,6 +148,8 @@ public static class PlayerHost
     {
         // the logo animation's end event
         AddStep("Logo", () => Live("LogoSceneJumper") != null, () => Live("LogoSceneJumper").SendMessage("LogoAnmFinished"), "logo animation finished");
+        // a first run: the newbie sprite leads to the tutorial battle, whose end goes on to Login
+        AddStep("Logo", () => GameObject.Find("newbieSprite") != null, () => Call("LogoSceneJumper.OnClickBtnSprite"), "click LogoSceneJumper.OnClickBtnSprite");
         // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
         AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
         AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");
@@ -190,7 +197,7 @@ public static class PlayerHost
         quiet = MessageManager.instance != null && MessageManager.instance.requestDict.Count > 0 ? 0 : quiet + 1;
         string typeName = line.Split(' ')[0].Split('.')[0];
         if (quiet < 10) return false;
-        if (Live(typeName) == null && FindType(typeName) != null && ++waited < 200) return false; // up to 10 s for its screen
+        if (Live(typeName) == null && typeof(Component).IsAssignableFrom(FindType(typeName) ?? typeof(object)) && ++waited < 200) return false; // up to 10 s for its screen
         waited = 0;
         input.TryDequeue(out line);
         Console.WriteLine("[player] > " + line);
@@ -206,6 +213,8 @@ public static class PlayerHost
         string target = sp < 0 ? line : line.Substring(0, sp);
         string arg = sp < 0 ? null : line.Substring(sp + 1);
         int dot = target.LastIndexOf('.');
+        Type type = FindType(target.Substring(0, dot));
+        if (type != null && !typeof(Component).IsAssignableFrom(type)) { Console.WriteLine("[player] " + type.Name + " is no component: no live object of it takes clicks"); return; }
         Component c = Live(target.Substring(0, dot));
         if (c == null) { Console.WriteLine("[player] no live " + target.Substring(0, dot)); return; }
         MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
@@ -213,14 +222,33 @@ public static class PlayerHost
         if (m == null) { Console.WriteLine("[player] no handler " + target); return; }
         Type pt = arg == null ? null : m.GetParameters()[0].ParameterType;
         object[] a = arg == null ? new object[0] : new[] { pt.IsEnum ? Enum.Parse(pt, arg) : Convert.ChangeType(arg, pt) };
-        object r = m.Invoke(m.IsStatic ? null : c, a);
-        if (r is IEnumerator e) ((MonoBehaviour)c).StartCoroutine(e);
+        // a tab's handler (it reads UIToggle.current) runs as its checked toggle's onChange does
+        UIToggle before = UIToggle.current, tab = ReadsToggle(m) ? new GameObject(target).AddComponent<UIToggle>() : null;
+        if (tab != null) { tab.value = true; UIToggle.current = tab; }
+        try
+        {
+            object r = m.Invoke(m.IsStatic ? null : c, a);
+            if (r is IEnumerator e) ((MonoBehaviour)c).StartCoroutine(e);
+        }
+        finally { if (tab != null) { UIToggle.current = before; UnityEngine.Object.Destroy(tab.gameObject); } }
+    }
+
+    // whether the method's code loads UIToggle.current (ldsfld 0x7E with that field's token)
+    static bool ReadsToggle(MethodInfo m)
+    {
+        byte[] il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+        FieldInfo current = typeof(UIToggle).GetField("current");
+        for (int i = 0; i + 4 < il.Length; i++)
+            if (il[i] == 0x7E)
+                try { if (m.Module.ResolveField(BitConverter.ToInt32(il, i + 1)) == current) return true; }
+                catch (ArgumentException) { }
+        return false;
     }
 
     public static Component Live(string typeName)
     {
         Type t = FindType(typeName);
-        if (t == null) return null;
+        if (t == null || !typeof(Component).IsAssignableFrom(t)) return null;
         foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(t))
             if (o is Component c && c.gameObject.activeInHierarchy) return c;
         return null;
@@ -257,6 +285,15 @@ public static class PlayerHost
         }
         // the objects that live across scenes get their game-script references at run time, not from a scene
         foreach (Component c in comps) SetFields(c, comps, made, name == "Persistent" ? 99 : 0);
+        foreach (var l in Links)
+        {
+            string[] to = l.Key.Split('.'), from = l.Value.Split('.');
+            Component dst = comps.FirstOrDefault(x => x.GetType().Name == to[0]);
+            object v = comps.FirstOrDefault(x => x.GetType().Name == from[0]);
+            if (dst == null || v == null) continue;
+            for (int i = 1; i < from.Length; i++) v = v.GetType().GetField(from[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(v);
+            dst.GetType().GetField(to[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(dst, v);
+        }
         foreach (GameObject go in made) go.SetActive(true);
         return made;
     }
@@ -270,6 +307,7 @@ public static class PlayerHost
                 if (f.IsInitOnly || f.IsLiteral || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
                 object fv;
                 if (FieldValues.TryGetValue(t.Name + "." + f.Name, out fv)) { f.SetValue(c, fv); continue; }
+                if (Links.ContainsKey(t.Name + "." + f.Name)) continue;
                 object v = f.GetValue(c);
                 Type ft = f.FieldType;
                 if (ft == typeof(string) && v == null) f.SetValue(c, "");
@@ -293,8 +331,9 @@ public static class PlayerHost
                         : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
                     f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
                     string extra;
-                    if (found == null && WithComponent.TryGetValue(t.Name + "." + f.Name, out extra))
-                        (f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject).AddComponent(FindType(extra));
+                    GameObject made = f.GetValue(c) as GameObject ?? (f.GetValue(c) as Component)?.gameObject;
+                    if (found == null && WithComponent.TryGetValue(t.Name + "." + f.Name, out extra)) made.AddComponent(FindType(extra));
+                    if (found == null && Hidden.Contains(t.Name + "." + f.Name)) made.SetActive(false);
                 }
             }
     }

@@ -112,13 +112,25 @@ namespace GameServer
             }
         }
 
-        // the JSON that FirstTimeLogin.InitLocalDataOver reads: one zone, this machine's game port, the data bundles
-        // under /data of this same HTTP server, no update, no notice
+        // the JSON that FirstTimeLogin.InitLocalDataOver reads: the zone at this machine's game port, a zone under
+        // maintenance (status 0) whose port nothing listens on, the data bundles under /data of this same HTTP
+        // server, no update, a login notice's address (the platform's web view shows it)
         static string StatusJson(Uri url)
         {
-            return "{\"zones\":{\"1\":{\"id\":1,\"name\":\"local\",\"status\":1,\"host\":\"" + Settings["game_host"] + "\",\"port\":" + Settings["game_port"] + ",\"new\":0}},"
+            return "{\"zones\":{\"1\":{\"id\":1,\"name\":\"local\",\"status\":1,\"host\":\"" + Settings["game_host"] + "\",\"port\":" + Settings["game_port"] + ",\"new\":0},"
+                + "\"2\":{\"id\":2,\"name\":\"closed\",\"status\":0,\"host\":\"127.0.0.1\",\"port\":" + ClosedPort() + ",\"new\":0}},"
                 + "\"dataversion\":\"0\",\"datadir\":\"http://127.0.0.1:" + url.Port + "/data\",\"client_version\":\"2.2.25\",\"update\":0,\"updateurl\":\"\","
-                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{},\"server_notice_url\":\"\",\"activity_notice_url\":\"\"}";
+                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{},\"server_notice_url\":\"http://127.0.0.1:" + url.Port + "/notice\",\"activity_notice_url\":\"\"}";
+        }
+
+        // a free port of this machine, let go at once: connecting to it is refused
+        static int ClosedPort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         static void TcpLoop(TcpListener tcp)

@@ -16,6 +16,14 @@ namespace GameServer
         class Account { public string Password; public string Puid; }
 
         static readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+        static readonly Dictionary<string, string> sessions = new Dictionary<string, string>(); // 1003 session id -> the account's puid
+
+        // the role key of a user-name account (its 1001 carries no openId, only the session id 1003 gave as token)
+        static string AccountRole(string sid)
+        {
+            string puid;
+            return sid != null && sessions.TryGetValue(sid, out puid) ? "account:" + puid : "";
+        }
 
         static partial void AddAccount(Dictionary<int, Func<Session, byte[], object>> h)
         {
@@ -42,7 +50,7 @@ namespace GameServer
             else if (a == null) res.status = 203;
             else if (a.Password != req.password) res.status = 202;
             else res.status = 1;
-            if (res.status <= 2) { res.sid = NewKey(); res.puid = a.Puid; }
+            if (res.status <= 2) { res.sid = NewKey(); res.puid = a.Puid; sessions[res.sid] = a.Puid; }
             GameServerHost.Log("request 1003 account '" + req.account + "' type " + req.type + " -> status " + res.status);
             return res;
         }

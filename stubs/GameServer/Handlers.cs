@@ -119,11 +119,12 @@ namespace GameServer
             return ms.ToArray();
         }
 
-        // 1001: the role of this openId (made on first sight, unnamed) and a new session key
+        // 1001: the role of this openId, or of the user-name account whose session the token is (made on first
+        // sight, unnamed), and a new session key
         static Reply Login(Session s, byte[] body)
         {
             LoginRequest req = Read<LoginRequest>(body);
-            string key = req.openId ?? "";
+            string key = string.IsNullOrEmpty(req.openId) ? AccountRole(req.token) : req.openId;
             lock (players)
             {
                 Player p;

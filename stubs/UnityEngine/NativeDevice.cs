@@ -1,9 +1,9 @@
 // Platform stand-in: the device's native side (the Android activity and its sign-in, billing,
 // share, web view, push and float view services), reached through AndroidJavaObject.Call.
 // Sign-in answers with an identity of its own making; billing always answers unpaid unless a
-// test sets PayAnswer; every other call is recorded and answered as on a device where nothing
-// is installed. Answers go back a frame later by SendMessage to the receiver object, as a
-// device's UnitySendMessage does.
+// test sets PayAnswer; a web view is closed at once (the app pauses and resumes); every other
+// call is recorded and answered as on a device where nothing is installed. Answers go back a
+// frame later by SendMessage to the receiver object, as a device's UnitySendMessage does.
 using System;
 using System.Collections.Generic;
 
@@ -50,6 +50,11 @@ namespace UnityEngine
                     if (uid == null) uid = "dev" + Guid.NewGuid().ToString("N").Substring(0, 12);
                     Answer("OnLoginNotify", uid + ";" + Guid.NewGuid().ToString("N") + ";" + DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                     break;
+                case "showwebview":
+                    // the web view covers the game until the user closes it: the app pauses, then resumes
+                    Answer("OnApplicationPause", "True");
+                    Answer("OnApplicationPause", "False");
+                    break;
                 case "buyProduct":
                     Answer("OnPayNotify", PayAnswer);
                     break;
@@ -74,6 +79,12 @@ namespace UnityEngine
             lock (answers) while (answers.Count > 0) due.Add(answers.Dequeue());
             foreach (string[] a in due)
             {
+                if (a[0] == "OnApplicationPause")
+                {
+                    // the engine tells every active object
+                    foreach (GameObject go in Engine.SceneObjects()) Engine.Send(go, a[0], bool.Parse(a[1]));
+                    continue;
+                }
                 GameObject target = GameObject.Find(Receiver);
                 if (target == null)
                     foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
