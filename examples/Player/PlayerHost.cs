@@ -30,7 +30,7 @@ public static class PlayerHost
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
-        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera" } },
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock BoxCollider2D", "Main Camera: Camera", "telvano: telvano_helper" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
@@ -88,8 +88,7 @@ public static class PlayerHost
             if (name == "Maininterface") { steps.Clear(); Console.WriteLine("[player] main interface reached; type `Type.Method [argument]` lines"); }
         };
 
-        // not a first run: the logo goes to Login, not to the tutorial battle; no login lock left over
-        PlayerPrefs.SetInt("first_login", 1);
+        // no login lock left over; a fresh persistent dir is a first run (the logo offers the tutorial battle)
         PlayerPrefs.DeleteKey("LoginForbidTime");
         CTool.HadShowFloatView = true;
         foreach (GameObject go in Fill("Persistent")) UnityEngine.Object.DontDestroyOnLoad(go);
@@ -150,6 +149,9 @@ public static class PlayerHost
         AddStep("Logo", () => Live("LogoSceneJumper") != null, () => Live("LogoSceneJumper").SendMessage("LogoAnmFinished"), "logo animation finished");
         // a first run: the newbie sprite leads to the tutorial battle, whose end goes on to Login
         AddStep("Logo", () => GameObject.Find("newbieSprite") != null, () => Call("LogoSceneJumper.OnClickBtnSprite"), "click LogoSceneJumper.OnClickBtnSprite");
+        // the tutorial's scripted animation ends in its StageEnd event once the battle is won
+        AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
+            () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
         // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
         AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
         AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");

@@ -300,19 +300,14 @@ public class BattleModesTests : GameTest
     public void NewbieGuideRunsAndSavesItsModule()
     {
         Home();
-        NewbieGuideState.getins.showNewbie = true;
-        try
-        {
-            UI_NewbieGuide_Controller guide = UI_NewbieGuide_Controller.getins;
-            Assert.True(MainInterface.Click("CPDataUp.CheckMainMenuOnly", () => guide.gameObject.activeSelf && guide.guideModule == ENewbieModule.Wish));
-            // each step: the typewriter finishes, then a click reads on
-            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
-            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadClick");
-            Assert.True(guide.gameObject.activeSelf);
-            PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
-            Assert.True(MainInterface.Click("UI_NewbieGuide_Message.OnMessageReadClick", () => AttributeData.GetIns.newbieGuideList.Contains(ENewbieModule.Wish)));
-            Assert.Contains((int)ENewbieModule.Wish, ServerPlayer().NewbieDone);
-        }
-        finally { NewbieGuideState.getins.showNewbie = false; }
+        UI_NewbieGuide_Controller guide = UI_NewbieGuide_Controller.getins;
+        Assert.True(MainInterface.Click("CPDataUp.CheckMainMenuOnly", () => guide.gameObject.activeSelf && guide.guideModule == ENewbieModule.Wish));
+        // each step: the typewriter finishes, then a click reads on
+        PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+        PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadClick");
+        Assert.True(guide.gameObject.activeSelf);
+        PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+        Assert.True(MainInterface.Click("UI_NewbieGuide_Message.OnMessageReadClick", () => AttributeData.GetIns.newbieGuideList.Contains(ENewbieModule.Wish)));
+        Assert.Contains((int)ENewbieModule.Wish, ServerPlayer().NewbieDone);
     }
 }

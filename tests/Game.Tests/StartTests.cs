@@ -3,11 +3,13 @@ using Xunit;
 [Collection("game")]
 public class StartTests
 {
-    // J02, J04, J06, J07: sign-in, status list, server choice, 1001 login, naming (1002), main interface
+    // J01, J02, J04, J06, J07: a first run's tutorial battle (it marks the first login done) handing over to Login,
+    // sign-in, status list, server choice, 1001 login, naming (1002), main interface
     [Fact]
     public void TheStartSignsInNamesTheRoleAndReachesTheMainInterface()
     {
         Assert.Equal("Maininterface", UnityEngine.Application.loadedLevelName);
+        Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("first_login", 0));
         Assert.True(GameLogic.loginState);
         Assert.NotEqual(GameData.localKey, GameData.privateKey);
         Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
