@@ -526,6 +526,14 @@ public class FirstTimeLogin : MonoBehaviour
         LoginUIMaster.instance.GetServerList(GameData.barInfoList, Int32.Parse(GameData.platform));
     }
 
+    // an account's login (1003) in place of the platform's: from the platform step the login goes on (status
+    // list, notice) to the server list; past it the server list shows again
+    public void OnAccountLoginOK()
+    {
+        if (CurrentStatus == InitLoginState.PlatformLgoin) PushStatus();
+        else ShowServerListUI();
+    }
+
     public void OnSelectServerOK(ServerList_ServerBarInfo si)
     {
         GameData.SocketAddress = si.ip;

@@ -1055,13 +1055,6 @@ public static partial class GameLogic
         MessageManager.instance.SendMessageToGameSvr(proid, bytepack, nc, true);
     }
 
-    // the server list after an account's login; on a fresh start the status list is not loaded yet: the login goes on from it
-    static void ShowAccountServerList()
-    {
-        if (GameData.barInfoList.Count == 0) FirstTimeLogin.instance.PushStatus();
-        else LoginUIMaster.instance.GetServerList(GameData.barInfoList, int.Parse(GameData.platform));
-    }
-
     public static void OnLoginConnectServerOK_NetCall(byte[] msg)
     {
         AccountLoginResponse data = Serialize.Gamelogic_Deserialize<AccountLoginResponse>(msg);
@@ -1081,7 +1074,7 @@ public static partial class GameLogic
                     LoginAccount t = new LoginAccount(-1, -1, -1, data.sid, data.puid);
                     //记录每一次连接到的帐号，认定为最后登录的情况
                     PlayerPrefs.SetString("userOpenid", data.sid);
-                    ShowAccountServerList();
+                    FirstTimeLogin.instance.OnAccountLoginOK();
                     break;
                 case 2:
                     GameData.sessionID = data.sid;
@@ -1093,7 +1086,7 @@ public static partial class GameLogic
                     LoginAccount t2 = new LoginAccount(-1, -1, -1, data.sid, data.puid);
                     //记录每一次连接到的帐号，认定为最后登录的情况
                     PlayerPrefs.SetString("userOpenid", data.sid);
-                    ShowAccountServerList();
+                    FirstTimeLogin.instance.OnAccountLoginOK();
                     break;
                 case 201:
                     CPermanentUI.getPerInstance.newWarningLayer("用户已存在", WarningLayerID.Determine);

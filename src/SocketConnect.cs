@@ -24,6 +24,7 @@ public class SocketConnect {
 
 	private int connectTimeout = 5000;
 	private bool needShutdown = false;
+	private MessagePacket receiving; // the packet the open connection reads into; none once it is being closed
 
 	public SocketConnect(string ip, int port) {
 		this.name = name;
@@ -109,7 +110,7 @@ public class SocketConnect {
 
 	public void ReceivePacketHead() {
 		try {
-			MessagePacket mp = new MessagePacket(17);
+			MessagePacket mp = receiving = new MessagePacket(17);
 			socket.BeginReceive(mp.buffer, 0, mp.bufferSize, SocketFlags.None, new AsyncCallback(Callback_ReceiveHeadOK), mp);
 			
 		}
@@ -129,7 +130,7 @@ public class SocketConnect {
 		try {
 			MessagePacket mp = (MessagePacket)ar.AsyncState;
 			Socket s = socket;
-			if(s == null) return; // the connection was closed while this receive was pending
+			if(s == null || mp != receiving) return; // the connection was closed while this receive was pending
 			int byteCount = s.EndReceive(ar);
 			mp.PacketHeadUnpack();
 				
@@ -160,7 +161,7 @@ public class SocketConnect {
 		try {
 			MessagePacket mp = (MessagePacket)ar.AsyncState;
 			Socket s = socket;
-			if(s == null) return; // the connection was closed while this receive was pending
+			if(s == null || mp != receiving) return; // the connection was closed while this receive was pending
 			int byteCount = s.EndReceive(ar);
 
 			mp.bufferPoint += byteCount;
@@ -181,6 +182,7 @@ public class SocketConnect {
 
 	public void CloseConnection(string reason) {
 		try {
+			receiving = null; // a receive that closing ends (0 bytes) is not a packet
 			if(isConnected()) {
 				Debuger.Log("Close socket");
 				if(needShutdown && socket != null) {

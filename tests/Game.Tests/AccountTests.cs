@@ -108,44 +108,66 @@ public class AccountTests : GameTest
         Assert.True(GameLogic.loginState);
     }
 
-    // J05: at the login screen a user name account registers and logs in on the account server (1003);
-    // a taken name, a wrong password and an unknown name get the server's refusals
-    [Fact]
-    public void UsernameAccountRegistersAndLogsIn()
+    // the login screen's user-name form: register (type 1) or log in (type 2)
+    static void Account(bool register, string user, string password)
     {
+        PlayerHost.Call(register ? "LoginPanel.ShowRegist" : "LoginPanel.ShowLogin");
+        Component form = PlayerHost.Live(register ? "UI_LoginPanel_Regist" : "UI_LoginPanel_Login");
+        Field<UIInput>(form, "input_nickname").value = user;
+        Field<UIInput>(form, "input_key").value = password;
+        if (register) Field<UIInput>(form, "input_key2").value = password;
+        PlayerHost.Call(register ? "UI_LoginPanel_Regist.Button_Regist" : "UI_LoginPanel_Login.Button_Login");
+    }
+
+    // an account's login goes on to the server list; the offered server, then naming a new role: the main city
+    static void EnterGame()
+    {
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.State() == "SelectServer", 20));
+        Assert.True(MainInterface.Click("UI_LoginPanel_ServerList.Button_EnterGame", () => PlayerHost.Live("CMainWorld") != null || PlayerHost.Live("CRoleCreate") != null, 60));
+        if (PlayerHost.Live("CRoleCreate") != null && !PlayerHost.RunUntil(() => false, 0.3f)) PlayerHost.Call("CRoleCreate.upNewGameRole"); // its Start names it
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CMainWorld") != null && MessageManager.instance.requestDict.Count == 0, 60));
+        MainInterface.Home();
+    }
+
+    // J05, J08: two user-name accounts each register and reach a role of their own, with its own values after the
+    // switch; a taken name, a wrong password and an unknown name get the server's refusals; a right one logs back in
+    [Fact]
+    public void UsernameAccountsRegisterAndEachReachTheirOwnRole()
+    {
+        string a = "a" + System.Guid.NewGuid().ToString("N").Substring(0, 8), b = "b" + a.Substring(1);
         LogOut();
-        string user = "p" + System.Guid.NewGuid().ToString("N").Substring(0, 8), token = GameLogic.token;
-        Component regist = PlayerHost.Live("UI_LoginPanel_Regist"), login = PlayerHost.Live("UI_LoginPanel_Login");
-        Field<UIInput>(regist, "input_nickname").value = user;
-        Field<UIInput>(regist, "input_key").value = "secret1";
-        Field<UIInput>(regist, "input_key2").value = "secret1";
-        Assert.True(MainInterface.Click("UI_LoginPanel_Regist.Button_Regist", () => GameLogic.token != token));
-        Assert.Equal(user, PlayerPrefs.GetString("usernickname"));
-        Assert.Equal(GameLogic.token, PlayerPrefs.GetString("userOpenid"));
+        Account(true, a, "secret1");
+        EnterGame();
+        Assert.Equal(a, PlayerPrefs.GetString("usernickname"));
+        long idA = AttributeData.GetIns.id;
+        string nameA = AttributeData.GetIns.playerName;
+        GameServer.Handlers.PlayerOf(idA).Coins[1] = 12345;
 
-        // the server list replaced the form; back to the login form
-        token = GameLogic.token;
-        PlayerHost.Call("LoginPanel.ShowLogin");
-        Field<UIInput>(login, "input_nickname").value = user;
-        Field<UIInput>(login, "input_key").value = "secret1";
-        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => GameLogic.token != token));
-        Assert.Equal(GameLogic.token, GameData.sessionID);
+        LogOut();
+        Account(true, b, "secret2");
+        EnterGame();
+        Assert.NotEqual(idA, AttributeData.GetIns.id);
+        Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
+        Assert.NotEqual(nameA, AttributeData.GetIns.playerName);
+        Assert.Equal(GameServer.Handlers.PlayerOf(AttributeData.GetIns.id).Coins[1], GameData.me.Coins[CoinType.Gold].Count);
 
-        // refusals leave the session as it is and show a warning each: name taken, wrong password, no such user
-        token = GameLogic.token;
+        LogOut();
         int warnings = Object.FindObjectsOfType<CWarning>().Length;
-        PlayerHost.Call("LoginPanel.ShowRegist");
-        Assert.True(MainInterface.Click("UI_LoginPanel_Regist.Button_Regist", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 1));
-        PlayerHost.Call("LoginPanel.ShowLogin");
-        Field<UIInput>(login, "input_key").value = "secret2";
-        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 2));
-        Field<UIInput>(login, "input_nickname").value = user + "x";
-        Assert.True(MainInterface.Click("UI_LoginPanel_Login.Button_Login", () => Object.FindObjectsOfType<CWarning>().Length == warnings + 3));
-        Assert.Equal(token, GameLogic.token);
+        Account(true, a, "secret1");
+        Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<CWarning>().Length == warnings + 1, 10));
+        Account(false, a, "secret2");
+        Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<CWarning>().Length == warnings + 2, 10));
+        Account(false, a + "x", "secret1");
+        Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<CWarning>().Length == warnings + 3, 10));
         CloseWarnings();
+        Account(false, a, "secret1");
+        EnterGame();
+        Assert.Equal(idA, AttributeData.GetIns.id);
+        Assert.Equal(nameA, AttributeData.GetIns.playerName);
+        Assert.Equal(12345, GameData.me.Coins[CoinType.Gold].Count);
 
+        LogOut();
         SignInAgain();
-        Assert.Equal("Maininterface", Application.loadedLevelName);
     }
 
     // J56: the time sync (as the login sends it) sets the server clock, and with stamina below the cap the recovery countdown
