@@ -31,7 +31,7 @@ public class WebViewTest : MonoBehaviour
         Debuger.Log("WebViewTest -- WebNotice --:" + url + " type:" + type);
         this.url = url;
         noticeType = type;
-        SDKInstance.Instance.CallFuntion_GameBrowser(url);
+        if (!string.IsNullOrEmpty(url)) SDKInstance.Instance.CallFuntion_GameBrowser(url);
     }
 
     public void forceCloseWebview()

@@ -171,15 +171,10 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(gold + 100, Coin(CoinType.Gold));
     }
 
-    // a handler run from a toggle's onChange, with that toggle just checked
+    // a tab's handler: the host runs it as its toggle's onChange does, with that toggle just checked
     static void Toggled(string line)
     {
-        var t = new GameObject("toggle").AddComponent<UIToggle>();
-        t.value = true;
-        UIToggle.current = t;
         PlayerHost.Call(line);
-        UIToggle.current = null;
-        UnityEngine.Object.Destroy(t.gameObject);
     }
 
     static void Click(Component c, string method)
