@@ -108,6 +108,29 @@ public class AccountTests : GameTest
         Assert.True(GameLogic.loginState);
     }
 
+    // J02, J08: the sign-in shows the status list's notice in the platform's web view and goes on to the server list,
+    // a row a zone on its first show; a zone under maintenance refuses: a warning, back at the list; the list's
+    // logout button goes back to the sign-in, and the offered zone then enters
+    [Fact]
+    public void ServerListShowsItsZonesAndAClosedOneWarnsBackToTheList()
+    {
+        LogOut();
+        int calls = NativeDevice.Calls.Count;
+        Assert.True(MainInterface.Click("LoginUIMaster.WXLogin", () => PlayerHost.State() == "SelectServer", 20));
+        Assert.False(string.IsNullOrEmpty(GameData.server_notice_url));
+        Assert.Contains("currentActivity.showwebview(" + GameData.server_notice_url + ")", NativeDevice.Calls.GetRange(calls, NativeDevice.Calls.Count - calls));
+        var rows = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(Object.FindObjectsOfType<UI_LoginPanel_ServerInfo>(),
+            r => r.gameObject.activeInHierarchy && r.transform.parent != UI_LoginPanel_ServerList.instance.transform));
+        Assert.Equal(GameData.barInfoList.Count, rows.Count);
+        rows.Find(r => r.serverinfo.status == 0).SendMessage("OnClick");
+        Assert.True(MainInterface.Click("UI_LoginPanel_ServerList.Button_EnterGame", () => PlayerHost.Live("UI_Warning_Base") != null, 20));
+        Assert.Equal("SelectServer", PlayerHost.State());
+        PlayerHost.Call("UI_Warning_Base.OnEnterClick");
+        Assert.True(MainInterface.Click("LogoutButton.Logout", () => PlayerHost.State() == "PlatformLgoin", 20));
+        SignInAgain();
+        Assert.NotEqual(0, GameData.selectedZone.status);
+    }
+
     // the login screen's user-name form: register (type 1) or log in (type 2)
     static void Account(bool register, string user, string password)
     {
