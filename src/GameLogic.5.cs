@@ -1074,7 +1074,7 @@ public static partial class GameLogic
                     LoginAccount t = new LoginAccount(-1, -1, -1, data.sid, data.puid);
                     //记录每一次连接到的帐号，认定为最后登录的情况
                     PlayerPrefs.SetString("userOpenid", data.sid);
-                    LoginUIMaster.instance.GetServerList(GameData.barInfoList, int.Parse(GameData.platform));
+                    FirstTimeLogin.instance.OnAccountLoginOK();
                     break;
                 case 2:
                     GameData.sessionID = data.sid;
@@ -1086,7 +1086,7 @@ public static partial class GameLogic
                     LoginAccount t2 = new LoginAccount(-1, -1, -1, data.sid, data.puid);
                     //记录每一次连接到的帐号，认定为最后登录的情况
                     PlayerPrefs.SetString("userOpenid", data.sid);
-                    LoginUIMaster.instance.GetServerList(GameData.barInfoList, int.Parse(GameData.platform));
+                    FirstTimeLogin.instance.OnAccountLoginOK();
                     break;
                 case 201:
                     CPermanentUI.getPerInstance.newWarningLayer("用户已存在", WarningLayerID.Determine);
