@@ -165,14 +165,16 @@ public partial class CPermanentUI
     }
 
     /// <summary>
-    /// 1 when the battle's rewards brought the role a new level.
+    /// The level the role's experience reaches: exp_List holds the cumulative exp that ends each level
+    /// (RoleUpgradeDataList), up to role_max_level.
     /// </summary>
     public int getRoleLevelUp()
     {
-        return AttributeData.GetIns.useRoleData.iLevel > iRoleLevelTemp ? 1 : 0;
+        RoleData role = AttributeData.GetIns.useRoleData;
+        int level = role.iLevel, max = int.Parse(BaseConfig.GetIns.role_max_level);
+        while (level < max && level <= role.exp_List.Count && role.iRole_Exp >= role.exp_List[level - 1]) level++;
+        return level;
     }
-
-    private int iRoleLevelTemp;
 
     /// <summary>
     /// Level part of a role upgrade key, e.g. 7 gives "007".
@@ -220,7 +222,6 @@ public partial class CPermanentUI
     public void newGameMapAtk_End()
     {
         deletAllData();
-        iRoleLevelTemp = AttributeData.GetIns.useRoleData.iLevel;
     }
 
     /// <summary>
@@ -354,6 +355,14 @@ public partial class CPermanentUI
 
     public void upMainLevelLayerUp()
     {
+        int level = getRoleLevelUp();
+        if (level > AttributeData.GetIns.useRoleData.iLevel)   // the level-up layer, back to the main interface
+        {
+            GameObject obj = newDynamicLayer("Panel_RoleLevel");
+            CRoleMapLevelUp roleMap = obj.GetComponent<CRoleMapLevelUp>();
+            roleMap.bKeyOn = true;
+            roleMap.upChild(level);
+        }
         if (mainWorld)
             mainWorld.upRoleData();
     }

@@ -69,13 +69,23 @@ namespace GameServer
                 string[] f = a.Split('|');
                 if (f.Length < 4) continue;
                 int type = int.Parse(f[0]), id = int.Parse(f[1]), n = int.Parse(f[3]);
-                AwardNode node;
-                if (type == 1 && id == 5) { p.Exp += n; node = new AwardNode { award_type = 1, money = new MoneyNode { mid = 5, val = n } }; }
-                else node = Give(p, type, id, n);
+                AwardNode node = Give(p, type, id, n);
                 node.origin = origin;
                 list.Add(node);
             }
             return list;
+        }
+
+        // the role levels up while its exp reaches the cumulative exp that ends its level (RoleUpgradeDataList
+        // "101" + level), up to role_max_level; each new level adds its physical_award stamina
+        static void RoleLevelUp(Player p)
+        {
+            Dictionary<string, string> row;
+            while (p.Level < int.Parse(BaseConfigValue("role_max_level")) && (row = Row("RoleUpgradeDataList.csv", 101000 + p.Level)) != null && p.Exp >= int.Parse(row["exp"]))
+            {
+                p.Level++;
+                p.Coins[3] += int.Parse(Row("RoleUpgradeDataList.csv", 101000 + p.Level)["physical_award"]);
+            }
         }
 
         static bool SpendCoin(Player p, int mid, int n)
@@ -94,6 +104,9 @@ namespace GameServer
             Player p = s.Player;
             StageList(p);
             var lv = StageRow(req.copyid);
+            // a dragon trial level (the target of a type-6 task open to the role's level) opens when first started
+            if (lv != null && !p.Stages.ContainsKey(req.copyid) && TaskRows().Any(r => r["task_type"] == "6" && r["target"] == lv["id"] && p.Level >= int.Parse(r["task_level"])))
+                OpenStage(p, lv);
             var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
             if (lv == null || !p.Stages.TryGetValue(req.copyid, out StageInfo st) || st.times <= 0 || p.Coins[3] < RowPart(lv, "cost", 2))
                 return res;

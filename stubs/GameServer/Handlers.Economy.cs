@@ -38,6 +38,7 @@ namespace GameServer
             h[12342] = Balance;
             h[12346] = OneYuan;
             h[12601] = QQVip;
+            h[11304] = UseItems;
             h[12311] = WishInfo;
             h[(int)proto_code.CODE_REQUEST_SUPPLCATION] = Wish;
         }
@@ -99,16 +100,48 @@ namespace GameServer
             if (p.Items[propsId] <= 0) p.Items.Remove(propsId);
         }
 
-        // gives a coin (type 1) or an item; the award as the client lists it
+        // gives a coin (type 1), a pet (type 7) or an item; the award as the client lists it
         public static AwardNode Give(Player p, int type, int id, int n)
         {
             if (type == 1)
             {
-                p.Coins[id] = Coin(p, id) + n;
+                if (id == 5) { p.Exp += n; RoleLevelUp(p); }   // the role's exp
+                else p.Coins[id] = Coin(p, id) + n;
                 return new AwardNode { origin = 100, award_type = type, money = new MoneyNode { mid = id, val = n } };
             }
+            if (type == 7) return new AwardNode { origin = 100, award_type = type, pet = NewPet(p, id), newpet = true };   // a pet of kind id
             p.Items[id] = ItemCount(p, id) + n;
             return new AwardNode { origin = 100, award_type = type, mertial = new MertialInfo { unique_id = id, props_id = id, props_amount = n } };
+        }
+
+        // 11304: use bag items: each of the count of an item with an ItemPackageDataList row (a chest) gives the row's
+        // goods (icon "item icon;...", each an ItemsDataList icon, num "count;..."), put in the bag at once (origin 0);
+        // the reply has each stack's count left
+        static object UseItems(Session s, byte[] body)
+        {
+            MoneyItemsUseRequest req = Read<MoneyItemsUseRequest>(body);
+            Player p = s.Player;
+            var res = new MoneyItemsUseResponse();
+            for (int i = 0; i < req.unique_id.Count && i < req.count.Count; i++)
+            {
+                int id = (int)req.unique_id[i], n = req.count[i];
+                var pack = Row("ItemPackageDataList.csv", id);
+                if (pack != null && n > 0 && ItemCount(p, id) >= n)
+                {
+                    TakeItem(p, id, n);
+                    string[] icons = pack["icon"].Split(';'), nums = pack["num"].Split(';');
+                    for (int k = 0; k < icons.Length; k++)
+                    {
+                        var item = Table("ItemsDataList.csv").Find(r => r["icon"] == icons[k]);
+                        AwardNode node = Give(p, int.Parse(item["item_type"]), int.Parse(item["id"]), int.Parse(nums[k]) * n);
+                        node.origin = 0;
+                        res.awardnodelist.Add(node);
+                    }
+                }
+                res.unique_id.Add(id);
+                res.count.Add(ItemCount(p, id));
+            }
+            return res;
         }
 
         // the daily counts start again each day

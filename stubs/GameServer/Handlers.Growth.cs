@@ -3,6 +3,7 @@
 // and is answered with the unchanged state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using proto_file.game.dragon;
 
 namespace GameServer
@@ -57,6 +58,12 @@ namespace GameServer
         }
 
         // ---- dragons ----
+
+        // the quality's trial tasks (up_quality_task "id;...", 0 none) are done
+        static bool TrialsDone(Player p, string tasks)
+        {
+            return tasks.Split(';').All(t => t == "0" || TaskDone(p, TaskRows().First(r => r["id"] == t)));
+        }
 
         // cumulative exp of a dragon level ("id" + three-digit level), or -1 past the table
         static int LevelCost(int dragon, int level)
@@ -158,7 +165,7 @@ namespace GameServer
                     break;
                 case 3:
                     var qt = TableRow("DragonQualityDataList.csv", d.id + d.quality.ToString("D2"));
-                    if (d.isget && d.quality < BaseInt("dragon_max_quality") && d.level >= int.Parse(qt["dragon_level"]) && PayCost(p, qt["cost"])) d.quality++;
+                    if (d.isget && d.quality < BaseInt("dragon_max_quality") && d.level >= int.Parse(qt["dragon_level"]) && TrialsDone(p, qt["up_quality_task"]) && PayCost(p, qt["cost"])) d.quality++;
                     break;
                 case 4:
                     int gain = 0;

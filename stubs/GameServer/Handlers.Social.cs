@@ -232,10 +232,10 @@ namespace GameServer
         }
         #endregion
 
-        #region tasks (J46): main tasks are done when their target stage is cleared, daily and others by battles won
+        #region tasks (J46): main and dragon trial (type 6) tasks are done when their target stage is cleared, daily and others by battles won
         static bool TaskDone(Player p, Dictionary<string, string> row)
         {
-            return row["task_type"] == "1" ? Cleared(p).Contains(int.Parse(row["target"])) : p.BattlesWon >= int.Parse(row["target_parameter"]);
+            return row["task_type"] == "1" || row["task_type"] == "6" ? Cleared(p).Contains(int.Parse(row["target"])) : p.BattlesWon >= int.Parse(row["target_parameter"]);
         }
 
         // stages won (grade bit 0, kept by the battle handlers)
@@ -246,7 +246,7 @@ namespace GameServer
         static TaskNode TaskOf(Player p, Dictionary<string, string> row)
         {
             bool done = TaskDone(p, row);
-            long times = row["task_type"] == "1" ? (done ? 1 : 0) : Math.Min(p.BattlesWon, int.Parse(row["target_parameter"]));
+            long times = row["task_type"] == "1" || row["task_type"] == "6" ? (done ? 1 : 0) : Math.Min(p.BattlesWon, int.Parse(row["target_parameter"]));
             return new TaskNode { tasktype = int.Parse(row["task_type"]), taskid = int.Parse(row["id"]), isover = done, getaward = p.TasksTaken.Contains(int.Parse(row["id"])), times = times };
         }
 

@@ -175,6 +175,7 @@ namespace GameServer
         static List<MoneyNode> MoneyList(Player p, int mid)
         {
             var list = new List<MoneyNode>();
+            if (mid == 0 || mid == 5) list.Add(new MoneyNode { mid = 5, val = p.Exp });   // the role's exp
             foreach (var c in p.Coins)
                 if (mid == 0 || mid == c.Key) list.Add(new MoneyNode { mid = c.Key, val = c.Value });
             return list;
@@ -277,13 +278,14 @@ namespace GameServer
             return new SignInResponse { stype = req.stype, already_sign_days = p.SignDays, continuous_sign_days = p.SignDays };
         }
 
-        // a new role owns the dragons that need no unlock item (DragonInitDataList unlock_props_id 0) and rides the first
+        // a new role owns the dragons that need no unlock item (DragonInitDataList unlock_props_id 0), at level 1's
+        // cumulative exp, and rides the first
         static List<DragonInfo> StarterDragons()
         {
             var list = new List<DragonInfo>();
             foreach (var row in Table("DragonInitDataList.csv"))
                 if (row["unlock_props_id"] == "0")
-                    list.Add(new DragonInfo { id = int.Parse(row["id"]), isget = true, stars = int.Parse(row["unlock_dragon_star"]), quality = 1, level = 1, ison = list.Count == 0 });
+                    list.Add(new DragonInfo { id = int.Parse(row["id"]), isget = true, stars = int.Parse(row["unlock_dragon_star"]), quality = 1, level = 1, exp = LevelCost(int.Parse(row["id"]), 1), ison = list.Count == 0 });
             return list;
         }
 
