@@ -77,14 +77,16 @@ namespace GameServer
         }
 
         // the role levels up while its exp reaches the cumulative exp that ends its level (RoleUpgradeDataList
-        // "101" + level), up to role_max_level; each new level adds its physical_award stamina
+        // "101" + level), up to role_max_level; each new level adds its physical_award stamina, up to vitality_max (the
+        // client's cap)
         static void RoleLevelUp(Player p)
         {
             Dictionary<string, string> row;
+            int max = int.Parse(BaseConfigValue("vitality_max"));
             while (p.Level < int.Parse(BaseConfigValue("role_max_level")) && (row = Row("RoleUpgradeDataList.csv", 101000 + p.Level)) != null && p.Exp >= int.Parse(row["exp"]))
             {
                 p.Level++;
-                p.Coins[3] += int.Parse(Row("RoleUpgradeDataList.csv", 101000 + p.Level)["physical_award"]);
+                p.Coins[3] = Math.Max(p.Coins[3], Math.Min(max, p.Coins[3] + int.Parse(Row("RoleUpgradeDataList.csv", 101000 + p.Level)["physical_award"])));
             }
         }
 

@@ -250,7 +250,7 @@ public class BattleModesTests : GameTest
         Assert.Equal(EBattleLevelStageType.Expedition, AttributeData.GetIns.currentBattleType);
         try
         {
-            Assert.Equal(info.boss_list[0].max_hp, (int)BattleDataClass.enemyData.spawnBossList[0].hp);   // the server's boss
+            Assert.Equal(AttributeData.GetIns.mapToAtk_List.expedition_info.boss_list[0].max_hp, (int)BattleDataClass.enemyData.spawnBossList[0].hp);   // the server's boss at the role's level
             // the opening dialogue (stage -1) shows, its first speaker's box sliding in
             List<StoryInfo> lines = AttributeData.GetIns.getGameLevel().Story[-1];
             UI_Story_Talkbox_Controller[] boxes = UI_Story_Controller.instance.GetComponentsInChildren<UI_Story_Talkbox_Controller>(true);

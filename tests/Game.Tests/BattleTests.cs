@@ -57,14 +57,35 @@ public class BattleTests : GameTest
     [Fact]
     public void MainLineLevelIsPlayedAndSettled()
     {
-        int times = Times, stamina = Me.Coins[3], gold = Me.Coins[1];
+        int times = Times, stamina = Me.Coins[3], gold = Me.Coins[1], level = Me.Level;
         Play();
         Assert.Equal(times - 1, Times);
         Assert.Equal(15, Grade);                           // cleared, no relive, no boss, hp kept
-        Assert.Equal(stamina - 5, Me.Coins[3]);                 // the level's cost (CombatDataList cost 1|3|5)
+        Assert.Equal(System.Math.Max(stamina - 5, System.Math.Min(100, stamina - 5 + 10 * (Me.Level - level))), Me.Coins[3]); // the level's cost (CombatDataList cost 1|3|5), level-ups' physical_award up to vitality_max
         Assert.True(Me.Coins[1] >= gold + 100);                  // stage_award's gold
         Assert.Contains(AttributeData.GetIns.sInfoGameLevel_List, s => s.copyid == 100102); // the next level opened
         Assert.Equal(EBattleLevelOverStage.BattleLevel_Success, AttributeData.GetIns.iGameOverID);
+    }
+
+    // J09: the exp a win pays takes the role past its level's cumulative exp (RoleUpgradeDataList): the server levels it
+    // up with the new level's stamina award, and the result's star animation opens the level-up layer, which sets the
+    // client's level from the role's exp
+    [Fact]
+    public void TheWinsExpLevelsTheRoleUp()
+    {
+        RoleData role = AttributeData.GetIns.useRoleData;
+        int level = role.iLevel;
+        Me.Exp = role.exp_List[level - 1] - 1;                    // one exp short of the next level
+        Me.Coins[3] = 20;
+        GameLogic.GetAllMoney();
+        Assert.True(PlayerHost.RunUntil(() => role.iRole_Exp == Me.Exp && role.iUse_Physical == 20, 5));
+        int stamina = Me.Coins[3];
+        Play();
+        Assert.Equal(level + 1, Me.Level);
+        Assert.Equal(stamina - 5 + 10, Me.Coins[3]);               // the level's cost, then physical_award
+        Assert.True(MainInterface.Click("CReward_AtkEnd.upActEndXing", () => PlayerHost.Live("CRoleMapLevelUp") != null, 5));
+        Assert.Equal(level + 1, role.iLevel);
+        PlayerHost.Call("CRoleMapLevelUp.upDelet");
     }
 
     // J11: the waves bring the level's enemies (MonsterRefreshDataList); one killed (the damage a hit ends in, as

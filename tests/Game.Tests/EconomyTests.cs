@@ -296,6 +296,22 @@ public class EconomyTests : GameTest
         Back();
     }
 
+    // J32: a chest (use_type 13) opened from the bag's tips (11304) gives its ItemPackageDataList goods into the bag
+    [Fact]
+    public void AChestOpenedFromTheBagGivesItsGoods()
+    {
+        int chest = 130091, had = Held(60201);
+        Handlers.Give(Me, 3, chest, 1);
+        GameLogic.Bagpack_Init();
+        Assert.True(PlayerHost.RunUntil(() => Held(chest) == 1, 5));
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal UI_Bagpack", () => UI_Bagpack_Script.instance != null));
+        Click(Row<UI_Bagpack_Item>(i => i.item != null && i.item.Id == chest), "OnClick");
+        Assert.True(MainInterface.Click("UI_Item_Tips_Script.UseOne", () => PlayerHost.Live("UI_Wish_AwardShow") != null));
+        Assert.Equal(0, Held(chest));
+        Assert.Equal(had + 1, Held(60201));                          // the package's num for item_60201
+        Back();
+    }
+
     // J32: the city's bag (UI_Bagpack) lays out the server's items (11501) by stack; an item opens its tips
     [Fact]
     public void TheBagShowsTheServersItems()

@@ -181,6 +181,28 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Gold == had - cost, 20));
     }
 
+    // J16: at a quality whose row names a trial task (up_quality_task, a type-6 task), the quality page offers the
+    // trial's level instead of the advance; its battle (11702 opens the 6xxxxx level) and settlement go back to the nest,
+    // the task done
+    [Fact]
+    public void TheDragonTrialIsFoughtAndLeadsBackToTheNest()
+    {
+        SetDragon(201, x => x.quality = 2, x => x.nowQtLv == 2 && x.qualityTask == "6001");
+        if (Me.Coins[3] < 10)                                                                     // stamina for the level
+        {
+            lock (ServerLock) Handlers.Give(Me, 1, 3, 50);
+            GameLogic.GetAllMoney();
+            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical >= 10, 5));
+        }
+        OpenNest("201");
+        Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenQuality", () => PlayerHost.Live("DragonQualityPage") != null));
+        Assert.False(AttributeData.GetIns.taskDragonAdvDic[6001].BeDone);
+        Assert.True(MainInterface.Click("DragonQualityPage.ButtonChallenge", () => Application.loadedLevelName == "BattleScene_1", 20));
+        Assert.Equal(EBattleLevelStageType.DragonTrial, AttributeData.GetIns.currentBattleType);
+        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("DragonMainAll") != null, 120));
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.taskDragonAdvDic[6001].BeDone, 20));
+    }
+
     // the quality page's button opens the advance panel, whose button sends
     static void Advance()
     {
