@@ -239,8 +239,9 @@ public partial class CPermanentUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens a layer from a "kind|stage" link: stage kinds (below 4, and 7) open the stage, kind 8
-    /// the wish panel, kind 11 stamina buying and kind 13 the VIP (recharge) panel.
+    /// Opens a layer from a "kind|stage" link: stage kinds (below 4, and 7) open the stage, kind 5 the
+    /// dragon nest ("5|id" at that dragon), kind 8 the wish panel, kind 11 stamina buying and kind 13
+    /// the VIP (recharge) panel.
     /// </summary>
     public void upLayerUp(string sLink)
     {
@@ -251,6 +252,10 @@ public partial class CPermanentUI : MonoBehaviour
             AttributeData.GetIns.sLevel_UseKey = s[1];
             newDynamicLayer("Panel_Reward", false, "BackUp", null);
         }
+        else if (iKind == 5 && s.Length > 1)   // the dragon nest (GoToLayerID.dragonNest), at the named dragon
+            GameLogic.OpenDesignatedDragon(s[1]);
+        else if (iKind == 5)
+            GameLogic.OpenDragon(GameLogic.EDragonOpenType.DragonCommon);
         else if (iKind == 8)
             newDynamicLayer("UI_Wish_Panel");
         else if (iKind == 11)
