@@ -99,14 +99,16 @@ namespace GameServer
             if (p.Items[propsId] <= 0) p.Items.Remove(propsId);
         }
 
-        // gives a coin (type 1) or an item; the award as the client lists it
+        // gives a coin (type 1), a pet (type 7) or an item; the award as the client lists it
         public static AwardNode Give(Player p, int type, int id, int n)
         {
             if (type == 1)
             {
-                p.Coins[id] = Coin(p, id) + n;
+                if (id == 5) { p.Exp += n; RoleLevelUp(p); }   // the role's exp
+                else p.Coins[id] = Coin(p, id) + n;
                 return new AwardNode { origin = 100, award_type = type, money = new MoneyNode { mid = id, val = n } };
             }
+            if (type == 7) return new AwardNode { origin = 100, award_type = type, pet = NewPet(p, id), newpet = true };   // a pet of kind id
             p.Items[id] = ItemCount(p, id) + n;
             return new AwardNode { origin = 100, award_type = type, mertial = new MertialInfo { unique_id = id, props_id = id, props_amount = n } };
         }

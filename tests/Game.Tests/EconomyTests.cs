@@ -319,7 +319,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J32: a chest (130091, bought in the resident shop) opens from its tips (11304): the contents its item row lists
+    // J32: a chest (130091, a win of level 1-1 or the resident shop) opens from its tips (11304): the contents its item row lists
     // arrive and the chest panel shows them; an item with no contents is refused with the server's message
     [Fact]
     public void AChestFromTheBagOpensAndItsItemsArrive()
