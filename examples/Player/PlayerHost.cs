@@ -30,9 +30,10 @@ public static class PlayerHost
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
         { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector BoxCollider2D", "Main Camera: Camera",
-            "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "Touch: TouchInput" } },
+            "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "CoundDown: UI_Battle_CoundDown", "Touch: TouchInput" } },
     };
-    // scene references that carry a second component beside their own type: "Type.field" -> component
+    // scene references that carry a second component beside their own type: "Type.field" -> component; its references
+    // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
         { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
         { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" } };
@@ -41,7 +42,7 @@ public static class PlayerHost
     // scene objects that start hidden until the code shows them (the pause and relive panels)
     static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive" };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "DragonSkillManager.m_Skill_SP", null } };
     static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
@@ -307,7 +308,7 @@ public static class PlayerHost
                     {
                         GameObject made = f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject;
                         Component added = extra == null ? null : made.AddComponent(FindType(extra));
-                        if (added != null && added.GetType().Assembly == typeof(FirstTimeLogin).Assembly) SetFields(added, new List<Component>(), new List<GameObject>(), depth + 1);
+                        if (added != null && added.GetType().Assembly == typeof(FirstTimeLogin).Assembly) SetFields(added, scene, roots, depth + 1);
                         if (hide) made.SetActive(false);
                     }
                 }

@@ -123,12 +123,19 @@ public class BattleTests : GameTest
         QuitBattle();
     }
 
-    // J11: pause, then quit on the pause menu: the battle ends as a defeat, settled with the defeat result
+    // J11: pause, then continue (the countdown resumes the battle and the player can be dragged again), then pause and
+    // quit on the pause menu: the battle ends as a defeat, settled with the defeat result
     [Fact]
     public void PauseThenQuitEndsTheBattleWithTheDefeatResult()
     {
         StartBattle();
         Assert.True(PlayerHost.RunUntil(() => BattleStatic.monsters.Count > 0, 20));
+        Transform player = BattleSceneStaticRef.instance.Me.transform;
+        Assert.True(PlayerHost.RunUntil(() => player.GetComponent<PlayerControl>().AllowMove, 10));
+        Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
+        Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonContinue", () => Time.timeScale == 1f, 5));
+        Vector3 at = player.position;
+        Assert.True(MainInterface.Click("TouchInput.Drag 144,72", () => player.position != at, 5));
         Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
         Assert.Equal(0f, Time.timeScale);
         Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEndSb") != null, 60));
@@ -144,19 +151,25 @@ public class BattleTests : GameTest
     }
 
     // J12: level 1-3's second wave waits for its enemies to die, then its boss (CombatDataList boss_id 102) comes
-    // after its dialog with its HP bar; the boss shot down ends the level, counted as such in the result (11703: the boss star)
+    // after its dialog with its HP bar; the boss shot down ends the level, counted as such in the result (11703: the boss star).
+    // The boss comes where the player starts: the player is dragged below it first, so its contact doesn't kill the player
     [Fact]
     public void TheBossComesAfterTheWaveAndItsDeathWinsTheLevel()
     {
         foreach (string before in new[] { "100101", "100102" })   // each opens the next
             if (CPermanentUI.getPerInstance.getMapSeLevel(before).grade == 0) Play(before);
         StartBattle("100103");
+        Transform player = BattleSceneStaticRef.instance.Me.transform;
+        Assert.True(PlayerHost.RunUntil(() => player.GetComponent<PlayerControl>().AllowMove, 10));
+        Assert.True(MainInterface.Click("TouchInput.Drag 0,-144", () => player.position.y < 0, 5));
         EnemyBase boss = null;
         Assert.True(PlayerHost.RunUntil(() => (boss = BattleStatic.monsters.Find(e => e is Boss)) != null, 60));  // the gun clears the wave
         Assert.Equal("102", boss.enemyData.id);
         Assert.NotEqual(E_LevelModel.stage_3, BattleStatic.m_LevelModel);
         UILabel bar = UI_ViewBossHP.getIns.transform.Find("bossLab").GetComponent<UILabel>();
-        Assert.True(PlayerHost.RunUntil(() => boss.hp < boss.maxHp && bar.text == (int)boss.hp + "/" + (int)boss.maxHp, 30));  // its HP bar
+        float seen = 0;                                                  // its HP bar, seen above 0 and falling as the gun hits
+        Assert.True(PlayerHost.RunUntil(() => boss.hp < boss.maxHp && boss.hp > 0 && bar.text == (int)(seen = boss.hp) + "/" + (int)boss.maxHp, 30));
+        Assert.True(PlayerHost.RunUntil(() => boss.hp < seen && boss.hp > 0 && bar.text == (int)boss.hp + "/" + (int)boss.maxHp, 10));
         Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 120));   // shot down, its death animation over
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
         Assert.Equal(15, CPermanentUI.getPerInstance.getMapSeLevel("100103").grade);
