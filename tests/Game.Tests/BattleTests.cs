@@ -123,6 +123,20 @@ public class BattleTests : GameTest
         QuitBattle();
     }
 
+    // J11: the skill button fires the dragon's skill (Skill_SP, counted in the result); a click during its cooldown is refused
+    [Fact]
+    public void TheSkillButtonFiresTheSkillOnceACooldown()
+    {
+        StartBattle();
+        Assert.True(PlayerHost.RunUntil(() => DragonSkillManager.instance.m_Skill_SP != null, 10));   // the player's skills are made
+        PlayerHost.Frame();
+        Assert.True(MainInterface.Click("UI_Battle_SkillController.OnClick", () => BattleDataClass.playerData.useSkillTimes == 1, 5));
+        PlayerHost.Call("UI_Battle_SkillController.OnClick");
+        PlayerHost.RunUntil(() => false, 1);
+        Assert.Equal(1, BattleDataClass.playerData.useSkillTimes);
+        QuitBattle();
+    }
+
     // J11: pause, then continue (the countdown resumes the battle and the player can be dragged again), then pause and
     // quit on the pause menu: the battle ends as a defeat, settled with the defeat result
     [Fact]
