@@ -30,6 +30,8 @@ public class CMainWorld : MonoBehaviour {
     }
 
     void Start() {
+        // The main city is up: money refreshes (RefreshMoney) now redraw its role labels.
+        CTool.bGameMain = true;
 
         //角色形象替换
         GameLogic.Delegate.RefreshMoney += upRoleData;

@@ -19,6 +19,15 @@ public class CMenuGo : MonoBehaviour
                 // Returns true if the layer is already on the stack; then nothing more is opened.
                 flag = CPermanentUI.getPerInstance.upGoToLayer(CPermanentUI.useLayType.DragonMain);
                 break;
+            case "CorpsNoPanel":
+                // A role in a corps opens its own corps screen instead.
+                if (!string.IsNullOrEmpty(AttributeData.GetIns.corpsMyId))
+                {
+                    CPermanentUI.getPerInstance.upHiddenAllUI();
+                    CPermanentUI.getPerInstance.newDynamicLayer("CorpsYesPanel", bUseKey, null, null);
+                    flag = true;
+                }
+                break;
         }
 
         if (!flag)

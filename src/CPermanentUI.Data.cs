@@ -27,13 +27,16 @@ public partial class CPermanentUI
 
     #region 分享
     /// <summary>
-    /// Takes the screen for sharing and asks the platform which share clients are installed;
-    /// MessageManager.ClientNotInstall then calls continueShare with uNum.
+    /// Takes the screen for sharing, opens the share layer on it and asks the platform which share
+    /// clients are installed; MessageManager.ClientNotInstall then calls continueShare with uNum.
     /// </summary>
     public void upShareNum(ShareID id)
     {
         uNum = (int)id;
         shareTexture = getGameUI_Texture2D(new Rect(0, 0, Screen.width, Screen.height));
+        CShareLayer share = newDynamicLayer("Panel_Share").GetComponent<CShareLayer>();
+        share.iTypeID = uNum;
+        share.upImgData();
         SDKInstance.Instance.CallFunction_CheckPlatformInstalled(GameData.platform);
     }
 
@@ -412,9 +415,26 @@ public partial class CPermanentUI
         iRewardCount = b != null ? b.Count : 0;
     }
 
+    /// <summary>
+    /// A stamina point is recovering: iSevTime (seconds to the next point) counts down, and when
+    /// it is due the times (12901) and the stamina (61) are asked for again.
+    /// </summary>
     public void newUpTime()
     {
         bActRunTime = false;
+        CancelInvoke("upHpRecoverTime");
+        InvokeRepeating("upHpRecoverTime", 1f, 1f);
+    }
+
+    void upHpRecoverTime()
+    {
+        if (AttributeData.GetIns.iSevTime > 0)
+            AttributeData.GetIns.iSevTime--;
+        if (AttributeData.GetIns.iSevTime > 0)
+            return;
+        CancelInvoke("upHpRecoverTime");
+        GameLogic.RefreshAllTime();
+        GameLogic.GetMoneyById((int)CoinType.Vitality);
     }
 
     public void upStopUpActTimeStop()

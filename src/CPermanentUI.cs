@@ -115,7 +115,8 @@ public partial class CPermanentUI : MonoBehaviour
     #region 界面层
     /// <summary>
     /// Opens the view as a new top layer. With bUseKey an open layer of that name is rebuilt: it
-    /// and the layers above it close first. sBack1 and sBack2 go to the layer's CPaneLayer.
+    /// and the layers above it close first. sBack1 and sBack2 go to the layer's CPaneLayer, and
+    /// sBack1 names a method of the layer's scripts that is called with sBack2 (if it has one).
     /// </summary>
     public GameObject newDynamicLayer(string sName, bool bUseKey = false, string sBack1 = null, string sBack2 = null)
     {
@@ -132,6 +133,8 @@ public partial class CPermanentUI : MonoBehaviour
             pl.sBack_Name2 = sBack2;
         }
         layer_List.Add(obj);
+        if (!string.IsNullOrEmpty(sBack1))
+            obj.SendMessage(sBack1, sBack2, SendMessageOptions.DontRequireReceiver);
         return obj;
     }
 

@@ -124,6 +124,7 @@ public class CorpsNoPanel : MonoBehaviour {
 
         NGUITools.SetActive(findCorpsInfo.gameObject, true);
         findCorpsInfo.isFindCorps = true;
+        findCorpsInfo.id = AttributeData.GetIns.findCorpsIdList[0];
         findCorpsInfo.RefreshUI();
     }
 

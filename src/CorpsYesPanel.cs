@@ -65,12 +65,13 @@ public class CorpsYesPanel : MonoBehaviour {
     /// </summary>
     void CreateItem() {
         CleanList();
-        int count = AttributeData.GetIns.corpsPeopleInfo.Count;
+        List<CorpsPeopleData> people = new List<CorpsPeopleData>(AttributeData.GetIns.corpsPeopleInfo.Values);
+        int count = people.Count;
         for (int i = 0; i < count; i++) {
             GameObject item = NGUITools.AddChild(gridMember.gameObject, itemPrefabs.gameObject);
 
             CorpsMemberInfo itc = item.GetComponent<CorpsMemberInfo>();
-            itc.data = AttributeData.GetIns.corpsPeopleInfo[i];
+            itc.data = people[i];
             itc.RefreshUI();
             item.name = string.Empty + i;
             memberList.Add(item);

@@ -122,6 +122,8 @@ public static partial class GameLogic
             Boolean result = data.result;
             if (result)
             {
+                // The new corps is the role's own: its data is fetched as at login.
+                Corps_My();
             }
         }
     }
@@ -214,9 +216,7 @@ public static partial class GameLogic
                 AttributeData.GetIns.corpsMyNetInfo.Add(data.corps_id, da);
                 AttributeData.GetIns.corpsPeopleInfo.Clear();
                 List<CorpsPeopleInfo> peopleData = da.people;
-                // These loops stop one short of the end, so the last member and the last log entry
-                // are never copied.
-                for (int i = 0; i < peopleData.Count - 1; i++)
+                for (int i = 0; i < peopleData.Count; i++)
                 {
                     CorpsPeopleData peopleNetData = new CorpsPeopleData();
                     peopleNetData.uid = peopleData[i].uid;
@@ -228,7 +228,7 @@ public static partial class GameLogic
                 }
                 AttributeData.GetIns.corpsLogInfo.Clear();
                 List<CorpsLogInfo> logData = da.log;
-                for (int i = 0; i < logData.Count - 1; i++)
+                for (int i = 0; i < logData.Count; i++)
                 {
                     CorpsLogData logNetData = new CorpsLogData();
                     logNetData.int_time = logData[i].int_time;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// One wish of the wish hall (gold, diamond or dragon), set by wishType: shows the wishes left and
@@ -35,12 +36,19 @@ public class UI_Wish_Module : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The wish of this type shows its new state and opens the award screen with the first award
+    /// list; the screen's retry comes back to GetWishForOneTime.
+    /// </summary>
     private void OnWishAward(UIEventArgs e, GameObject sender)
     {
         WishServerClass data = (WishServerClass)e.Arg["wish"];
+        List<List<CReward_Data>> award = (List<List<CReward_Data>>)e.Arg["award"];
         if (data.id == wishType)
         {
             ShowState(data);
+            if (award.Count > 0)
+                CPermanentUI.getPerInstance.newDynamicLayer("Panel_Chest").GetComponent<UI_Wish_AwardShow>().AwardShow(wishType, award[0], gameObject);
         }
     }
 
@@ -53,5 +61,10 @@ public class UI_Wish_Module : MonoBehaviour
     public void ButtonWish()
     {
         GameLogic.WishAwardRequest(wishType);
+    }
+
+    void GetWishForOneTime()
+    {
+        ButtonWish();
     }
 }

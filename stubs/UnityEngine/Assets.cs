@@ -324,6 +324,9 @@ namespace UnityEngine
                 foreach (string child in children)
                 {
                     string[] comps = child.Split('+');
+                    Dictionary<string, string> own = new Dictionary<string, string>(set);   // "+Type.field=value": a setting of this child's components only
+                    foreach (string comp in comps)
+                        if (comp.IndexOf('=') > 0) own[comp.Substring(0, comp.IndexOf('='))] = comp.Substring(comp.IndexOf('=') + 1);
                     Transform at = root.transform;
                     foreach (string name in comps[0].Split('/'))
                     {
@@ -333,9 +336,11 @@ namespace UnityEngine
                     }
                     for (int i = 1; i < comps.Length; i++)
                     {
+                        if (comps[i].StartsWith("tag=")) at.gameObject.tag = comps[i].Substring(4);   // "+tag=Name": the child's tag
+                        if (comps[i].IndexOf('=') > 0) continue;
                         Type ct = Placeholder.FindType(comps[i]);
                         if (ct == null) Debug.LogError("Views.txt: no component type " + comps[i] + " for " + path);
-                        else Placeholder.Add(at.gameObject, ct, set, 0);
+                        else Placeholder.Add(at.gameObject, ct, own, 0);
                     }
                 }
                 if (parts.Length > 1)
@@ -426,6 +431,8 @@ namespace UnityEngine
                         f.SetValue(c, Above(ft, root) ?? Blank(ft, value ?? f.Name, Holders(under, f.Name, holders), extra, set, depth));
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
+                    else if (value != null && ft.IsEnum)
+                        f.SetValue(c, Enum.Parse(ft, value));
                 }
         }
 
@@ -463,7 +470,8 @@ namespace UnityEngine
         static Object Blank(Type type, string name, GameObject root, string extra, Dictionary<string, string> set, int depth)
         {
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Make(type, name);
-            GameObject go = new GameObject(name);
+            Transform named = root != null ? root.transform.Find(name) : null;   // a named child of the line is the field's blank
+            GameObject go = named != null ? named.gameObject : new GameObject(name);
             if (root != null) go.transform.SetParent(root.transform, false);
             Object made = type == typeof(GameObject) ? go : type.IsAbstract ? null : (Object)Add(go, type, set, depth);
             if (extra != null)

@@ -97,6 +97,23 @@ public class EconomyTests : GameTest
         Back();
     }
 
+    // J35: the malls' mystic tab lists every mystic good (12012); a row opens the sell panel for it
+    [Fact]
+    public void TheMallsMysticTabListsAndSellsItsGoods()
+    {
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal MallsPanel", () => PlayerHost.Live("MagicPanel") != null));
+        MagicItem[] rows = UnityEngine.Object.FindObjectsOfType<MagicItem>();
+        Assert.Equal(A.magicNet.Count, rows.Length);
+        Assert.All(rows, r => Assert.Contains(r.unid, A.myMagicUnidList));
+        Click(rows[0], "ButtonBuy");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("MallsSellPanel") != null, 5));
+        Assert.Equal(EMallsType.malls_magic, MallsSellPanel.goodsType);
+        Assert.Equal(rows[0].unid, MallsSellPanel.unid);
+        PlayerHost.Call("MallsSellPanel.Close");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("MallsSellPanel") == null, 5));
+        Back();
+    }
+
     // the malls check the price on the client: short of it, the code's warning opens and nothing is bought
     [Fact]
     public void AMallBuyShortOfThePriceWarnsAndBuysNothing()
@@ -259,6 +276,8 @@ public class EconomyTests : GameTest
     {
         Assert.True(MainInterface.Click("CPDataUp.OnOneBuyClick", () => PlayerHost.Live("FOneBuyPanel") != null));
         FOneBuyPanel panel = (FOneBuyPanel)PlayerHost.Live("FOneBuyPanel");
+        Assert.Equal(BaseConfig.GetIns.onebuy_items.Split(';').Length, panel.buyItems.Length); // the pack's goods, each shown
+        Assert.True(PlayerHost.RunUntil(() => panel.buyItems.All(i => !string.IsNullOrEmpty(i.goodsname.text)), 5));
         int calls = NativeDevice.Calls.Count;
         CWarning[] before = Warnings();
         PlayerHost.Call("FOneBuyPanel.OnOkBtnClick");
@@ -282,17 +301,21 @@ public class EconomyTests : GameTest
         Assert.Null(PlayerHost.Live("FOneBuyPanel"));
     }
 
-    // J42: the wish pool (12311) makes a wish (12902): its price for its goods, into the bag
+    // J42: the wish pool (12311) makes a wish (12902): its price for its goods, into the bag; the award screen shows
+    // them, and its retry makes the same wish again
     [Fact]
     public void AWishPaysItsPriceForItsGoods()
     {
         WishDataClass wish = A.wishDataList[1];
         int price = wish.WishCost[0].count;
-        if (Coin(CoinType.Diamond) < price) SetDiamonds(price);
+        if (Coin(CoinType.Diamond) < 2 * price) SetDiamonds(Coin(CoinType.Diamond) + 2 * price); // some left for the tests after
         Assert.True(MainInterface.Click("CPermanentUI.upLayerUp 8", () => PlayerHost.Live("UI_Wish_Module") != null));
         int goods = costClass.GetList(GameData.lotteryInfoList["1"].Split(',')[GameData.lotteryInfoTitle.IndexOf("goods")])[0].id;
         int had = Held(goods), diamonds = Coin(CoinType.Diamond);
         Assert.True(MainInterface.Click("UI_Wish_Module.ButtonWish", () => Held(goods) == had + 1 && Coin(CoinType.Diamond) == diamonds - price));
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<UI_Wish_AwardShow>());
+        Assert.Equal("Panel_Chest", CPermanentUI.getPerInstance.getObj_Layer().name);
+        Assert.True(MainInterface.Click("UI_Wish_AwardShow.Retry", () => Held(goods) == had + 2 && Coin(CoinType.Diamond) == diamonds - 2 * price));
         Back();
     }
 

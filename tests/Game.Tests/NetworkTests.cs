@@ -56,6 +56,29 @@ public class NetworkTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.CheckPromt(Prompt_ID.mail) && Settled(), 10));
     }
 
+    // J56: a recovering stamina point counts down on the client (iSevTime); when it is due the client asks for the
+    // times (12901) and the stamina (61) again and shows the point
+    [Fact]
+    public void StaminaComesBackAfterTheRecoverTime()
+    {
+        Assert.True(PlayerHost.RunUntil(Settled, 10));
+        int had = Me.Coins[3], step = int.Parse(GameData.baseConfig["vitality_recover"]);
+        try
+        {
+            Me.Coins[3] = 1;
+            Me.EnergyFrom = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - step + 2; // the point is due in two seconds
+            GameLogic.RefreshAllTime();
+            Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[CoinType.Vitality].Count == 2, 60));
+            Assert.True(PlayerHost.RunUntil(() => ((CMainWorld)PlayerHost.Live("CMainWorld")).laber_Physical.text.StartsWith("[ffffff]2/"), 5), ((CMainWorld)PlayerHost.Live("CMainWorld")).laber_Physical.text);
+        }
+        finally
+        {
+            Me.Coins[3] = had;
+            GameLogic.GetAllMoney();
+            PlayerHost.RunUntil(Settled, 10);
+        }
+    }
+
     // J06: 404 (empty mailbox, id 2531) clears the client's mail without a word; 403 shows the server's text. Both settle the request.
     [Fact]
     public void AnEmptyMailboxGives404AndTakingAMailThatIsGoneGives403()

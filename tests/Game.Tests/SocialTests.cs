@@ -80,6 +80,28 @@ public class SocialTests : GameTest, IDisposable
         Assert.Empty(MessageManager.instance.requestDict);
     }
 
+    // J45: a mail opened from the list (its row) shows its title and items; its take (12202 kind 3, its uuid) pays them
+    [Fact]
+    public void AMailOpenedFromTheListShowsItsItemsAndItsTakePaysThem()
+    {
+        Me.AcceptStamina = true;
+        Friend().StaminaSentTo.Clear();
+        Serve(Friend(), 12322, "SendPhysicalRequest", "friend_uid", Me.Gid);
+        Assert.True(Open("MailPanel", () => PlayerHost.Live("MailPanel") != null) && Settle());
+        MailListItem row = UnityEngine.Object.FindObjectsOfType<MailListItem>().First(r => !string.IsNullOrEmpty(r.mailId));
+        MailDataClass mail = AttributeData.GetIns.friendMailDic[row.mailId];
+        Click(row, "ButtonReadReceive");
+        var info = (MailItemInfo)PlayerHost.Live("MailItemInfo");
+        Assert.Equal(row.mailId, info.mailId);
+        string title = ((UILabel)typeof(MailItemInfo).GetField("title", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(info)).text;
+        Assert.False(string.IsNullOrEmpty(title));
+        Assert.Equal(mail.title, title);
+        Assert.True(info.items[0].gameObject.activeSelf && info.receiveBtn.activeSelf);
+        int had = Coin(CoinType.Vitality), left = Me.FriendMails.Count;
+        Assert.True(MainInterface.Click("MailItemInfo.ButtonReceive", () => Coin(CoinType.Vitality) == had + mail.coinList[0].count && Settle()));
+        Assert.Equal(left - 1, Me.FriendMails.Count);
+    }
+
     // a tab toggle of a screen, wired to its handler as the prefab does, clicked on
     static void Tab(Component screen, string toggle, string handler)
     {
@@ -292,6 +314,7 @@ public class SocialTests : GameTest, IDisposable
         item.ClickCompleteTask(null);
         UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
         Assert.True(Settle());
+        Assert.True(item.m_BtnGetReward.gameObject.activeSelf); // the reward button shows at once
         Assert.Equal(diamonds - int.Parse(GameData.baseConfig["dragon_risk_advance"]), Me.Coins[2]);
         Assert.Equal(Me.Coins[2], Coin(CoinType.Diamond)); // the purse as the game shows it
         item.ClickGetReward(null);
@@ -338,10 +361,16 @@ public class SocialTests : GameTest, IDisposable
         PlayerHost.Call("CorpsNoPanel.ButtonFind");
         Assert.True(Settle());
         Assert.Equal(new List<string> { mine[0].corps_id }, AttributeData.GetIns.findCorpsIdList);
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<CorpsShowItem>(), r => r.isFindCorps && r.id == mine[0].corps_id); // its apply names it
+
+        // the founder's corps entry opens the own-corps screen; its member tab lists every member
+        Assert.True(Open("CorpsNoPanel", () => PlayerHost.Live("CorpsYesPanel") != null));
+        Toggled("CorpsYesPanel.ButtonMember");
+        Assert.Equal(new[] { Me.Nickname }, UnityEngine.Object.FindObjectsOfType<CorpsMemberInfo>().Where(m => m.data != null).Select(m => m.data.nickname));
     }
 
-    // J52: sharing the ranking takes a shot and asks the device for QQ/WeChat; this device has neither, so the share
-    // ends there: no share request (12331), no reward
+    // J52: sharing the ranking takes a shot, opens the share layer on it and asks the device for QQ/WeChat; this
+    // device has neither, so the share ends there: no share request (12331), no reward
     [Fact]
     public void ShareOnADeviceWithoutQQOrWeChatEndsWithoutReward()
     {
@@ -353,6 +382,7 @@ public class SocialTests : GameTest, IDisposable
         CPermanentUI.getPerInstance.platforminstall = null;
         int diamonds = Coin(CoinType.Diamond);
         PlayerHost.Call("CRankingAllDataLayer.upShare");
+        Assert.Equal((int)ShareID.phb, ((CShareLayer)PlayerHost.Live("CShareLayer")).iTypeID);
         Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.platforminstall != null, 5));
         Assert.Equal("-1", CPermanentUI.getPerInstance.platforminstall);
         Assert.True(Settle());

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using Xunit;
 
 [Collection("game")]
@@ -12,5 +14,21 @@ public class StartTests
         Assert.NotEqual(GameData.localKey, GameData.privateKey);
         Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
         Assert.Same(AttributeData.GetIns.roleDataDic[103], AttributeData.GetIns.useRoleData);
+    }
+
+    // J55: a city building's press animates its door (a Main3DMod model of the city) over the hidden menu; the door's
+    // click opens the building's screen
+    [Fact]
+    public void ACityBuildingPressOpensItsScreen()
+    {
+        MainInterface.Home();
+        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.main3DMod_List.Count > 0, 5)); // the menu has started
+        PlayerHost.Call("CPDataUp.OnEquipmentPress");
+        CMenuGo door = UnityEngine.Object.FindObjectsOfType<CMenuGo>().First(m => m.name == "zc_tjp_men");
+        Assert.Same(door.GetComponent<UnityEngine.Animator>(), CPermanentUI.getPerInstance.main3DMod_List["zc_tjp_men"]);
+        Assert.False(string.IsNullOrEmpty(door.sUILayerGo_Name));
+        typeof(CMenuGo).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(door, null);
+        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.getObj_Layer().name == door.sUILayerGo_Name, 5));
+        MainInterface.Home();
     }
 }
