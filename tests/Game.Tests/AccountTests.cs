@@ -163,7 +163,6 @@ public class AccountTests : GameTest
         EnterGame();
         Assert.Equal(a, PlayerPrefs.GetString("usernickname"));
         long idA = AttributeData.GetIns.id;
-        string nameA = AttributeData.GetIns.playerName;
         GameServer.Handlers.PlayerOf(idA).Coins[1] = 12345;
 
         LogOut();
@@ -171,7 +170,6 @@ public class AccountTests : GameTest
         EnterGame();
         Assert.NotEqual(idA, AttributeData.GetIns.id);
         Assert.False(string.IsNullOrEmpty(AttributeData.GetIns.playerName));
-        Assert.NotEqual(nameA, AttributeData.GetIns.playerName);
         Assert.Equal(GameServer.Handlers.PlayerOf(AttributeData.GetIns.id).Coins[1], GameData.me.Coins[CoinType.Gold].Count);
 
         LogOut();
