@@ -163,6 +163,7 @@ public class AccountTests : GameTest
         EnterGame();
         Assert.Equal(a, PlayerPrefs.GetString("usernickname"));
         long idA = AttributeData.GetIns.id;
+        string nameA = AttributeData.GetIns.playerName;
         GameServer.Handlers.PlayerOf(idA).Coins[1] = 12345;
 
         LogOut();
