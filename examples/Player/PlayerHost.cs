@@ -104,10 +104,13 @@ public static class PlayerHost
         AddStartSteps();
     }
 
+    static double frameSeconds;   // the time the frames have run (real time in the start's loop; faster in RunUntil)
+
     // one frame of the engine, then the next start step when its time has come
     public static void Frame()
     {
         EngineHost.Step(Dt);
+        frameSeconds += Dt;
         RunSteps();
     }
 
@@ -144,6 +147,8 @@ public static class PlayerHost
         }
         catch (SocketException)
         {
+            DateTimeOffset started = DateTimeOffset.UtcNow;
+            GameServer.Handlers.Clock = () => started.AddSeconds(frameSeconds);   // stamina recovers in the client's time
             GameServer.GameServerHost.Start();
         }
     }

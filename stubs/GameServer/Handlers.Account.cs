@@ -69,7 +69,7 @@ namespace GameServer
         {
             TimeRequest req = Read<TimeRequest>(body);
             Player p = s.Player;
-            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            long now = Clock().ToUnixTimeSeconds();
             int step = int.Parse(Table("BaseConfig.csv").Find(r => r["id"] == "vitality_recover")["value"]);
             int max = MaxStamina(p);
             if (p.Coins[3] >= max) p.EnergyFrom = 0;

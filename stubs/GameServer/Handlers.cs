@@ -42,6 +42,9 @@ namespace GameServer
 
     public static partial class Handlers
     {
+        // the stamina recovery's clock; a host that runs the client's frames faster than real time sets it to the frames' time
+        public static Func<DateTimeOffset> Clock = () => DateTimeOffset.UtcNow;
+
         // each group of jobs adds its handlers (and player state, Player being partial) in its own file
         static partial void AddAccount(Dictionary<int, Func<Session, byte[], object>> h);
         static partial void AddBattle(Dictionary<int, Func<Session, byte[], object>> h);
@@ -145,7 +148,7 @@ namespace GameServer
                 {
                     roleinfo = new RoleBaseInfo { gid = p.Gid, nickname = p.Nickname, job = p.Job, level = p.Level, exp = p.Exp },
                     packamount = p.BagMax,
-                    time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    time = Clock().ToUnixTimeSeconds(),
                     private_key = NewKey(),
                     vip_level = VipLevel(p.VipExp),
                 };

@@ -203,7 +203,7 @@ public class AccountTests : GameTest
         AttributeData.GetIns.iSevTime = 0;
         GameLogic.RefreshAllTime();   // the sync the login sends (12901, every timer)
         Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.iSevTime >= 1 && AttributeData.GetIns.iSevTime <= step, 10));
-        System.TimeSpan off = GameLogic.GetServerTime() - System.DateTime.UtcNow.AddHours(8);
+        System.TimeSpan off = GameLogic.GetServerTime() - GameServer.Handlers.Clock().UtcDateTime.AddHours(8);
         Assert.True(System.Math.Abs(off.TotalSeconds) < 5);
     }
 

@@ -115,6 +115,7 @@ public class BattleModesTests : GameTest
         {
             Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
             int stamina = p.Coins[3];
+            p.EnergyFrom = GameServer.Handlers.Clock().ToUnixTimeSeconds();   // no stamina point falls due during the run
             Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
             Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
             Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));

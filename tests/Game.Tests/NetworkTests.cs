@@ -66,7 +66,7 @@ public class NetworkTests : GameTest
         try
         {
             Me.Coins[3] = 1;
-            Me.EnergyFrom = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - step + 2; // the point is due in two seconds
+            Me.EnergyFrom = GameServer.Handlers.Clock().ToUnixTimeSeconds() - step + 2; // the point is due in two seconds
             GameLogic.RefreshAllTime();
             Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[CoinType.Vitality].Count == 2, 60));
             Assert.True(PlayerHost.RunUntil(() => ((CMainWorld)PlayerHost.Live("CMainWorld")).laber_Physical.text.StartsWith("[ffffff]2/"), 5), ((CMainWorld)PlayerHost.Live("CMainWorld")).laber_Physical.text);
