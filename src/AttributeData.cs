@@ -1119,7 +1119,7 @@ public class AttributeData
                 for (int k = 0; k < sol[j].stage.Count; k++)
                 {            
                     // Returns the next stage in the same chapter. At a chapter's last stage it
-                    // returns that chapter's first stage, and only if a later chapter exists.
+                    // returns the next chapter's first stage, if a later chapter exists.
                     // Otherwise the search goes on and may return null.
                     if (sol[j].stage[k] == sLevel_UseKey)
                     {
@@ -1129,7 +1129,7 @@ public class AttributeData
                         }
                         else if( j+ 1 < sol.Count)
                         {
-                            return sol[j].stage[0];
+                            return sol[j + 1].stage[0];
                         }
                     }
                 }

@@ -24,6 +24,8 @@ public class BattleTests : GameTest
         PlayerHost.Call("CMainWorld.upMainAllBack");
         Assert.True(MainInterface.Click("CPDataUp.upMapGo", () => PlayerHost.Live("CLevel_Btn_Item") != null && ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).m_sLevelId != "" && CPermanentUI.getPerInstance.iGameChapterID != 0));
         PlayerHost.Call("CLevel_menu_C." + levelType);                   // the map's level type (ELEVELTYPE)
+        if (!System.Array.Exists(Object.FindObjectsOfType(typeof(CLevel_Btn_Item)), o => ((CLevel_Btn_Item)o).m_sLevelId == level))
+            PlayerHost.Call("CLevel_menu_C.PreviousMapClick");             // the map opens at the newest chapter reached (2, locked)
         foreach (CLevel_Btn_Item item in Object.FindObjectsOfType(typeof(CLevel_Btn_Item)))
             if (item.m_sLevelId == level && item.gameObject.activeInHierarchy) item.ClickIntoLevel();
         Assert.True(PlayerHost.RunUntil(() => Top() != null && Top().name == "Panel_Reward", 5));

@@ -92,6 +92,7 @@ public class EconomyTests : GameTest
         Assert.True(MainInterface.Click("CMainWorld.upShopMoney", () => PlayerHost.Live("BuyGoldPanel") != null));
         BuyGoldItem pack = Row<BuyGoldItem>(i => i.unid > 0);
         MallsGoodsTable goods = A.MallsGoods(A.magicNet[pack.unid].goods_id);
+        if (Coin(CoinType.Diamond) < Price(goods.price)) SetDiamonds(Price(goods.price)); // other tests spend diamonds
         int used = A.magicNet[pack.unid].usedtimes, gold = Coin(CoinType.Gold), diamonds = Coin(CoinType.Diamond);
         Assert.True(used < A.magicNet[pack.unid].maxtimes);
         Click(pack, "ButtonBuy");
