@@ -32,7 +32,7 @@ public class CActivities_Ite : MonoBehaviour
         ActivityStage group = AttributeData.GetIns.sActivity_List[m_TypeID];
         if (!group.open || group.last_count <= 0)
         {
-            CPermanentUI.getPerInstance.newWarningLayer(TextClientInfo.GetIns.GetText("300001"), WarningLayerID.Determine);
+            CPermanentUI.getPerInstance.newWarningLayer(TextClientInfo.GetIns.GetText("300130"), WarningLayerID.Determine);
             return;
         }
         if (AttributeData.GetIns.useRoleData.iUse_Physical < m_Activity.cost[1])

@@ -222,6 +222,9 @@ public class BattleModesTests : GameTest
                 Assert.Equal("0/" + group.max_count, row.m_Count.text);
                 row.OnClick();
                 Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CWarning") != null, 5));
+                string used = ((CWarning)PlayerHost.Live("CWarning")).transform.Find("Label_sm").GetComponent<UILabel>().text;
+                Assert.NotEmpty(used);
+                Assert.Equal(TextClientInfo.GetIns.GetText("300130"), used);        // the day's attempts are used up
                 Assert.True(TopIs("Panel_Activities"));
                 Assert.True(MainInterface.Click("CWarning.FunctionEnter", () => PlayerHost.Live("CWarning") == null));
             });
