@@ -383,7 +383,7 @@ public class GrowthTests : GameTest
     [Fact]
     public void APetDeploysLearnsAndEvolvesWithPetsOfItsKind()
     {
-        var ids = GivePets(301, 2, 4);
+        var ids = GivePets(301, 2, 1);
         Open("Panel_Pet", "CPetPanel");
         PetSlot(1).petBtnOnClick();
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CPetList") != null, 10));
