@@ -53,6 +53,14 @@ namespace GameServer
             int cost = IsEndless(req.copyid) ? int.Parse(BaseConfigValue("endless_consume")) : RowPart(StageRow(req.copyid), "cost", 2);
             if (p.Coins[3] < cost || (IsExpedition(req.copyid) && req.copyid != ExpeditionOf(p).stage_id)) return res;
             p.InBattle = req.copyid;
+            AddDragon(p, res);
+            if (IsExpedition(req.copyid)) { res.expedition_info = ExpeditionOf(p); res.high_power = res.power; }
+            return res;
+        }
+
+        // the reply's dragon: the role's fighting dragon, its base hp, attack, defense and element, and its power
+        static void AddDragon(Player p, BattleResponse res)
+        {
             DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
             var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
             var prop = new DragonProperty { dragonid = d.id };
@@ -61,8 +69,6 @@ namespace GameServer
                     prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
             res.dragonprodict.Add(prop);
             res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
-            if (IsExpedition(req.copyid)) { res.expedition_info = ExpeditionOf(p); res.high_power = res.power; }
-            return res;
         }
 
         // 11703 after an endless run (its stamina, the gold picked up, the best score) or an expedition stage (a win
@@ -147,14 +153,7 @@ namespace GameServer
             if (p.Level < int.Parse(BaseConfigValue("open_condition_combatactive_level")) || ActivityPlayed(p, group) >= int.Parse(Vip(p)["combat_activity_times"]) || p.Coins[3] < RowPart(row, "cost", 2))
                 return res;
             p.InBattle = req.copyid;
-            DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
-            var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
-            var prop = new DragonProperty { dragonid = d.id };
-            foreach (int owner in new[] { 50, 0 })
-                foreach (var t in new[] { Tuple.Create(1, "hp"), Tuple.Create(2, "attack"), Tuple.Create(3, "defense"), Tuple.Create(12, "element") })
-                    prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
-            res.dragonprodict.Add(prop);
-            res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
+            AddDragon(p, res);
             return res;
         }
 
