@@ -357,7 +357,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in list)
             {
-                if (mb.destroyed || !mb.isActiveAndEnabled) continue;
+                if (mb.destroyed || !mb.isActiveAndEnabled || !mb.started && name == "LateUpdate" && pendingAsync != null && pendingAsync.allowSceneActivation) continue;   // made as a scene activates: starts after it, next frame
                 if (!mb.started) { mb.started = true; Call(mb, "Start"); if (mb.destroyed || !mb.isActiveAndEnabled) continue; }
                 Call(mb, name);
             }
