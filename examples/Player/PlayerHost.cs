@@ -40,8 +40,8 @@ public static class PlayerHost
         { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
-    // scene objects that start hidden until the code shows them (the pause and relive panels, the server list and its row template)
-    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
+    // scene objects that start hidden until the code shows them (the pause, relive and stage lottery panels, the server list and its row template)
+    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_BattlePanelControl.laohuji", "UI_Battle_OtherController.relive", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
     static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
     // scene values of simple fields: "Type.field" -> value

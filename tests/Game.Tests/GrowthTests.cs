@@ -201,6 +201,7 @@ public class GrowthTests : GameTest
         Assert.Equal(EBattleLevelStageType.DragonTrial, AttributeData.GetIns.currentBattleType);
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("DragonMainAll") != null, 120));
         Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.taskDragonAdvDic[6001].BeDone, 20));
+        Assert.DoesNotContain(Object.FindObjectsOfType<DragonMainPage>(), p => p.transform.parent.GetComponent<DragonFeelFoodItem>() != null);   // no page of its own in a feel item
     }
 
     // the quality page's button opens the advance panel, whose button sends
