@@ -82,6 +82,16 @@ public class BattleModesTests : GameTest
         });
     }
 
+    // the endless entry, its count and shop screens, the formation and the friend's: the battle scene loads
+    static void StartEndlessRun()
+    {
+        Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
+        Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
+        Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+        Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro")));
+        Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
+    }
+
     // J14: an endless run from the formation (11702 with key 999): the waves come; the player quits; back on the main
     // interface the run is settled (11703 takes the run's stamina)
     [Fact]
@@ -92,11 +102,7 @@ public class BattleModesTests : GameTest
         {
             Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
             int stamina = p.Coins[3];
-            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
-            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
-            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
-            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro")));
-            Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
+            StartEndlessRun();
             Assert.Equal(EBattleLevelStageType.Endless, AttributeData.GetIns.currentBattleType);
             Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(EnemyBase)).Length > 0, 60));
             QuitBattle();
@@ -116,11 +122,7 @@ public class BattleModesTests : GameTest
             Ensure(3, int.Parse(BaseConfig.GetIns.endless_consume));
             int stamina = p.Coins[3];
             p.EnergyFrom = GameServer.Handlers.Clock().ToUnixTimeSeconds();   // no stamina point falls due during the run
-            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
-            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
-            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
-            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro")));
-            Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
+            StartEndlessRun();
             bool away = false;
             Assert.True(PlayerHost.RunUntil(() =>
             {
