@@ -627,8 +627,6 @@ public class UI_Task_Panel_Item : MonoBehaviour {
         m_BtnText.effectColor = new Color(249.0f / 255.0f, 169.0f / 255.0f, 36.0f / 255.0f);
         m_BtnText.text = TextClientInfo.GetIns.GetText("600004");
         UIEventListener.Get(m_BtnGetReward.gameObject).onClick=ClickGetReward;
-        // The success shown, the button turns to taking the reward.
-        SetRewardBg();
         // Restarting the keyed timer at 0 lets CountTaskTimes exit its loop and run the
         // end-of-mission branch.
         GameTimer.GetIns.TimerStart("RefreshTaskItem" + m_selectTaskData.m_TaskId, 0, 1, RefreshTaskBar);
