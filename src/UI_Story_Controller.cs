@@ -122,7 +122,15 @@ public class UI_Story_Controller : UI_BattleStory_base
                 }
             }
             else
-            { StoryEnd(); }
+            {
+                StoryEnd();
+                // The battle paused for the story goes on after the scene's countdown, as a continue does (StoryEnd
+                // unpauses guild battles at once).
+                if (GameData.me.getGameLevel().id != "999" && AttributeData.GetIns.currentBattleType != EBattleLevelStageType.Guilde)
+                {
+                    FindObjectOfType<UI_Battle_CoundDown>().StartCound(() => BattleSceneStaticRef.instance.Pause(false));
+                }
+            }
         }
 
     }

@@ -30,8 +30,9 @@ public static class PlayerHost
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
-        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector BoxCollider2D", "Main Camera: Camera",
-            "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "CoundDown: UI_Battle_CoundDown", "Touch: TouchInput", "telvano: telvano_helper" } },
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector PlayerMessageHandler BoxCollider2D", "Main Camera: Camera",
+            "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "CoundDown: UI_Battle_CoundDown", "Touch: TouchInput", "telvano: telvano_helper",
+            "SupportTeam: AssembleSupportTeam PlayerAssistance Animation" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component; its references
     // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
@@ -45,8 +46,12 @@ public static class PlayerHost
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
     static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "DragonSkillManager.m_Skill_SP", null } };
-    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "DragonSkillManager.m_Skill_SP", null },
+        { "PlayerManager.attachObjectParticles", new GameObject[1] }, { "PlayerManager.attachObjectAudios", new GameObject[6] } };   // a pickup's effect and sound slots: no art
+    // scene references to prefabs, views of src/Views.txt: "Type.field" -> view, or an array's or list's views (an object pool's: the prefabs it holds)
+    static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string> { { "PlayerManager.crystalList", "crystal_0,crystal_1" }, { "BattleSceneStaticRef.Jb", "Jb" }, { "ObjectPoolManager.pools", "crystal_0,crystal_1,Jb" } };
+    static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 },
+        { "AssembleSupportTeam.DragonPos", 3 }, { "AssembleSupportTeam.GunPos", 3 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
 
@@ -320,6 +325,8 @@ public static class PlayerHost
                 if (f.IsInitOnly || f.IsLiteral || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
                 object fv;
                 if (FieldValues.TryGetValue(t.Name + "." + f.Name, out fv)) { f.SetValue(c, fv); continue; }
+                string views;
+                if (Prefabs.TryGetValue(t.Name + "." + f.Name, out views)) { f.SetValue(c, PrefabsOf(f.FieldType, views.Split(','))); continue; }
                 if (Links.ContainsKey(t.Name + "." + f.Name)) continue;
                 object v = f.GetValue(c);
                 Type ft = f.FieldType;
@@ -356,6 +363,21 @@ public static class PlayerHost
                     }
                 }
             }
+    }
+
+    // a scene's prefab reference: the view, or a list of views; an object pool's entries hold a view each, up to 50 objects
+    static object PrefabsOf(Type ft, string[] views)
+    {
+        Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null;
+        if (et == null) return Resources.Load<GameObject>(views[0]);
+        IList list = ft.IsArray ? Array.CreateInstance(et, views.Length) : (IList)Activator.CreateInstance(ft);
+        for (int i = 0; i < views.Length; i++)
+        {
+            GameObject view = Resources.Load<GameObject>(views[i]);
+            object e = et == typeof(PoolLibrary) ? new PoolLibrary { prefab = view, maxAmount = 50 } : (object)view;
+            if (ft.IsArray) list[i] = e; else list.Add(e);
+        }
+        return list;
     }
 
     // a blank stand-in for a scene reference: a child object (with the component), or an empty asset

@@ -320,6 +320,8 @@ namespace UnityEngine
                 GameObject root = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
                 string tag;
                 if (set.TryGetValue("tag", out tag)) root.tag = tag;
+                string stands;   // "position=x,y,z": where the prefab stands, as an instance of it comes
+                if (set.TryGetValue("position", out stands)) { string[] xyz = stands.Split(','); root.transform.position = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)); }
                 foreach (string child in children)
                 {
                     string[] comps = child.Split('+');
@@ -429,6 +431,12 @@ namespace UnityEngine
                     else if (typeof(Object).IsAssignableFrom(ft) && value == "null") { }   // a reference the prefab leaves empty
                     else if (typeof(Object).IsAssignableFrom(ft) && (object)(f.GetValue(c) as Object) == null)
                         f.SetValue(c, Above(ft, root) ?? Blank(ft, value ?? f.Name, Holders(under, f.Name, holders), extra, set, depth));
+                    else if (ft.IsClass && !ft.IsArray && !ft.IsGenericType && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && ft.IsDefined(typeof(SerializableAttribute), false) && f.GetValue(c) != null)
+                        foreach (FieldInfo g in ft.GetFields(BindingFlags.Instance | BindingFlags.Public))   // "Class.field=value": a value in a [Serializable] object the script holds
+                        {
+                            string v = Setting(set, ft, ft, g.Name, "");
+                            if (v != null && (g.FieldType.IsPrimitive || g.FieldType == typeof(string))) g.SetValue(f.GetValue(c), Convert.ChangeType(v, g.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        }
                     else if (value != null && (ft.IsPrimitive || ft == typeof(string)))
                         f.SetValue(c, Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
                     else if (value != null && ft.IsEnum)

@@ -41,7 +41,7 @@ public class BattleTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
     }
 
-    static void StartBattle(string level = Level, string levelType = "CommonClick")
+    internal static void StartBattle(string level = Level, string levelType = "CommonClick")
     {
         if (Me.Coins[3] < 10)                                     // stamina for the level (other tests spend it too)
         {
@@ -188,17 +188,14 @@ public class BattleTests : GameTest
     }
 
     // J12: level 1-3's second wave waits for its enemies to die, then its boss (CombatDataList boss_id 102) comes
-    // after its dialog with its HP bar; the boss shot down ends the level, counted as such in the result (11703: the boss star).
-    // The boss comes where the player starts: the player is dragged below it first, so its contact doesn't kill the player
+    // after its dialog with its HP bar, above the player (its view's position); the boss shot down ends the level, counted as such
+    // in the result (11703: the boss star), the player never moved
     [Fact]
     public void TheBossComesAfterTheWaveAndItsDeathWinsTheLevel()
     {
         foreach (string before in new[] { "100101", "100102" })   // each opens the next
             if (CPermanentUI.getPerInstance.getMapSeLevel(before).grade == 0) Play(before);
         StartBattle("100103");
-        Transform player = BattleSceneStaticRef.instance.Me.transform;
-        Assert.True(PlayerHost.RunUntil(() => player.GetComponent<PlayerControl>().AllowMove, 10));
-        Assert.True(MainInterface.Click("TouchInput.Drag 0,-144", () => player.position.y < 0, 5));
         EnemyBase boss = null;
         Assert.True(PlayerHost.RunUntil(() => (boss = BattleStatic.monsters.Find(e => e is Boss)) != null, 60));  // the gun clears the wave
         Assert.Equal("102", boss.enemyData.id);

@@ -1,0 +1,45 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The battle scene by itself: its object pool's drops, the expedition's story and boss, the friend's help
+[Collection("game")]
+public class BattleSceneTests : GameTest
+{
+    static GameServer.Player Me { get { return GameServer.Handlers.PlayerOf(AttributeData.GetIns.id); } }
+    static bool TopIs(string name) { GameObject top = CPermanentUI.getPerInstance.getObj_Layer(); return top != null && top.name == name; }
+
+    // J11: a kill drops crystals from the scene's object pool (PlayerManager.crystalList); drawn to the player they are
+    // eaten, each counted with its gem score (BaseConfig 100002, 100003)
+    [Fact]
+    public void KillsDropCrystalsThatThePlayerEatsForTheGemScore()
+    {
+        BattleTests.StartBattle();
+        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.crystalNum > 0, 60));
+        Assert.Equal(BattleDataClass.crystalTable.Sum(k => k.Value * BattleDataClass.crystalScoreDict[k.Key]), LevelAccount.GetIns().gemStoneScore);
+        Assert.True(LevelAccount.GetIns().gemStoneScore > 0);
+        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
+    }
+
+    // J17 + J20: E-1 is fought: its opening dialogue read, the battle goes on after the countdown; its boss (102) shot
+    // down wins the stage (11703), and the expedition goes on to the next stage
+    [Fact]
+    public void ExpeditionStageGoesOnAfterItsDialogueAndIsWonByItsBoss()
+    {
+        Me.Coins[3] = 100;
+        GameLogic.GetAllMoney();
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical == 100 && AttributeData.GetIns.expeditionNetInfo.stationed_dic.Count > 0, 10));
+        int stage = AttributeData.GetIns.expeditionNetInfo.stage_id;
+        Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+        Assert.True(MainInterface.Click("ExpeditionLevelItem.OnClick", () => TopIs("ExpeditionBossInfo")));
+        Assert.True(MainInterface.Click("ExpeditionBossInfo.ButtonStartGame", () => ExpeditionDragon.Instanse != null && ExpeditionDragon.Instanse.obj_Dragon[0].transform.childCount > 0));
+        Assert.True(MainInterface.Click("ExpeditionDragon.upMapGo", () => Application.loadedLevelName == "BattleScene_1" && UI_Story_Controller.instance != null, 60));
+        Assert.True(PlayerHost.RunUntil(() => UI_Story_Controller.instance.gameObject.activeSelf && Time.timeScale == 0, 60));
+        foreach (string line in new[] { "StoryStart", "ReadNext", "StoryStart", "ReadNext" }) PlayerHost.Call("UI_Story_Controller." + line);
+        Assert.True(PlayerHost.RunUntil(() => Time.timeScale == 1, 5));
+        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 120));
+        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 120));
+        Assert.Equal(EBattleLevelOverStage.BattleExpedition_Success, AttributeData.GetIns.iGameOverID);
+        Assert.NotEqual(stage, Me.ExpStage);
+    }
+}
