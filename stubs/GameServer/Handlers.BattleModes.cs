@@ -94,6 +94,7 @@ namespace GameServer
                 var stages = ExpeditionStages();
                 int i = stages.FindIndex(r => int.Parse(r["id"]) == p.InBattle);
                 p.ExpStage = i + 1 < stages.Count ? int.Parse(stages[i + 1]["id"]) : -1;
+                res.curstage = new StageInfo { copyid = p.InBattle };   // the stage won (the client reads its gift)
             }
             p.InBattle = 0;
             return res;

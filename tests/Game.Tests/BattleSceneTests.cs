@@ -42,4 +42,35 @@ public class BattleSceneTests : GameTest
         Assert.Equal(EBattleLevelOverStage.BattleExpedition_Success, AttributeData.GetIns.iGameOverID);
         Assert.NotEqual(stage, Me.ExpStage);
     }
+    // J11 + J14: a friend picked for an endless run (11707, its ridden dragon) helps in the battle: the intervene button
+    // sends its team, whose gun fires with the friend's bullet (from the team's animation event) until the team returns
+    [Fact]
+    public void AFriendPickedForTheRunHelpsInTheBattle()
+    {
+        GameServer.Player pal = SocialTests.Friend();
+        int was = AttributeData.GetIns.useRoleData.iLevel;
+        AttributeData.GetIns.useRoleData.iLevel = int.Parse(GameData.baseConfig["open_condition_endless_level"]);
+        try
+        {
+            Me.Coins[3] = 100;
+            GameLogic.GetAllMoney();
+            GameLogic.GetFriendInfo();
+            Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[CoinType.Vitality].Count == 100 && CPermanentUI.getPerInstance.rankingWorld_List.Any(f => f.uid == pal.Gid), 10));
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum")));
+            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
+            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro") && PlayerHost.Live("CFormation_friIte") != null));
+            Assert.True(MainInterface.Click("CFormation_friIte.OnClick", () => AttributeData.GetIns.frineds_Dragon_R != null));
+            Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1" && PlayerHost.Live("UI_Battle_PlayerInterveneController") != null, 60));
+            AssembleSupportTeam team = (AssembleSupportTeam)PlayerHost.Live("AssembleSupportTeam");
+            Assert.False(team.GunPos[0].gameObject.activeSelf);
+            Assert.True(MainInterface.Click("UI_Battle_PlayerInterveneController.OnClick", () => team.DragonPos[0].gameObject.activeSelf, 5));
+            Assert.True(MainInterface.Click("AssembleSupportTeam.StartFire", () => Object.FindObjectsOfType<SimpleBullet>().Any(b => b.GetComponent<Identity>().mid == "assistdragon2"), 5));
+            PlayerHost.Call("AssembleSupportTeam.OnEnd");
+            Assert.False(team.DragonPos[0].gameObject.activeSelf);
+            Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
+            Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 60));
+        }
+        finally { AttributeData.GetIns.useRoleData.iLevel = was; }
+    }
 }

@@ -21,7 +21,7 @@ public class SocialTests : GameTest, IDisposable
     static Player Me { get { return Handlers.PlayerOf(AttributeData.GetIns.id); } }
 
     // a second role on the server (the friend list and the rankings hold every named role)
-    static Player Friend()
+    internal static Player Friend()
     {
         var all = (Dictionary<string, Player>)typeof(Handlers).GetField("players", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         lock (all)
