@@ -710,7 +710,7 @@ public static partial class GameLogic {
                 {
                     AttributeData.GetIns.expeditionNetInfo.boss_list.Clear();
                     AttributeData.GetIns.expeditionNetInfo.stage_id++;
-                    foreach (string item in AttributeData.GetIns.allGameLevel_Dic[(int)EBattleLevelStageType.Expedition][AttributeData.GetIns.openLevelNum].boss_id_array)
+                    foreach (string item in AttributeData.GetIns.allGameLevel_Dic[(int)GameData.GameType.explortion][AttributeData.GetIns.openLevelNum].boss_id_array)
                     {
                         HPbyIDBoss nItem = new HPbyIDBoss();
                         nItem.id = Convert.ToInt32(item);

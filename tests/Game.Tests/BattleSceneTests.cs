@@ -14,6 +14,7 @@ public class BattleSceneTests : GameTest
     [Fact]
     public void KillsDropCrystalsThatThePlayerEatsForTheGemScore()
     {
+        Me.Stages[100101].times = CPermanentUI.getPerInstance.getMapSeLevel("100101").times = 10;   // the day's attempts (other tests spend them)
         BattleTests.StartBattle();
         Assert.True(PlayerHost.RunUntil(() => BattleDataClass.crystalNum > 0, 60));
         Assert.Equal(BattleDataClass.crystalTable.Sum(k => k.Value * BattleDataClass.crystalScoreDict[k.Key]), LevelAccount.GetIns().gemStoneScore);
@@ -22,26 +23,42 @@ public class BattleSceneTests : GameTest
     }
 
     // J17 + J20: E-1 is fought: its opening dialogue read, the battle goes on after the countdown; its boss (102) shot
-    // down wins the stage (11703), and the expedition goes on to the next stage
+    // down wins the stage (11703), and the expedition goes on to the next stage and its bosses
     [Fact]
     public void ExpeditionStageGoesOnAfterItsDialogueAndIsWonByItsBoss()
     {
+        int was = Me.ExpStage;
+        Me.ExpStage = -2;                                          // not started: E-1 (800001) comes first
         Me.Coins[3] = 100;
         GameLogic.GetAllMoney();
-        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical == 100 && AttributeData.GetIns.expeditionNetInfo.stationed_dic.Count > 0, 10));
-        int stage = AttributeData.GetIns.expeditionNetInfo.stage_id;
-        Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
-        Assert.True(MainInterface.Click("ExpeditionLevelItem.OnClick", () => TopIs("ExpeditionBossInfo")));
-        Assert.True(MainInterface.Click("ExpeditionBossInfo.ButtonStartGame", () => ExpeditionDragon.Instanse != null && ExpeditionDragon.Instanse.obj_Dragon[0].transform.childCount > 0));
-        Assert.True(MainInterface.Click("ExpeditionDragon.upMapGo", () => Application.loadedLevelName == "BattleScene_1" && UI_Story_Controller.instance != null, 60));
-        Assert.True(PlayerHost.RunUntil(() => UI_Story_Controller.instance.gameObject.activeSelf && Time.timeScale == 0, 60));
-        foreach (string line in new[] { "StoryStart", "ReadNext", "StoryStart", "ReadNext" }) PlayerHost.Call("UI_Story_Controller." + line);
-        Assert.True(PlayerHost.RunUntil(() => Time.timeScale == 1, 5));
-        Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 120));
-        Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 120));
-        Assert.Equal(EBattleLevelOverStage.BattleExpedition_Success, AttributeData.GetIns.iGameOverID);
-        Assert.NotEqual(stage, Me.ExpStage);
+        GameLogic.Expedition_Init();
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.useRoleData.iUse_Physical == 100 && AttributeData.GetIns.expeditionNetInfo.stage_id == 800001, 10));
+        try
+        {
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+            Assert.True(MainInterface.Click("ExpeditionLevelItem.OnClick", () => TopIs("ExpeditionBossInfo")));
+            Assert.True(MainInterface.Click("ExpeditionBossInfo.ButtonStartGame", () => ExpeditionDragon.Instanse != null && ExpeditionDragon.Instanse.obj_Dragon[0].transform.childCount > 0));
+            int level = Me.Level;
+            Me.Level = 1;                                          // the stage's enemies (11702) at a new role's level: they come where the player is
+            Assert.True(MainInterface.Click("ExpeditionDragon.upMapGo", () => Application.loadedLevelName == "BattleScene_1" && UI_Story_Controller.instance != null, 60));
+            Me.Level = level;
+            Assert.True(PlayerHost.RunUntil(() => UI_Story_Controller.instance.gameObject.activeSelf && Time.timeScale == 0, 60));
+            foreach (string line in new[] { "StoryStart", "ReadNext", "StoryStart", "ReadNext" }) PlayerHost.Call("UI_Story_Controller." + line);
+            Assert.True(PlayerHost.RunUntil(() => Time.timeScale == 1, 5));
+            Assert.True(PlayerHost.RunUntil(() => BattleDataClass.awardData.killboss == 1, 120));
+            Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 120));
+            Assert.Equal(EBattleLevelOverStage.BattleExpedition_Success, AttributeData.GetIns.iGameOverID);
+            Assert.Equal(800002, Me.ExpStage);
+            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.expeditionNetInfo.stage_id == 800002 && AttributeData.GetIns.expeditionNetInfo.boss_list.Count > 0, 5));
+        }
+        finally
+        {
+            Me.ExpStage = was;
+            GameLogic.Expedition_Init();
+            PlayerHost.RunUntil(() => AttributeData.GetIns.expeditionNetInfo.stage_id == Me.ExpStage, 10);
+        }
     }
+
     // J11 + J14: a friend picked for an endless run (11707, its ridden dragon) helps in the battle: the intervene button
     // sends its team, whose gun fires with the friend's bullet (from the team's animation event) until the team returns
     [Fact]
