@@ -45,7 +45,11 @@ public static class PlayerHost
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
     static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "DragonSkillManager.m_Skill_SP", null } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "UI_NewbieGuide_Message.readSpeed", 20 }, { "DragonSkillManager.m_Skill_SP", null } };
+    // scene references to a component on a sibling's object: "Type.field" -> the sibling field (the guide's typewriter types its message label)
+    static readonly Dictionary<string, string> OnObjectOf = new Dictionary<string, string> { { "UI_NewbieGuide_Message.writerEff", "labInfo" } };
+    // a scene component's event list as the scene sets it: "Type.field" -> "list=Method" of the field's owner (the typed text read)
+    static readonly Dictionary<string, string> EventLinks = new Dictionary<string, string> { { "UI_NewbieGuide_Message.writerEff", "onFinished=OnMessageReadOver" } };
     static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 } };
     // the naming scene's name list asset: first names; second names; other names
     const string NicknameDB = "Ari,Bren,Cai,Dax;lan,mor,rik,vel;Nova,Orin,Sable,Tarn";
@@ -342,7 +346,10 @@ public static class PlayerHost
                 {
                     object found = ft == typeof(GameObject) ? (object)roots.FirstOrDefault(g => g.name == f.Name)
                         : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
-                    f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
+                    string at, link;
+                    f.SetValue(c, found ?? (OnObjectOf.TryGetValue(t.Name + "." + f.Name, out at) ? c.transform.Find(at).gameObject.AddComponent(ft) : Placeholder(ft, f.Name, c.gameObject, depth)));
+                    if (EventLinks.TryGetValue(t.Name + "." + f.Name, out link))
+                        ((IList)ft.GetField(link.Split('=')[0]).GetValue(f.GetValue(c))).Add(new EventDelegate((MonoBehaviour)c, link.Split('=')[1]));
                     string extra;
                     string state;
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);

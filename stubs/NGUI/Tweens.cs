@@ -169,10 +169,11 @@ public class TweenRotation : UITweener
 }
 
 /// <summary>Types out the text of the label on its object, charsPerSecond letters a second (real time).
-/// Text that the game sets while typing goes on typing; once all is shown it rests until ResetToBeginning.</summary>
+/// Text that the game sets while typing goes on typing; once all is shown it runs onFinished and rests until ResetToBeginning.</summary>
 public class TypewriterEffect : MonoBehaviour
 {
     public int charsPerSecond = 20;
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     UILabel mLabel;
     string mFullText;
@@ -201,6 +202,7 @@ public class TypewriterEffect : MonoBehaviour
         mShown = mFullText.Substring(0, n);
         mLabel.text = mShown;
         mFinished = n >= mFullText.Length;
+        if (mFinished) EventDelegate.Execute(onFinished);
     }
 }
 

@@ -387,11 +387,11 @@ public class BattleModesTests : GameTest
         Home();
         UI_NewbieGuide_Controller guide = UI_NewbieGuide_Controller.getins;
         Assert.True(MainInterface.Click("CPDataUp.CheckMainMenuOnly", () => guide.gameObject.activeSelf && guide.guideModule == ENewbieModule.Wish));
-        // each step: the typewriter finishes, then a click reads on
-        PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+        // each step: the typewriter's end reads its text over (its onFinished), then a click reads on
+        PlayerHost.RunUntil(() => false, 2);
         PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadClick");
         Assert.True(guide.gameObject.activeSelf);
-        PlayerHost.Call("UI_NewbieGuide_Message.OnMessageReadOver");
+        PlayerHost.RunUntil(() => false, 2);
         Assert.True(MainInterface.Click("UI_NewbieGuide_Message.OnMessageReadClick", () => AttributeData.GetIns.newbieGuideList.Contains(ENewbieModule.Wish)));
         Assert.Contains((int)ENewbieModule.Wish, ServerPlayer().NewbieDone);
     }
