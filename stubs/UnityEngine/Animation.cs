@@ -1,14 +1,24 @@
 // Part of the engine stand-in (UnityEngine): Animator, Animation and clips; they store what they are told, nothing is animated.
+// An Animator with a clip (a view's data) plays it each time its object shows; the clip's events call their methods at their times.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
+    public class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
+    }
+
     public class AnimationClip : Object
     {
+        readonly List<AnimationEvent> list = new List<AnimationEvent>();
         public float length { get; set; }
         public WrapMode wrapMode { get; set; }
+        public AnimationEvent[] events { get { return list.ToArray(); } }
+        public void AddEvent(AnimationEvent evt) { list.Add(evt); }
     }
 
     public class AnimationState
@@ -50,7 +60,16 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly HashSet<string> triggers = new HashSet<string>();
         string state;
+        [System.NonSerialized] bool shown;
+        internal int plays;             // each show starts the clip again; events of an earlier play are dropped
+        internal AnimationClip clip;    // its default state's clip, played when its object shows
         public float speed { get; set; } = 1f;
+
+        internal void Show(bool now)
+        {
+            if (now && !shown && clip != null) Engine.PlayClip(this, clip);
+            shown = now;
+        }
 
         public void SetTrigger(string name) { triggers.Add(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; }

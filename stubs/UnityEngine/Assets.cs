@@ -336,6 +336,7 @@ namespace UnityEngine
                     for (int i = 1; i < comps.Length; i++)
                     {
                         if (comps[i].StartsWith("tag=")) at.gameObject.tag = comps[i].Substring(4);   // "+tag=Name": the child's tag
+                        if (comps[i] == "hidden") { at.gameObject.SetActive(false); continue; }   // "+hidden": the child starts hidden until the code shows it
                         if (comps[i].IndexOf('=') > 0) continue;
                         Type ct = Placeholder.FindType(comps[i]);
                         if (ct == null) Debug.LogError("Views.txt: no component type " + comps[i] + " for " + path);
@@ -490,6 +491,12 @@ namespace UnityEngine
             Component c = go.GetComponent(type);
             if (c != null) return c;
             c = go.AddComponent(type);
+            string clip;   // "Animator.clip=seconds,Method": the clip its object plays when shown, its event at its end
+            if (c is Animator && set.TryGetValue("Animator.clip", out clip))
+            {
+                ((Animator)c).clip = new AnimationClip { length = float.Parse(clip.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture) };
+                ((Animator)c).clip.AddEvent(new AnimationEvent { time = ((Animator)c).clip.length, functionName = clip.Split(',')[1] });
+            }
             if (depth < 3 && type.Assembly.GetName().Name != "NGUI") Fill(c, go, set, depth + 1);
             else Links(c, go, set);
             return c;

@@ -98,6 +98,29 @@ namespace UnityEngine
         internal static readonly List<string> sceneNames = new List<string>();
 
         class Invocation { public MonoBehaviour owner; public string name; public float at, rate; }
+        class ClipEvent { public Animator animator; public int play; public string name; public float at; }
+        static readonly List<ClipEvent> clipEvents = new List<ClipEvent>();
+
+        internal static void PlayClip(Animator animator, AnimationClip clip)
+        {
+            animator.plays++;
+            foreach (AnimationEvent e in clip.events)
+                clipEvents.Add(new ClipEvent { animator = animator, play = animator.plays, name = e.functionName, at = Time.time + e.time });
+        }
+
+        // a clip's event calls its method on the scripts of the animator's object, else of the nearest object above
+        // that has one (a view's clip on a part whose root script holds the method)
+        static void RunClipEvents()
+        {
+            foreach (ClipEvent e in clipEvents.ToArray())
+            {
+                if (Time.time < e.at) continue;
+                clipEvents.Remove(e);
+                Animator a = e.animator;
+                if (a.destroyed || e.play != a.plays || !a.enabled || !a.gameObject.activeInHierarchy) continue;
+                for (Transform t = a.transform; t != null && !Send(t.gameObject, e.name, null); t = t.parent) { }
+            }
+        }
 
         internal static void Register(GameObject go) { scene.Add(go); }
         internal static GameObject[] SceneObjects() { return scene.FindAll(g => !g.destroyed).ToArray(); }
@@ -166,6 +189,8 @@ namespace UnityEngine
         // ---- lifecycle ----
         internal static void Refresh(Component c)
         {
+            Animator animator = c as Animator;
+            if (animator != null && !animator.destroyed && animator.gameObject != null && !animator.gameObject.isAsset) animator.Show(animator.gameObject.activeInHierarchy && animator.enabled);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb == null || mb.destroyed || mb.gameObject == null) return;
             bool active = mb.gameObject.activeInHierarchy;
@@ -388,6 +413,7 @@ namespace UnityEngine
 
             CallEach(Live(), "Update");
             RunInvokes();
+            RunClipEvents();
             RunCoroutines(0);
             CallEach(Live(), "LateUpdate");
             RunCoroutines(1);
@@ -439,6 +465,7 @@ namespace UnityEngine
             scene.Clear();
             coroutines.Clear();
             invokes.Clear();
+            clipEvents.Clear();
             destroys.Clear();
             pendingScene = null;
             pendingAsync = null;

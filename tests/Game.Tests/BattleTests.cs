@@ -92,7 +92,7 @@ public class BattleTests : GameTest
         Play();
         Assert.Equal(level + 1, Me.Level);
         Assert.Equal(stamina - 5 + 10, Me.Coins[3]);               // the level's cost, then physical_award
-        Assert.True(MainInterface.Click("CReward_AtkEnd.upActEndXing", () => PlayerHost.Live("CRoleMapLevelUp") != null, 5));
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CRoleMapLevelUp") != null, 30)); // after the result's stars' events
         Assert.Equal(level + 1, role.iLevel);
         PlayerHost.Call("CRoleMapLevelUp.upDelet");
     }

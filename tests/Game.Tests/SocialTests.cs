@@ -352,8 +352,7 @@ public class SocialTests : GameTest, IDisposable
         item.ClickCompleteTask(null);
         UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
         Assert.True(Settle());
-        item.SetRewardBg();                                 // the success animation's event (the engine stand-in plays none)
-        Assert.True(item.m_BtnGetReward.gameObject.activeSelf); // the reward button shows
+        Assert.True(PlayerHost.RunUntil(() => item.m_BtnGetReward.gameObject.activeSelf, 2)); // the success animation's event shows the reward button
         Assert.Equal(diamonds - shown, Me.Coins[2]);
         Assert.Equal(Me.Coins[2], Coin(CoinType.Diamond)); // the purse as the game shows it
         item.ClickGetReward(null);
