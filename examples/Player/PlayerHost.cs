@@ -32,20 +32,27 @@ public static class PlayerHost
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
         { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector BoxCollider2D", "Main Camera: Camera",
             "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "CoundDown: UI_Battle_CoundDown", "Touch: TouchInput", "telvano: telvano_helper" } },
+        // the tutorial battle (level 500001) on the same map: its guide and drag area beside the battle's roots, its own boss driver for BossCtrl
+        { "BattleScene_1 Newbie", new[] { "BattleNewbie: BattleNewbieController", "DragArea: UI_Newbie_UserAct BoxCollider", "BossShow: Animation" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component; its references
     // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
         { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
-        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
+        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" },
+        { "UI_Battle_BattlePanelControl.battlepanel", "UIWidget" } };   // the battle panel fades out for the tutorial's boss show
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
     // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template)
     static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
-    static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
+    static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" },
+        { "UI_Newbie_UserAct.Target", "BattleNewbieController" }, { "UI_Newbie_UserAct.col", "UI_Newbie_UserAct" }, { "BattleNewbieController.buttonSkill", "UI_Battle_SkillController" },
+        { "BattleSceneStaticRef.BossShow", "Animation" } };   // the tutorial's boss show (no other battle root has an Animation)
+    // scene objects whose collider covers the screen: a finger's drag reaches them (NGUI's OnDrag) while it is on
+    public static readonly string[] DragAreas = { "UI_Newbie_UserAct" };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "UI_NewbieGuide_Message.readSpeed", 20 }, { "DragonSkillManager.m_Skill_SP", null } };
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "UI_NewbieGuide_Message.readSpeed", 20 }, { "BattleNewbieController.hideDrag", 0.5f }, { "BattleNewbieController.afterMoveSuccess", 1f }, { "BattleNewbieController.afterUseSkill", 1f }, { "DragonSkillManager.m_Skill_SP", null } };
     // scene references to a component on a sibling's object: "Type.field" -> the sibling field (the guide's typewriter types its message label)
     static readonly Dictionary<string, string> OnObjectOf = new Dictionary<string, string> { { "UI_NewbieGuide_Message.writerEff", "labInfo" } };
     // a scene component's event list as the scene sets it: "Type.field" -> "list=Method" of the field's owner (the typed text read)
@@ -164,6 +171,8 @@ public static class PlayerHost
         AddStep("Logo", () => Live("LogoSceneJumper") != null, () => Live("LogoSceneJumper").SendMessage("LogoAnmFinished"), "logo animation finished");
         // a first run: the newbie sprite leads to the tutorial battle, whose end goes on to Login
         AddStep("Logo", () => GameObject.Find("newbieSprite") != null, () => Call("LogoSceneJumper.OnClickBtnSprite"), "click LogoSceneJumper.OnClickBtnSprite");
+        // the tutorial's drag prompt: the player drags the dragon
+        AddStep("BattleScene_1", () => GameObject.Find("heroDrag") != null, () => Call("TouchInput.Drag 0,-72"), "drag TouchInput.Drag 0,-72 (the tutorial's drag prompt)");
         // the tutorial's scripted animation ends in its StageEnd event once the battle is won
         AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
             () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
@@ -289,6 +298,9 @@ public static class PlayerHost
         var made = new List<GameObject>();
         string[] roots;
         if (!Scenes.TryGetValue(name, out roots)) return made;
+        bool tutorial = name == "BattleScene_1" && AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie;
+        if (tutorial)
+            roots = roots.Select(r => r.Replace(" BossCtrl ", " BossCtrl_telvano ")).Concat(Scenes["BattleScene_1 Newbie"]).ToArray();
         var comps = new List<Component>();
         foreach (string spec in roots)
         {
@@ -309,7 +321,18 @@ public static class PlayerHost
             object v = comps.FirstOrDefault(x => x.GetType().Name == from[0]);
             if (dst == null || v == null) continue;
             for (int i = 1; i < from.Length; i++) v = v.GetType().GetField(from[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(v);
-            dst.GetType().GetField(to[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(dst, v);
+            FieldInfo field = dst.GetType().GetField(to[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (v is Component part && !field.FieldType.IsInstanceOfType(v)) v = field.FieldType == typeof(GameObject) ? (object)part.gameObject : part.GetComponent(field.FieldType);   // the root's object or its other part
+            field.SetValue(dst, v);
+        }
+        if (tutorial)
+        {
+            // the boss show is a part of the tutorial's telvano timeline, hidden until the boss stage shows it; its clip ends in telvano_helper.ShowEnd
+            GameObject show = made.First(g => g.name == "BossShow");
+            show.transform.SetParent(made.First(g => g.name == "telvano").transform, false);
+            made.Remove(show);
+            show.GetComponent<Animation>().clip = new AnimationClip { length = 3 };
+            show.GetComponent<Animation>().clip.AddEvent(new AnimationEvent { time = 3, functionName = "ShowEnd" });
         }
         foreach (GameObject go in made) go.SetActive(true);
         return made;
@@ -394,7 +417,13 @@ public class TouchInput : MonoBehaviour
         string[] d = by.Split(',');
         Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f), step = new Vector3(float.Parse(d[0]), float.Parse(d[1])) / 10f;
         Input.Press(at);
-        for (int i = 1; i <= 10; i++) { yield return null; Input.Press(at + step * i); }
+        for (int i = 1; i <= 10; i++)
+        {
+            yield return null;
+            Input.Press(at + step * i);
+            foreach (string area in PlayerHost.DragAreas)
+                if (PlayerHost.Live(area) is Component c && c.GetComponent<Collider>().enabled) c.gameObject.SendMessage("OnDrag", new Vector2(step.x, step.y));
+        }
         yield return null;
         Input.Lift();
     }

@@ -1,5 +1,5 @@
 // Part of the engine stand-in (UnityEngine): Animator, Animation and clips; they store what they are told, nothing is animated.
-// An Animator with a clip (a view's data) plays it each time its object shows; the clip's events call their methods at their times.
+// An Animation plays its clip each time its object shows (playAutomatically) and on Play; the clip's events call their methods at their times.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,6 +19,14 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
         public AnimationEvent[] events { get { return list.ToArray(); } }
         public void AddEvent(AnimationEvent evt) { list.Add(evt); }
+
+        // a clip of that length whose event at its end calls the method (a view's or scene's clip)
+        internal static AnimationClip Ending(float length, string method)
+        {
+            AnimationClip c = new AnimationClip { length = length };
+            c.AddEvent(new AnimationEvent { time = length, functionName = method });
+            return c;
+        }
     }
 
     public class AnimationState
@@ -32,7 +40,10 @@ namespace UnityEngine
     {
         readonly List<AnimationState> states = new List<AnimationState>();
         string playing;
+        [System.NonSerialized] bool shown;
+        internal int plays;             // each play starts the clip again; events of an earlier play are dropped
         public AnimationClip clip { get; set; }
+        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
         public bool isPlaying { get { return playing != null; } }
         public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
@@ -43,8 +54,21 @@ namespace UnityEngine
             states.RemoveAll(s => s.name == newName);
             states.Add(new AnimationState { name = newName, clip = c, wrapMode = c.wrapMode });
         }
-        public bool Play() { if (clip == null) return false; playing = clip.name; return true; }
-        public bool Play(string name) { if (this[name] == null && (clip == null || clip.name != name)) return false; playing = name; return true; }
+        public bool Play() { if (clip == null) return false; playing = clip.name; Engine.PlayClip(this, clip); return true; }
+        public bool Play(string name)
+        {
+            AnimationClip c = this[name] != null ? this[name].clip : clip != null && clip.name == name ? clip : null;
+            if (c == null) return false;
+            playing = name;
+            Engine.PlayClip(this, c);
+            return true;
+        }
+
+        internal void Show(bool now)
+        {
+            if (now && !shown && playAutomatically) Play();
+            shown = now;
+        }
         public void Stop() { playing = null; }
         public void Stop(string name) { if (playing == name) playing = null; }
     }
@@ -60,16 +84,7 @@ namespace UnityEngine
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly HashSet<string> triggers = new HashSet<string>();
         string state;
-        [System.NonSerialized] bool shown;
-        internal int plays;             // each show starts the clip again; events of an earlier play are dropped
-        internal AnimationClip clip;    // its default state's clip, played when its object shows
         public float speed { get; set; } = 1f;
-
-        internal void Show(bool now)
-        {
-            if (now && !shown && clip != null) Engine.PlayClip(this, clip);
-            shown = now;
-        }
 
         public void SetTrigger(string name) { triggers.Add(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; }

@@ -491,12 +491,9 @@ namespace UnityEngine
             Component c = go.GetComponent(type);
             if (c != null) return c;
             c = go.AddComponent(type);
-            string clip;   // "Animator.clip=seconds,Method": the clip its object plays when shown, its event at its end
-            if (c is Animator && set.TryGetValue("Animator.clip", out clip))
-            {
-                ((Animator)c).clip = new AnimationClip { length = float.Parse(clip.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture) };
-                ((Animator)c).clip.AddEvent(new AnimationEvent { time = ((Animator)c).clip.length, functionName = clip.Split(',')[1] });
-            }
+            string clip;   // "Animation.clip=seconds,Method": the clip its object plays when shown, its event at its end
+            if (c is Animation && set.TryGetValue("Animation.clip", out clip))
+                ((Animation)c).clip = AnimationClip.Ending(float.Parse(clip.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture), clip.Split(',')[1]);
             if (depth < 3 && type.Assembly.GetName().Name != "NGUI") Fill(c, go, set, depth + 1);
             else Links(c, go, set);
             return c;

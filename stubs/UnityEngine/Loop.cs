@@ -98,17 +98,17 @@ namespace UnityEngine
         internal static readonly List<string> sceneNames = new List<string>();
 
         class Invocation { public MonoBehaviour owner; public string name; public float at, rate; }
-        class ClipEvent { public Animator animator; public int play; public string name; public float at; }
+        class ClipEvent { public Animation animation; public int play; public string name; public float at; }
         static readonly List<ClipEvent> clipEvents = new List<ClipEvent>();
 
-        internal static void PlayClip(Animator animator, AnimationClip clip)
+        internal static void PlayClip(Animation animation, AnimationClip clip)
         {
-            animator.plays++;
+            animation.plays++;
             foreach (AnimationEvent e in clip.events)
-                clipEvents.Add(new ClipEvent { animator = animator, play = animator.plays, name = e.functionName, at = Time.time + e.time });
+                clipEvents.Add(new ClipEvent { animation = animation, play = animation.plays, name = e.functionName, at = Time.time + e.time });
         }
 
-        // a clip's event calls its method on the scripts of the animator's object, else of the nearest object above
+        // a clip's event calls its method on the scripts of the animation's object, else of the nearest object above
         // that has one (a view's clip on a part whose root script holds the method)
         static void RunClipEvents()
         {
@@ -116,7 +116,7 @@ namespace UnityEngine
             {
                 if (Time.time < e.at) continue;
                 clipEvents.Remove(e);
-                Animator a = e.animator;
+                Animation a = e.animation;
                 if (a.destroyed || e.play != a.plays || !a.enabled || !a.gameObject.activeInHierarchy) continue;
                 for (Transform t = a.transform; t != null && !Send(t.gameObject, e.name, null); t = t.parent) { }
             }
@@ -189,8 +189,8 @@ namespace UnityEngine
         // ---- lifecycle ----
         internal static void Refresh(Component c)
         {
-            Animator animator = c as Animator;
-            if (animator != null && !animator.destroyed && animator.gameObject != null && !animator.gameObject.isAsset) animator.Show(animator.gameObject.activeInHierarchy && animator.enabled);
+            Animation animation = c as Animation;
+            if (animation != null && !animation.destroyed && animation.gameObject != null && !animation.gameObject.isAsset) animation.Show(animation.gameObject.activeInHierarchy && animation.enabled);
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb == null || mb.destroyed || mb.gameObject == null) return;
             bool active = mb.gameObject.activeInHierarchy;
