@@ -27,14 +27,14 @@ public partial class CPermanentUI
 
     #region 分享
     /// <summary>
-    /// Takes the screen for sharing, opens the share layer on it and asks the platform which share
+    /// Takes the screen for sharing, opens the share view over it and asks the platform which share
     /// clients are installed; MessageManager.ClientNotInstall then calls continueShare with uNum.
     /// </summary>
     public void upShareNum(ShareID id)
     {
         uNum = (int)id;
         shareTexture = getGameUI_Texture2D(new Rect(0, 0, Screen.width, Screen.height));
-        CShareLayer share = newDynamicLayer("Panel_Share").GetComponent<CShareLayer>();
+        CShareLayer share = getRes_Obj("Panel_Share", Ngui_uiLayer.transform).GetComponent<CShareLayer>(); // above the layers: its upDelet destroys it
         share.iTypeID = uNum;
         share.upImgData();
         SDKInstance.Instance.CallFunction_CheckPlatformInstalled(GameData.platform);

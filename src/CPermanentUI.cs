@@ -139,8 +139,8 @@ public partial class CPermanentUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the top layer and shows the one under it. onBackMenuEvent hears the name of the
-    /// layer that is now on top.
+    /// Closes the top layer and shows the one under it; one whose CPaneLayer keeps its name is built
+    /// again with its back method, as it opened. onBackMenuEvent hears the name of the layer that is now on top.
     /// </summary>
     public void backDeletLayer()
     {
@@ -150,6 +150,12 @@ public partial class CPermanentUI : MonoBehaviour
         layer_List.RemoveAt(layer_List.Count - 1);
         Destroy(obj);
         GameObject top = getObj_Layer();
+        CPaneLayer pl = top != null ? top.GetComponent<CPaneLayer>() : null;
+        if (pl != null && !string.IsNullOrEmpty(pl.sThisObj_Name))
+        {
+            deletBack_Path(top);
+            top = newDynamicLayer(pl.sThisObj_Name, false, pl.sBack_Name1, pl.sBack_Name2);
+        }
         if (top != null)
         {
             top.SetActive(true);
@@ -243,8 +249,8 @@ public partial class CPermanentUI : MonoBehaviour
 
     /// <summary>
     /// Opens a layer from a "kind|stage" link: stage kinds (below 4, and 7) open the stage, kind 5 the
-    /// dragon nest ("5|id" at that dragon), kind 8 the wish panel, kind 11 stamina buying and kind 13
-    /// the VIP (recharge) panel.
+    /// dragon nest ("5|id" at that dragon), kind 6 the tasks, kind 8 the wish panel, kind 9 the mail, kind 10
+    /// the activities (as the main menu's entry opens them), kind 11 stamina buying and kind 13 the VIP (recharge) panel.
     /// </summary>
     public void upLayerUp(string sLink)
     {
@@ -259,8 +265,17 @@ public partial class CPermanentUI : MonoBehaviour
             GameLogic.OpenDesignatedDragon(s[1]);
         else if (iKind == 5)
             GameLogic.OpenDragon(GameLogic.EDragonOpenType.DragonCommon);
+        else if (iKind == 6)
+            newDynamicLayer("Panel_TaskNew");
         else if (iKind == 8)
             newDynamicLayer("UI_Wish_Panel");
+        else if (iKind == 9)
+            newDynamicLayer("MailPanel");
+        else if (iKind == 10 && AttributeData.GetIns.activesViewInfoDic.ContainsKey(21))
+        {
+            ActivesTopInfo top = AttributeData.GetIns.activesViewInfoDic[21];
+            newDynamicLayer(top.templet).GetComponent<UI_Activity_TempletBase>().UpdateUI(top.id);
+        }
         else if (iKind == 11)
             GameLogic.OpenBuyPhysical();
         else if (iKind == 13)
@@ -270,19 +285,20 @@ public partial class CPermanentUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides every layer but the top one (0), or closes the layers under the top one (above 0).
+    /// Hides every layer but the top one (0), or closes the layers under the top one but the first
+    /// iType (above 0: the main menu stays under a battle's result (2) and the map it goes back to (1)).
     /// </summary>
     public void upPanelAllBack(int iType)
     {
-        for (int i = 0; i < layer_List.Count - 1; i++)
+        for (int i = iType; i < layer_List.Count - 1; i++)
         {
             if (iType == 0)
                 layer_List[i].SetActive(false);
             else
                 Destroy(layer_List[i]);
         }
-        if (iType != 0 && layer_List.Count > 1)
-            layer_List.RemoveRange(0, layer_List.Count - 1);
+        if (iType != 0 && layer_List.Count > iType + 1)
+            layer_List.RemoveRange(iType, layer_List.Count - 1 - iType);
     }
 
     public void upHiddenAllUI()
@@ -336,6 +352,7 @@ public partial class CPermanentUI : MonoBehaviour
     {
         deletLayerAll();
         AttributeData.GetIns.bOneGameStart = false; // logged out: the next login is a first login, with its initial loading
+        CTool.bSocketOneDragon = false;             // and the next role asks for its dragons (11201)
         Destroy(this);
         Application.LoadLevel("Login");
     }

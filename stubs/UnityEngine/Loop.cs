@@ -365,6 +365,7 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
+            NativeDevice.Activity();   // the device's activity is up as the app starts: it reports its hardware
             Time.frameCount++;
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;

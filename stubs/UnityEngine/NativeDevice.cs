@@ -30,7 +30,7 @@ namespace UnityEngine
                 GameObject go = new GameObject("NativeDevice");
                 Object.DontDestroyOnLoad(go);
                 go.AddComponent<NativeDeviceLoop>();
-                // The activity reports its hardware once it is up:
+                // The activity reports its hardware once it is up (the engine's first frame, as the app starts):
                 // version;system;hardware;carrier;network;width;height;density;channel;uuid;cpu*cores;memory;gpu;login channel
                 Answer("OnDeviceInfoNotify", "1.0;Android 10;Generic Android Device;none;wifi;1280;720;2.0;0;"
                     + Guid.NewGuid().ToString("N") + ";generic*4;2097152;;0");

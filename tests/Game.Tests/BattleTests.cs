@@ -110,6 +110,7 @@ public class BattleTests : GameTest
         Assert.Null(PlayerHost.Live("CReward_AtkEnd"));
         Assert.Equal("Panel_LevelBack", Top().name);
         Assert.Equal(new GameLevel(Level).chapter_id, CPermanentUI.getPerInstance.iGameChapterID.ToString());
+        Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => Top() != null && Top().name == "MainMenuPanelUI")); // the main menu stayed under the map
     }
 
     // J11: the waves bring the level's enemies (MonsterRefreshDataList); the gun's bullets (gun_201, bullet_201) meet

@@ -414,6 +414,7 @@ public class GrowthTests : GameTest
         Assert.True(MainInterface.Click("CPetCompose.OnPetClick", () => PlayerHost.Live("CPetList") != null));
         foreach (long id in ids) Pick(id);
         Assert.True(MainInterface.Click("CPetList.OnOkClick", () => PlayerHost.Live("CPetList") == null));
+        Assert.True(PlayerHost.RunUntil(() => ((CPetCompose)PlayerHost.Live("CPetCompose")).resultExplain.text == "寵物合成率：[7eff00]100%[-]", 2)); // the compose, built again, shows its choice
         int better = GameData.me.myPetsList.FindAll(x => x.pId == 302).Count;
         PlayerHost.Call("CPetCompose.OnComposeClick");
         Assert.True(PlayerHost.RunUntil(() => GameData.me.myPetsList.FindAll(x => x.pId == 302).Count == better + 1, 20));
