@@ -569,7 +569,7 @@ public class CReward : MonoBehaviour
 			}
 			else
 			{
-				CPermanentUI.getPerInstance.newWarningLayer(string.Format(TextClientInfo.GetIns.GetText("300029"),iNextCountTemp,iNextCountTemp * rMoney), WarningLayerID.SpecialAndDetermine,()=>{WarningNoDiamond();});
+				CPermanentUI.getPerInstance.newWarningLayer(string.Format(TextClientInfo.GetIns.GetText("300029"),iNextCountTemp,iNextCountTemp * rMoney), WarningLayerID.SpecialAndDetermine,()=>{WarningNoDiamond(outcost);});
 			}
 			break;
 		case 1:
@@ -627,7 +627,7 @@ public class CReward : MonoBehaviour
 			}
 			else
 			{
-				CPermanentUI.getPerInstance.newWarningLayer(string.Format(TextClientInfo.GetIns.GetText("300029"),iNextCount,iNextCount * rMoney), WarningLayerID.SpecialAndDetermine,()=>{WarningNoDiamond();});
+				CPermanentUI.getPerInstance.newWarningLayer(string.Format(TextClientInfo.GetIns.GetText("300029"),iNextCount,iNextCount * rMoney), WarningLayerID.SpecialAndDetermine,()=>{WarningNoDiamond(outcost);});
 			}
 			break;
 		case 1:
@@ -639,9 +639,9 @@ public class CReward : MonoBehaviour
 		}
 	}
 
-	public void WarningNoDiamond()
+	public void WarningNoDiamond(ItemClassBase cost)
 	{
-		CPermanentUI.getPerInstance.newWarningLayer(TextClientInfo.GetIns.GetText("100004"),WarningLayerID.Determine,()=>{CPermanentUI.getPerInstance.upLayerUp("13|1");});
+		CPermanentUI.getPerInstance.newWarningLayer(cost.Name + TextClientInfo.GetIns.GetText("100001"),WarningLayerID.Determine,null);
 	}
 
 	public void BtnRefreshAtkTime()

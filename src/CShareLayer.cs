@@ -76,7 +76,7 @@ public class CShareLayer : MonoBehaviour {
         string[] arr = GameData.baseConfig["weekly_share_award"].Split('|');
         // Shows the last '|' field of weekly_share_award. A config without '|' shows the whole
         // value.
-        awardTips.text = string.Format("每週首次分享可獲得      {0}，請在郵箱中領取", arr[arr.Length - 1]);
+        awardTips.text = string.Format("每週首次分享可獲得      {0}鑽石，分享成功即到帳", arr[arr.Length - 1]);
         newChild();
     }
 

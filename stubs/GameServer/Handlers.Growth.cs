@@ -326,7 +326,7 @@ namespace GameServer
             return res;
         }
 
-        // 11302: equipment level to `target` (1), quality one step (2), star one step (3), unlock (4)
+        // 11302: equipment level to `target` (1), quality one step (2), star one step (3), unlock once its activate_task tasks are taken (4)
         static object EquipOperate(Session s, byte[] body)
         {
             EquipOperateRequest req = Read<EquipOperateRequest>(body);
@@ -355,7 +355,7 @@ namespace GameServer
                     if (e.is_open == 1 && e.star < BaseInt("equi_max_star") && PayCost(p, star["cost"])) e.star++;
                     break;
                 case 4:
-                    e.is_open = 1;
+                    if (eq["activate_task"].Split(';').All(t => t == "0" || p.TasksTaken.Contains(int.Parse(t)))) e.is_open = 1;
                     break;
             }
             return res;
