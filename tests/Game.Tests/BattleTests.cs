@@ -35,13 +35,13 @@ public class BattleTests : GameTest
 
     // Go on the level panel (its exit animation's event, upMoveActEnd, opens the formation), Go on the formation: 11702, the battle
     // scene, the waves; the battle's end goes back to the main interface, which settles with 11703
-    static void Play(string level = Level, string levelType = "CommonClick")
+    internal static void Play(string level = Level, string levelType = "CommonClick")
     {
         StartBattle(level, levelType);
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
     }
 
-    static void StartBattle(string level = Level, string levelType = "CommonClick")
+    internal static void StartBattle(string level = Level, string levelType = "CommonClick")
     {
         if (Me.Coins[3] < 10)                                     // stamina for the level (other tests spend it too)
         {
@@ -180,7 +180,7 @@ public class BattleTests : GameTest
     }
 
     // the pause menu's quit, then frames until the defeat result shows
-    static void QuitBattle()
+    internal static void QuitBattle()
     {
         Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
         Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 60));
@@ -273,6 +273,7 @@ public class BattleTests : GameTest
     {
         if (Grade != 15) Play();
         int wipe = int.Parse(GameData.baseConfig["wipe_item_price"].Split('|')[1]);
+        Me.Items.Remove(110001);                                 // no sweep ticket (level 1-2 drops one): the sweep takes the wipe item
         Handlers.Give(Me, 3, wipe, 5);
         GameLogic.Bagpack_Init();
         Assert.True(PlayerHost.RunUntil(() => GameData.me.Bag[wipe] != null && GameData.me.Bag[wipe].Count >= 5, 5));

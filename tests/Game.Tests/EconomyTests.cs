@@ -351,9 +351,10 @@ public class EconomyTests : GameTest
         const int chest = 130091;
         var contents = new ItemDataClass(chest).Value;
         Assert.NotEmpty(contents);
+        int had = Held(chest);                                   // a chest a level dropped may be held already
         Handlers.Give(Me, 3, chest, 1);
         GameLogic.Bagpack_Init();
-        Assert.True(PlayerHost.RunUntil(() => Held(chest) > 0, 5));
+        Assert.True(PlayerHost.RunUntil(() => Held(chest) > had, 5));
         int chests = Held(chest), gold = Coin(CoinType.Gold);
         var items = contents.Where(c => c.type != ItemType.Coin).ToDictionary(c => c.id, c => Held(c.id) + c.count);
         Assert.True(MainInterface.Click("CPermanentUI.upLocal UI_Bagpack", () => UI_Bagpack_Script.instance != null));
