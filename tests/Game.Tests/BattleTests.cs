@@ -41,7 +41,7 @@ public class BattleTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
     }
 
-    static void StartBattle(string level = Level, string levelType = "CommonClick")
+    internal static void StartBattle(string level = Level, string levelType = "CommonClick")
     {
         if (Me.Coins[3] < 10)                                     // stamina for the level (other tests spend it too)
         {

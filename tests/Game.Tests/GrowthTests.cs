@@ -8,13 +8,13 @@ using Xunit;
 public class GrowthTests : GameTest
 {
     // the server's own lock over its players (it answers on its own thread)
-    static readonly object ServerLock = typeof(Handlers).GetField("players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-    static Player Me { get { return Handlers.PlayerOf(AttributeData.GetIns.id); } }
-    static int Held(int id) { BagItemBase b = GameData.me.Bag[id]; return b == null ? 0 : b.Count; }
+    internal static readonly object ServerLock = typeof(Handlers).GetField("players", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+    internal static Player Me { get { return Handlers.PlayerOf(AttributeData.GetIns.id); } }
+    internal static int Held(int id) { BagItemBase b = GameData.me.Bag[id]; return b == null ? 0 : b.Count; }
     static int Gold { get { return GameData.me.Coins[CoinType.Gold].Count; } }
 
     // the server gives items (type 3/4) or gold (type 1); the bag refresh each reply makes shows them
-    static void Give(int type, int id, int n)
+    internal static void Give(int type, int id, int n)
     {
         Settle();   // a bag request still out would swallow this one
         if (n == 0) return;
@@ -25,16 +25,16 @@ public class GrowthTests : GameTest
     }
 
     // frames until the requests sent are answered (and the bag refresh after them)
-    static void Settle()
+    internal static void Settle()
     {
         PlayerHost.RunUntil(() => false, 0.2f);
         Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 20));
     }
 
-    static DragonDataClass Dragon(string id) { return AttributeData.GetIns.GetCurrentDragon(id); }
+    internal static DragonDataClass Dragon(string id) { return AttributeData.GetIns.GetCurrentDragon(id); }
 
     // the server's state of a dragon set for a test, then the game's own list request (11201) until it shows
-    static void SetDragon(int id, System.Action<dynamic> set, System.Func<DragonDataClass, bool> shown)
+    internal static void SetDragon(int id, System.Action<dynamic> set, System.Func<DragonDataClass, bool> shown)
     {
         Settle();
         lock (ServerLock) set(Me.Dragons.Find(d => d.id == id));   // (the server has its own copy of the message types)
@@ -52,7 +52,7 @@ public class GrowthTests : GameTest
 
     // the nest's own script `depth` objects under the layer (the view filler gives the feel page's toy slots blank
     // pages of their own, deeper down: they aren't the ones a player sees)
-    static T Nest<T>(int depth, System.Predicate<T> match = null) where T : Component
+    internal static T Nest<T>(int depth, System.Predicate<T> match = null) where T : Component
     {
         DragonMainAll nest = (DragonMainAll)PlayerHost.Live("DragonMainAll");
         return System.Array.Find(nest.GetComponentsInChildren<T>(), x => x.gameObject.activeInHierarchy && Depth(x.transform, nest.transform) == depth && (match == null || match(x)));
@@ -61,7 +61,7 @@ public class GrowthTests : GameTest
 
     // the main menu's dragon button (CMenuGo "DragonMain": upGoToLayer finds no nest open, so the layer opens by
     // name), then the page's arrows to the dragon
-    static void OpenNest(string id)
+    internal static void OpenNest(string id)
     {
         Open("DragonMain", "DragonMainPage");
         for (int i = 0; i < 10 && AttributeData.GetIns.currentDragon != id; i++)
@@ -86,7 +86,7 @@ public class GrowthTests : GameTest
         Assert.Contains("202", AttributeData.GetIns.myDragonActivateList);
     }
 
-    static void Unlock202()
+    internal static void Unlock202()
     {
         OpenNest("202");
         if (Dragon("202").isActivate) return;
@@ -97,7 +97,7 @@ public class GrowthTests : GameTest
     }
 
     // feeds the dragon up to `level` on the level page; the role is raised meanwhile, as the dragon can't pass it
-    static void FeedTo(string id, int level)
+    internal static void FeedTo(string id, int level)
     {
         int role = AttributeData.GetIns.useRoleData.iLevel;
         RoleLevel(System.Math.Max(role, level + 1));
@@ -205,7 +205,7 @@ public class GrowthTests : GameTest
     }
 
     // the quality page's button opens the advance panel, whose button sends
-    static void Advance()
+    internal static void Advance()
     {
         OpenNest("201");
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenQuality", () => PlayerHost.Live("DragonQualityPage") != null));
