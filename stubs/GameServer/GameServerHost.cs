@@ -153,6 +153,7 @@ namespace GameServer
                 using (client)
                 {
                     NetworkStream ns = client.GetStream();
+                    session.SendPushes = () => SendPushes(ns, session);
                     byte[] head = new byte[17];
                     while (running && ReadFull(ns, head))
                     {
@@ -164,27 +165,44 @@ namespace GameServer
                         // 1001/1003 bodies travel under the shared key, every other one under the key this session handed out
                         bool login = protocolID == 1001 || protocolID == 1003;
                         Reply r;
+                        session.Busy = true;
                         try { r = Handlers.Handle(session, protocolID, Aes(login ? LocalKey : session.PrivateKey, body, false)); }
                         catch (Exception e) when (!(e is IOException))
                         {
                             Log("request " + protocolID + " failed (" + e.GetType().Name + ": " + e.Message + "), empty reply");
                             r = new Reply { Id = protocolID, Body = new byte[0] };
                         }
-                        if (r == null || matchID == 0) continue;
-                        Send(ns, matchID, r.Id, Aes(r.LocalKey ? LocalKey : session.PrivateKey, r.Body, true));
-                        if (r.NewPrivateKey != null) session.PrivateKey = r.NewPrivateKey;
-                        if (session.Player != null)
-                            lock (session.Player.Pushes)
+                        if (r != null && matchID != 0)
+                            lock (session)
                             {
-                                foreach (Reply push in session.Player.Pushes) Send(ns, 0, push.Id, Aes(push.LocalKey ? LocalKey : session.PrivateKey, push.Body, true));
-                                session.Player.Pushes.Clear();
+                                Send(ns, matchID, r.Id, Aes(r.LocalKey ? LocalKey : session.PrivateKey, r.Body, true));
+                                if (r.NewPrivateKey != null) session.PrivateKey = r.NewPrivateKey;
                             }
+                        session.Busy = false;
+                        SendPushes(ns, session);
                     }
                 }
             }
             catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }
             lock (clients) clients.Remove(client);
             Log("client gone");
+        }
+
+        // the session's player's waiting pushes (matchID 0), in order; a session gone keeps them for the next login
+        static void SendPushes(NetworkStream ns, Session session)
+        {
+            Player p = session.Player;
+            if (p == null || p.LoginSession != session) return;   // a session logged out by another login gets none
+            try
+            {
+                lock (session)
+                    lock (p.Pushes)
+                    {
+                        foreach (Reply push in p.Pushes) Send(ns, 0, push.Id, Aes(push.LocalKey ? LocalKey : session.PrivateKey, push.Body, true));
+                        p.Pushes.Clear();
+                    }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
         }
 
         static void Send(NetworkStream ns, byte matchID, int protocolID, byte[] body)

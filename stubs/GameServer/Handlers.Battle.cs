@@ -54,6 +54,12 @@ namespace GameServer
             return p.Stages.Values.ToList();
         }
 
+        // the role level a chapter's first level asks: its front_level (the chapter level the client's map and warning read)
+        static int ChapterLevel(Dictionary<string, string> lv)
+        {
+            return Table("ChapterInfoList.csv").Any(ch => ch["stage"].Split(';')[0] == lv["id"]) ? int.Parse(lv["front_level"]) : 0;
+        }
+
         static StageInfo OpenStage(Player p, Dictionary<string, string> lv)
         {
             var st = new StageInfo { copyid = int.Parse(lv["id"]), times = int.Parse(lv["daily_num"]) };
@@ -98,7 +104,8 @@ namespace GameServer
             return true;
         }
 
-        // 11702: start a level: it must be open with an attempt left and stamina for its cost; the reply carries
+        // 11702: start a level: it must be open, at its chapter's role level, with an attempt left and stamina for its
+        // cost, else it is refused (403); the reply carries
         // the ridden dragon's battle properties (owner 50: 1 hp, 2 attack, 12 element attack) and the battle's
         // attributes (owner 0: the dragon's hp, attack, defense, element; BattleCalDataList's score and gold rates)
         static object BattleStart(Session s, byte[] body)
@@ -111,8 +118,10 @@ namespace GameServer
             if (lv != null && !p.Stages.ContainsKey(req.copyid) && TaskRows().Any(r => r["task_type"] == "6" && r["target"] == lv["id"] && p.Level >= int.Parse(r["task_level"])))
                 OpenStage(p, lv);
             var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
-            if (lv == null || !p.Stages.TryGetValue(req.copyid, out StageInfo st) || st.times <= 0 || p.Coins[3] < RowPart(lv, "cost", 2))
-                return res;
+            if (lv == null || !p.Stages.TryGetValue(req.copyid, out StageInfo st)) return Refuse(403, ErrStageShut);
+            if (ChapterLevel(lv) > p.Level) return Refuse(403, ErrStageLevel);
+            if (st.times <= 0) return Refuse(403, ErrNoAttempts);
+            if (p.Coins[3] < RowPart(lv, "cost", 2)) return Refuse(403, ErrNoStamina);
             p.InBattle = req.copyid;
             p.BattleHp = 0;
             DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];

@@ -51,7 +51,7 @@ namespace GameServer
             if (!IsEndless(req.copyid) && !IsExpedition(req.copyid)) return null;
             var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
             int cost = IsEndless(req.copyid) ? int.Parse(BaseConfigValue("endless_consume")) : RowPart(StageRow(req.copyid), "cost", 2);
-            if (p.Coins[3] < cost || (IsExpedition(req.copyid) && req.copyid != ExpeditionOf(p).stage_id)) return res;
+            if (p.Coins[3] < cost || (IsExpedition(req.copyid) && req.copyid != ExpeditionOf(p).stage_id)) return Refuse(403, p.Coins[3] < cost ? ErrNoStamina : ErrStageShut);
             p.InBattle = req.copyid;
             AddDragon(p, res);
             if (IsExpedition(req.copyid)) { res.expedition_info = ExpeditionOf(p); res.high_power = res.power; }
@@ -150,8 +150,9 @@ namespace GameServer
             if (row == null) return null;
             var res = new BattleResponse { copyid = req.copyid, lpet_atk = -1, rpet_atk = -1 };
             int group = int.Parse(row["stage_type"]);
-            if (p.Level < int.Parse(BaseConfigValue("open_condition_combatactive_level")) || ActivityPlayed(p, group) >= int.Parse(Vip(p)["combat_activity_times"]) || p.Coins[3] < RowPart(row, "cost", 2))
-                return res;
+            if (p.Level < int.Parse(BaseConfigValue("open_condition_combatactive_level"))) return Refuse(403, ErrStageLevel);
+            if (ActivityPlayed(p, group) >= int.Parse(Vip(p)["combat_activity_times"])) return Refuse(403, ErrNoAttempts);
+            if (p.Coins[3] < RowPart(row, "cost", 2)) return Refuse(403, ErrNoStamina);
             p.InBattle = req.copyid;
             AddDragon(p, res);
             return res;

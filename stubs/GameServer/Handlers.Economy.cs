@@ -126,9 +126,16 @@ namespace GameServer
         static object BagWithItems(Session s, byte[] body)
         {
             var res = (BagListResponse)Bag(s, body);
-            foreach (var item in s.Player.Items)
-                res.mertial_list.Add(new MertialInfo { unique_id = item.Key, props_id = item.Key, props_amount = item.Value });
+            res.mertial_list.AddRange(BagItems(s.Player));
             return res;
+        }
+
+        static List<MertialInfo> BagItems(Player p)
+        {
+            var list = new List<MertialInfo>();
+            foreach (var item in p.Items)
+                list.Add(new MertialInfo { unique_id = item.Key, props_id = item.Key, props_amount = item.Value });
+            return list;
         }
 
         static int HpLeft(Player p) { return int.Parse(Vip(p)["buy_time_times"]) - p.HpBought; }
@@ -223,7 +230,7 @@ namespace GameServer
             Player p = s.Player;
             var res = new BuyRandGoodsList();
             RandGoodsInfo g = p.Resident == null ? null : p.Resident.Find(x => x.unid == req.id);
-            if (g == null || g.last_count <= 0) return res;
+            if (g == null || g.last_count <= 0) return Refuse(403, ErrSoldOut);
             var row = Row("ShopResidentDataList.csv", g.goods_id);
             if (!Pay(p, Costs(row["price"]), 1)) return res;
             g.last_count--;
@@ -292,7 +299,8 @@ namespace GameServer
             var res = new MagicBuyResponse();
             if (!Malls("magic").Contains(req.id)) return res;
             MagicGoods g = Magic(p, req.id);
-            if (g.usedtimes + req.count <= g.maxtimes && BuyGoods(p, req.id, req.count) != null)
+            if (g.usedtimes + req.count > g.maxtimes) return Refuse(403, ErrBuyLimit);
+            if (BuyGoods(p, req.id, req.count) != null)
                 p.MagicBought[req.id] = g.usedtimes + req.count;
             res.goodsbuy = Magic(p, req.id);
             return res;

@@ -26,7 +26,7 @@ namespace GameServer
                 if (id == 1001)
                 {
                     Player p;
-                    if (!players.TryGetValue(Read<LoginRequest>(body).openId ?? "", out p)) return null;
+                    if (!players.TryGetValue(RoleKey(Read<LoginRequest>(body)), out p)) return null;
                     double wait = (p.LoginHeldUntil - DateTime.UtcNow).TotalSeconds;
                     if (wait > 0) return new Reply { Id = 500, Body = Write(new ErrMessage { id = 1, message = ((int)Math.Ceiling(wait)).ToString() }), LocalKey = true };
                     p.LoginSession = s;
@@ -35,18 +35,22 @@ namespace GameServer
                 }
                 if (s.Player == null || noReply.Contains(id)) return null;
                 if (!players.ContainsValue(s.Player)) return Error(401, 0, "role data lost");
-                if (s.Player.LoginSession != null && s.Player.LoginSession != s) return Error(400, 0, "logged in elsewhere");
+                if (s.Player.LoginSession != null && s.Player.LoginSession != s) return Refuse(400, ErrLoggedElsewhere);
                 return null;
             }
         }
 
         const int ErrNoMail = 2531;  // the client's id for "no mail" (GameLogic.Err_Null_Msg_NetCall)
         const int PushMail = 2;      // ChangeStateList id the client reads as new mail (ENetPushMsg.Net_Push_Mail)
+        // refusals: rows of the client's ErrorInfoList, shown in its own language (403: its warning)
+        const int ErrBuyLimit = 2101, ErrSoldOut = 2102, ErrStageLevel = 2103, ErrStageShut = 2104, ErrNoAttempts = 2105, ErrNoStamina = 2106, ErrLoggedElsewhere = 2107;
 
         static Reply Error(int id, int errId, string message)
         {
             return new Reply { Id = id, Body = Write(new ErrMessage { id = errId, message = message }) };
         }
+
+        static Reply Refuse(int id, int errId) { return Error(id, errId, Row("ErrorInfoList.csv", errId)["message"]); }
 
         static partial void AddNetwork(Dictionary<int, Func<Session, byte[], object>> h)
         {

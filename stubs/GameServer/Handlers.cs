@@ -12,6 +12,8 @@ namespace GameServer
     {
         public string PrivateKey;
         public Player Player;
+        public volatile bool Busy;   // a request of its own is being answered: its pushes follow that reply
+        public Action SendPushes;    // sends its player's waiting pushes now (set by the transport)
     }
 
     public class Reply
@@ -24,7 +26,7 @@ namespace GameServer
 
     public partial class Player
     {
-        public readonly List<Reply> Pushes = new List<Reply>(); // sent after the next reply, with matchID 0
+        public readonly List<Reply> Pushes = new List<Reply>(); // sent at once to the role's idle session, else after its next reply, with matchID 0
         public long Gid;
         public string Nickname = ""; // unnamed until 1002, so the client runs role creation
         public int Job = 103;        // the job the first login asks for
@@ -114,6 +116,8 @@ namespace GameServer
         {
             var r = new Reply { Id = id, Body = Write(msg), LocalKey = localKeyReplies.Contains(id) };
             lock (p.Pushes) p.Pushes.Add(r);
+            Session to = p.LoginSession;
+            if (to != null && !to.Busy && to.SendPushes != null) to.SendPushes();
             return r;
         }
 
@@ -131,7 +135,7 @@ namespace GameServer
         static Reply Login(Session s, byte[] body)
         {
             LoginRequest req = Read<LoginRequest>(body);
-            string key = string.IsNullOrEmpty(req.openId) ? AccountRole(req.token) : req.openId;
+            string key = RoleKey(req);
             lock (players)
             {
                 Player p;
@@ -142,6 +146,7 @@ namespace GameServer
                     players[key] = p;
                 }
                 s.Player = p;
+                p.LoginSession = s;
                 if (p.Dragons == null) p.Dragons = StarterDragons();
                 GameServerHost.Log("request 1001 login openId=" + key + " action=" + req.action + " -> gid " + p.Gid + " '" + p.Nickname + "'");
                 var res = new LoginResponse
@@ -154,6 +159,7 @@ namespace GameServer
                 };
                 res.moneylist.AddRange(MoneyList(p, 0));
                 res.dragon_list.AddRange(p.Dragons);
+                res.mertial_list.AddRange(BagItems(p)); // the client fills its bag from the login
                 res.sign_info.Add(SignStatusOf(p));
                 GrowthLogin(p, res);
                 SocialLogin(p, res);
@@ -162,6 +168,8 @@ namespace GameServer
                 return new Reply { Id = 1001, Body = Write(res), LocalKey = true, NewPrivateKey = res.private_key };
             }
         }
+
+        static string RoleKey(LoginRequest req) { return string.IsNullOrEmpty(req.openId) ? AccountRole(req.token) : req.openId; }
 
         static string NewKey()
         {

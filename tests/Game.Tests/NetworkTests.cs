@@ -45,15 +45,14 @@ public class NetworkTests : GameTest
 
     static int Warnings() { return UnityEngine.Object.FindObjectsOfType<CWarning>().Length; }
 
-    // J56: new mail is pushed (20001 ChangeStateList, mail) after the player's next reply; the client raises the mail prompt
+    // J56: new mail is pushed (20001 ChangeStateList, mail) at once to the idle client; it raises the mail prompt
     [Fact]
     public void ANewMailIsPushedAndRaisesTheMailPrompt()
     {
         Assert.True(PlayerHost.RunUntil(Settled, 10));
         CPermanentUI.getPerInstance.deletPromt(Prompt_ID.mail);
         Gift();
-        GameLogic.RefreshServerTime(); // any request: the push follows its reply
-        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.CheckPromt(Prompt_ID.mail) && Settled(), 10));
+        Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.CheckPromt(Prompt_ID.mail) && Settled(), 2));
     }
 
     // J56: a recovering stamina point counts down on the client (iSevTime); when it is due the client asks for the
