@@ -21,7 +21,7 @@ public static class PlayerHost
     // scene name -> root objects "Name: Script Script ..."; serialized array lengths "Type.field=N"
     static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
     {
-        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket" } },
+        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket", "UI_Achieve_ForShow: UI_Achieve_ForShow" } },
         { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
         { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "ClearUserPassword: ClearUserPassword", "VersionLabel: UILabel" } },
         { "LoadingScene_Telvano", new[] { "LoadingSceneManager_Telvano: LoadingSceneManager_Telvano" } },
@@ -37,11 +37,14 @@ public static class PlayerHost
     // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
         { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
-        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
+        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" }, { "UI_Achieve_ForShow.itemPrefab", "UI_Achieve_ForShowItem" } };
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
-    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template)
-    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
+    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template, the achievement banner's template)
+    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab", "UI_Achieve_ForShow.itemPrefab" };
+    // scene objects that sit on another part of their object: "Type.field" -> that part (a server row's level label on
+    // its level sprite, which the row hides for a zone with no level)
+    static readonly Dictionary<string, string> Under = new Dictionary<string, string> { { "UI_LoginPanel_ServerInfo.level", "levelType" } };
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
     static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
     // scene values of simple fields: "Type.field" -> value
@@ -343,6 +346,8 @@ public static class PlayerHost
                     object found = ft == typeof(GameObject) ? (object)roots.FirstOrDefault(g => g.name == f.Name)
                         : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
                     f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
+                    string under;
+                    if (found == null && Under.TryGetValue(t.Name + "." + f.Name, out under)) ((Component)f.GetValue(c)).transform.SetParent(c.transform.Find(under), false);
                     string extra;
                     string state;
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);

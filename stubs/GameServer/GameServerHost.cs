@@ -114,13 +114,14 @@ namespace GameServer
 
         // the JSON that FirstTimeLogin.InitLocalDataOver reads: the zone at this machine's game port, a zone under
         // maintenance (status 0) whose port nothing listens on, the data bundles under /data of this same HTTP
-        // server, no update, a login notice's address (the platform's web view shows it)
+        // server, no update, a login notice's address (the platform's web view shows it), the level of the openid's role on
+        // the local zone
         static string StatusJson(Uri url)
         {
             return "{\"zones\":{\"1\":{\"id\":1,\"name\":\"local\",\"status\":1,\"host\":\"" + Settings["game_host"] + "\",\"port\":" + Settings["game_port"] + ",\"new\":0},"
                 + "\"2\":{\"id\":2,\"name\":\"closed\",\"status\":0,\"host\":\"127.0.0.1\",\"port\":" + ClosedPort() + ",\"new\":0}},"
                 + "\"dataversion\":\"0\",\"datadir\":\"http://127.0.0.1:" + url.Port + "/data\",\"client_version\":\"2.2.25\",\"update\":0,\"updateurl\":\"\","
-                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{},\"server_notice_url\":\"http://127.0.0.1:" + url.Port + "/notice\",\"activity_notice_url\":\"\"}";
+                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{" + Handlers.LevelInfo(System.Web.HttpUtility.ParseQueryString(url.Query)["openid"]) + "},\"server_notice_url\":\"http://127.0.0.1:" + url.Port + "/notice\",\"activity_notice_url\":\"\"}";
         }
 
         // a free port of this machine, let go at once: connecting to it is refused

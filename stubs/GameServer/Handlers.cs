@@ -71,6 +71,13 @@ namespace GameServer
 
         static readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
         static long nextGid = 10001;
+
+        // the status list's level_info entry: the level of the openid's role on the local zone (1), none without a role
+        internal static string LevelInfo(string openid)
+        {
+            Player p;
+            lock (players) return openid != null && players.TryGetValue(openid, out p) ? "\"1\":\"" + p.Level + "\"" : "";
+        }
         static readonly Random rnd = new Random();
 
         // replies the client decrypts with localKey (its NetCall uses Serialize.Gamelogic_Deserialize)

@@ -320,6 +320,9 @@ namespace UnityEngine
                 GameObject root = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
                 string tag;
                 if (set.TryGetValue("tag", out tag)) root.tag = tag;
+                if (parts.Length > 1)   // the root's scripts first: a named child's reference to the panel that holds it is the root's
+                    foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                        if (Placeholder.FindType(typeName) != null) root.AddComponent(Placeholder.FindType(typeName));
                 foreach (string child in children)
                 {
                     string[] comps = child.Split('+');
