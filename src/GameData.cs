@@ -118,7 +118,8 @@ public static class GameData
     public static List<string> NewbieGuideDataTitle, petComposeListTitle, petElInfoListTitle, petInfoListTitle, petLvInfoListTitle, rechargeInfoDataListTitel;
     public static Dictionary<string, string> roleProffessionDataList, roleSkillDataList, roleUpgradeDataList, sectionDataList, shopResidentDataList, signRewardDataList;
     public static List<string> roleProffessionDataTitle, roleSkillDataTitle, roleUpgradeDataTitle, sectionDataTitle, shopResidentDataListTitel, signRewardTitle;
-    public static Dictionary<string, string> spokesModuleDataList, storyDataList, taskDailyDataList, taskMainDataList, textClientInfoList, textInfoList;
+    // the client texts are an empty table until the data bundles load (the login screen's warnings come before them)
+    public static Dictionary<string, string> spokesModuleDataList, storyDataList, taskDailyDataList, taskMainDataList, textClientInfoList = new Dictionary<string, string>(), textInfoList;
     public static List<string> spokesModuleDataTitle, storyDataTitle, taskDailyDataTitle, taskMainDataTitle, textClientInfoListTitle, textInfoListTitle;
     public static Dictionary<string, string> vipInfoDataList, waveRefreshDataList;
     public static List<string> vipInfoDataListTitel, waveRefreshDataTitle;

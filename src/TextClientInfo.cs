@@ -9,13 +9,14 @@ public class TextClientInfo
     private static TextClientInfo instance;
     private Dictionary<string, string> textClientInfo = new Dictionary<string, string>();
     /// <summary>
-    /// Built on first access from GameData.textClientInfoList and never reloaded.
+    /// Built on first access from GameData.textClientInfoList, and again while it holds no rows (built before the
+    /// tables loaded); then never reloaded.
     /// </summary>
     public static TextClientInfo GetIns
     {
         get
         {
-            if (instance == null)
+            if (instance == null || instance.textClientInfo.Count == 0)
             {
                 instance = new TextClientInfo();
                 instance.InitTextClient();

@@ -167,13 +167,38 @@ public static class PlayerHost
         AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
             () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
         // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
-        AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        // or, with GAME_ACCOUNT=name:password[:password...], the login screen's user-name form (below)
+        string[] account = (Environment.GetEnvironmentVariable("GAME_ACCOUNT") ?? "").Split(':');
+        if (account.Length < 2) AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        else AccountForm(account, 1, steps.Count);
         AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");
         AddStep("CreateRoleScene", () => Live("CRoleCreate") != null, () =>
         {
             Console.WriteLine("[player] name: " + ((CRoleCreate)Live("CRoleCreate")).input_Name.value);
             Call("CRoleCreate.upNewGameRole");
         }, "click CRoleCreate.upNewGameRole");
+    }
+
+    // the user-name form: a login with each password in turn, each refusal (a warning) printed and confirmed; after the
+    // last, the name registered with it (the password typed twice)
+    static void AccountForm(string[] account, int next, int at)
+    {
+        string form = next < account.Length ? "Login" : "Regist";
+        steps.Insert(at, new Step { Scene = "Login", When = () => State() == "PlatformLgoin", Label = "click UI_LoginPanel_" + form + ".Button_" + form, Do = () =>
+        {
+            Call("LoginPanel.Show" + form);
+            Component c = Live("UI_LoginPanel_" + form);
+            foreach (string f in new[] { "input_nickname", "input_key", "input_key2" })
+                if (c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(c) is UIInput input) input.value = f == "input_nickname" ? account[0] : account[Math.Min(next, account.Length - 1)];
+            Call("UI_LoginPanel_" + form + ".Button_" + form);
+            steps.Insert(0, new Step { Scene = "Login", When = () => State() != "PlatformLgoin" || Live("CWarning") != null, Label = "the account server's answer", Do = () =>
+            {
+                Component w = Live("CWarning");
+                if (w == null) return;
+                Console.WriteLine("[player] warning: " + w.transform.Find("Label_sm").GetComponent<UILabel>().text);
+                if (next < account.Length) { Call("CWarning.FunctionEnter"); AccountForm(account, next + 1, 0); }
+            } });
+        } });
     }
 
     static void AddStep(string scene, Func<bool> when, Action what, string label)
