@@ -42,7 +42,7 @@ public class AccountTests : GameTest
     }
 
     // the role panel's logout, confirmed in its warning: back at the login screen's platform sign-in
-    static void LogOut()
+    internal static void LogOut()
     {
         OpenRolePanel();
         Assert.True(MainInterface.Click("CMain_RoleIcon.upKey_R", () => PlayerHost.Live("CWarning") != null));
@@ -51,7 +51,7 @@ public class AccountTests : GameTest
     }
 
     // WeChat sign-in, the offered server, and the game server's login back to the main city
-    static void SignInAgain()
+    internal static void SignInAgain()
     {
         Assert.True(MainInterface.Click("LoginUIMaster.WXLogin", () => PlayerHost.State() == "SelectServer", 20));
         Assert.True(MainInterface.Click("UI_LoginPanel_ServerList.Button_EnterGame", () => PlayerHost.Live("CMainWorld") != null, 60));
