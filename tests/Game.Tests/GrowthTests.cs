@@ -286,7 +286,7 @@ public class GrowthTests : GameTest
     }
 
     // J30: an equipment piece levels to its quality's cap, then advances (stage) and stars, each for its table's gold;
-    // the piece opens as its slot's click opens it (the slot's part is set in the prefab: Views.txt can't give it)
+    // the piece opens from its slot
     [Fact]
     public void EquipmentLevelsAdvancesAndStars()
     {
@@ -294,7 +294,8 @@ public class GrowthTests : GameTest
         lock (ServerLock) Me.Roles = null;   // the roles' equipment as it starts (the server makes it anew)
         OpenRoles();   // the role list it asks for makes the role's equipment anew
         EquipmentDataClass e = AttributeData.GetIns.useRoleData.equipList[0];
-        Assert.True(MainInterface.Click("UI_Equipment_CharacterPanel.ShowEquipInfo Cloth", () => PlayerHost.Live("UI_Equipment_Detail") != null));
+        System.Array.Find(Object.FindObjectsOfType<UI_Equipment_Slot>(), s => s.part == EquipmentPartName.Cloth).SendMessage("OnClick");
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Equipment_Detail") != null, 5));
         int level = e.Level, quality = e.Quality, star = e.Star;
         Assert.True(level < e.LevelMax && quality < e.QualityMax && star < e.StarMax);
         Assert.True(MainInterface.Click("UI_Equipment_Detail.LevelUp", () => PlayerHost.Live("UI_Equipment_LvUp") != null));

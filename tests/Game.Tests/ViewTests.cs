@@ -4,8 +4,9 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 29: what the views and the start give the scripts that look it up (friend rows, equipment slots, the achievement
-// banner, the server box's level), and the login screen's warnings before the client tables load
+// Issue 29: what the views and the start give the scripts that look it up (friend rows, the achievement banner, the
+// server box's level; an equipment slot: GrowthTests' equipment test clicks one), and the login screen's warnings
+// before the client tables load
 [Collection("game")]
 public class ViewTests : GameTest
 {
@@ -36,18 +37,6 @@ public class ViewTests : GameTest
             Assert.Equal("Lv:" + row.friends_Ite.level + " " + row.friends_Ite.nickname_game, row.transform.Find("Label_LevelName").GetComponent<UILabel>().text);
             Assert.Equal(row.friends_Ite.fighting_capacity.ToString(), row.transform.Find("Sprite/Label").GetComponent<UILabel>().text);
         }
-    }
-
-    // J30: an equipment slot of the gear screen opens its own piece
-    [Fact]
-    public void AnEquipmentSlotOpensItsPiece()
-    {
-        Assert.True(Open("UI_Equipment_CharacterPanel", () => PlayerHost.Live("UI_Equipment_Slot") != null));
-        Object.FindObjectsOfType<UI_Equipment_Slot>().First(s => s.part == EquipmentPartName.Sword).SendMessage("OnClick");
-        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Equipment_Detail") != null, 5));
-        string name = AttributeData.GetIns.useRoleData.equipList[(int)EquipmentPartName.Sword].QualityName;
-        Assert.False(string.IsNullOrEmpty(name));
-        Assert.Equal(name, Field<UILabel>(PlayerHost.Live("UI_Equipment_Detail"), "name").text);
     }
 
     // J50: an achievement the achievement list (21000) reports newly done shows its banner with its name
