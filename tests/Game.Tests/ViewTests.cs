@@ -43,12 +43,13 @@ public class ViewTests : GameTest
     [Fact]
     public void AFinishedAchievementShowsItsBanner()
     {
-        Me.BattlesWon = 0;                                   // the first achievement (one battle won) not done yet
         Me.AchievementsTaken.Remove(1);
-        GameLogic.InitAchievementList();
-        Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0 && !AttributeData.GetIns.achievementDic[1].BeDone, 5));
-        Me.BattlesWon = 1;
-        GameLogic.InitAchievementList();
+        foreach (int won in new[] { 0, 1 })                  // the first achievement (one battle won) not done, then done
+        {
+            Me.BattlesWon = won;
+            GameLogic.InitAchievementList();
+            Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0 && AttributeData.GetIns.achievementDic[1].BeDone == (won == 1), 5));
+        }
         string name = AttributeData.GetIns.achievementDic[1].TaskName;
         Assert.False(string.IsNullOrEmpty(name));
         Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<UI_Achieve_ForShowItem>().Any(b => b.gameObject.activeInHierarchy && Field<UILabel>(b, "labName").text == name), 5));
