@@ -21,7 +21,7 @@ public static class PlayerHost
     // scene name -> root objects "Name: Script Script ..."; serialized array lengths "Type.field=N"
     static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
     {
-        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket" } },
+        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket", "UI_Achieve_ForShow: UI_Achieve_ForShow" } },
         { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
         { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "ClearUserPassword: ClearUserPassword", "VersionLabel: UILabel" } },
         { "LoadingScene_Telvano", new[] { "LoadingSceneManager_Telvano: LoadingSceneManager_Telvano" } },
@@ -39,12 +39,15 @@ public static class PlayerHost
     // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
         { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
-        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" },
+        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" }, { "UI_Achieve_ForShow.itemPrefab", "UI_Achieve_ForShowItem" },
         { "UI_Battle_BattlePanelControl.battlepanel", "UIWidget" } };   // the battle panel fades out for the tutorial's boss show
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
-    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template)
-    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
+    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template, the achievement banner's template)
+    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab", "UI_Achieve_ForShow.itemPrefab" };
+    // scene objects that sit on another part of their object: "Type.field" -> that part (a server row's level label on
+    // its level sprite, which the row hides for a zone with no level)
+    static readonly Dictionary<string, string> Under = new Dictionary<string, string> { { "UI_LoginPanel_ServerInfo.level", "levelType" } };
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
     static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" },
         { "UI_Newbie_UserAct.Target", "BattleNewbieController" }, { "UI_Newbie_UserAct.col", "UI_Newbie_UserAct" }, { "BattleNewbieController.buttonSkill", "UI_Battle_SkillController" },
@@ -177,13 +180,38 @@ public static class PlayerHost
         AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
             () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
         // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
-        AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        // or, with GAME_ACCOUNT=name:password[:password...], the login screen's user-name form (below)
+        string[] account = (Environment.GetEnvironmentVariable("GAME_ACCOUNT") ?? "").Split(':');
+        if (account.Length < 2) AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        else AccountForm(account, 1, steps.Count);
         AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");
         AddStep("CreateRoleScene", () => Live("CRoleCreate") != null, () =>
         {
             Console.WriteLine("[player] name: " + ((CRoleCreate)Live("CRoleCreate")).input_Name.value);
             Call("CRoleCreate.upNewGameRole");
         }, "click CRoleCreate.upNewGameRole");
+    }
+
+    // the user-name form: a login with each password in turn, each refusal (a warning) printed and confirmed; after the
+    // last, the name registered with it (the password typed twice)
+    static void AccountForm(string[] account, int next, int at)
+    {
+        string form = next < account.Length ? "Login" : "Regist";
+        steps.Insert(at, new Step { Scene = "Login", When = () => State() == "PlatformLgoin", Label = "click UI_LoginPanel_" + form + ".Button_" + form, Do = () =>
+        {
+            Call("LoginPanel.Show" + form);
+            Component c = Live("UI_LoginPanel_" + form);
+            foreach (string f in new[] { "input_nickname", "input_key", "input_key2" })
+                if (c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(c) is UIInput input) input.value = f == "input_nickname" ? account[0] : account[Math.Min(next, account.Length - 1)];
+            Call("UI_LoginPanel_" + form + ".Button_" + form);
+            steps.Insert(0, new Step { Scene = "Login", When = () => State() != "PlatformLgoin" || Live("CWarning") != null, Label = "the account server's answer", Do = () =>
+            {
+                Component w = Live("CWarning");
+                if (w == null) return;
+                Console.WriteLine("[player] warning: " + w.transform.Find("Label_sm").GetComponent<UILabel>().text);
+                if (next < account.Length) { Call("CWarning.FunctionEnter"); AccountForm(account, next + 1, 0); }
+            } });
+        } });
     }
 
     static void AddStep(string scene, Func<bool> when, Action what, string label)
@@ -373,6 +401,8 @@ public static class PlayerHost
                     f.SetValue(c, found ?? (OnObjectOf.TryGetValue(t.Name + "." + f.Name, out at) ? c.transform.Find(at).gameObject.AddComponent(ft) : Placeholder(ft, f.Name, c.gameObject, depth)));
                     if (EventLinks.TryGetValue(t.Name + "." + f.Name, out link))
                         ((IList)ft.GetField(link.Split('=')[0]).GetValue(f.GetValue(c))).Add(new EventDelegate((MonoBehaviour)c, link.Split('=')[1]));
+                    string under;
+                    if (found == null && Under.TryGetValue(t.Name + "." + f.Name, out under)) ((Component)f.GetValue(c)).transform.SetParent(c.transform.Find(under), false);
                     string extra;
                     string state;
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);
