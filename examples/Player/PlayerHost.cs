@@ -21,7 +21,7 @@ public static class PlayerHost
     // scene name -> root objects "Name: Script Script ..."; serialized array lengths "Type.field=N"
     static readonly Dictionary<string, string[]> Scenes = new Dictionary<string, string[]>
     {
-        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket" } },
+        { "Persistent", new[] { "Persistent: MessageManager ServerConnect SDKInstance CPermanentUI GameTimer EnergyRecover NewbieGuideState", "BGMPlayer: AudioSource BGMPlayer", "MessagePanel: UI_Warning_Base", "CWarning_Socket: CWarning_Socket", "UI_Achieve_ForShow: UI_Achieve_ForShow" } },
         { "Logo", new[] { "LogoSceneJumper: LogoSceneJumper" } },
         { "Login", new[] { "FirstTimeLogin: FirstTimeLogin DownloadWebFile", "LoginUIMaster: LoginUIMaster", "LoginPanel: LoginPanel", "ClearUserPassword: ClearUserPassword", "VersionLabel: UILabel" } },
         { "LoadingScene_Telvano", new[] { "LoadingSceneManager_Telvano: LoadingSceneManager_Telvano" } },
@@ -30,24 +30,37 @@ public static class PlayerHost
         { "Maininterface", new[] { "CMainWorld: CMainWorld", "CPanelFirst: CPanelFirst", "UI_NewbieGuide_Controller: UI_NewbieGuide_Controller", "Main Camera: Camera UIGravityCameraEffect" } },
         // the battle: the loading scene, then the level's map scene (GameLevel.map) with the battle's root scripts
         { "LoadingScene_Battle", new[] { "LoadingSceneManager: LoadingSceneManager" } },
-        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerRedBlock Player2DColliderDetector PlayerMessageHandler BoxCollider2D", "Main Camera: Camera",
+        { "BattleScene_1", new[] { "UI Root: UI_Battle_OtherController UI_Battle_BattlePanelControl UI_Battle_ComboController UI_Battle_HPorMPBar", "Story: UI_Story_Controller", "LevelStageManager: LevelStageManager BattleDataChecker AntiCheatInstance ObjectPoolManager ComboCounter", "Monsters: MonsterTeamRefresh BossCtrl RefreshCtrl", "CTextureThisUp: CTextureThisUp UIPanel", "Me: BattleSceneStaticRef PlayerControl AssembleMe PlayerManager PlayerVictorySprint DragonSkillManager PlayerSkillManager PlayerSwitchDragon PlayerRedBlock Player2DColliderDetector PlayerMessageHandler BoxCollider2D", "Main Camera: Camera",
             "SkillButton: UI_Battle_SkillController BoxCollider", "SafeButton: UI_Battle_SafeorSkillControl", "DragonChangeButton: UI_Battle_DragonChangeController BoxCollider", "InterveneButton: UI_Battle_PlayerInterveneController BoxCollider", "BossHP: UI_ViewBossHP", "CoundDown: UI_Battle_CoundDown", "Touch: TouchInput", "telvano: telvano_helper",
             "SupportTeam: AssembleSupportTeam PlayerAssistance Animation" } },
+        // the tutorial battle (level 500001) on the same map: its guide and drag area beside the battle's roots, its own boss driver for BossCtrl
+        { "BattleScene_1 Newbie", new[] { "BattleNewbie: BattleNewbieController", "DragArea: UI_Newbie_UserAct BoxCollider", "BossShow: Animation" } },
     };
     // scene references that carry a second component beside their own type: "Type.field" -> component; its references
     // find the scene's roots (the pause panel hides itself while the battle's countdown root counts to the resume)
     static readonly Dictionary<string, string> WithComponent = new Dictionary<string, string> { { "CMainWorld.texture_RoleTopIcon", "UIButton" }, { "CMainWorld.spr_VIP", "UIButton" }, { "BattleSceneStaticRef.Pet", "Animator" },
         { "UI_Battle_OtherController.pause", "UI_Battle_Quit" }, { "UI_Battle_OtherController.relive", "UI_Battle_Relive" }, { "UI_Battle_BattlePanelControl.petGet", "Animator" },
-        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" } };
+        { "UI_Battle_SkillController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.particle", "Renderer" }, { "UI_Battle_PlayerInterveneController.energysprite", "UISprite" }, { "LoginPanel.LogoutBtn", "LogoutButton" }, { "UI_Achieve_ForShow.itemPrefab", "UI_Achieve_ForShowItem" },
+        { "UI_Battle_BattlePanelControl.battlepanel", "UIWidget" } };   // the battle panel fades out for the tutorial's boss show
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
-    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template)
-    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab" };
+    // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template, the achievement banner's template)
+    static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab", "UI_Achieve_ForShow.itemPrefab" };
+    // scene objects that sit on another part of their object: "Type.field" -> that part (a server row's level label on
+    // its level sprite, which the row hides for a zone with no level)
+    static readonly Dictionary<string, string> Under = new Dictionary<string, string> { { "UI_LoginPanel_ServerInfo.level", "levelType" } };
     // scene references to another root's part: "Type.field" -> "RootType.field.field"
-    static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" } };
+    static readonly Dictionary<string, string> Links = new Dictionary<string, string> { { "ClearUserPassword.input_nickname", "LoginPanel.ui_Login.input_nickname" }, { "ClearUserPassword.input_password", "LoginPanel.ui_Login.input_key" },
+        { "UI_Newbie_UserAct.Target", "BattleNewbieController" }, { "UI_Newbie_UserAct.col", "UI_Newbie_UserAct" }, { "BattleNewbieController.buttonSkill", "UI_Battle_SkillController" } };
+    // scene objects whose collider covers the screen: a finger's drag reaches them (NGUI's OnDrag) while it is on
+    public static readonly string[] DragAreas = { "UI_Newbie_UserAct" };
     // scene values of simple fields: "Type.field" -> value
-    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "DragonSkillManager.m_Skill_SP", null },
+    static readonly Dictionary<string, object> FieldValues = new Dictionary<string, object> { { "CPanelFirst.bLocal", false }, { "CPanelFirst.sOneName", "MainMenuPanelUI" }, { "BattleSceneStaticRef.BossShow", null }, { "NewbieGuideState.showNewbie", true }, { "UI_NewbieGuide_Message.readSpeed", 20 }, { "BattleNewbieController.hideDrag", 0.5f }, { "BattleNewbieController.afterMoveSuccess", 1f }, { "BattleNewbieController.afterUseSkill", 1f }, { "DragonSkillManager.m_Skill_SP", null },
         { "PlayerManager.attachObjectParticles", new GameObject[1] }, { "PlayerManager.attachObjectAudios", new GameObject[6] } };   // a pickup's effect and sound slots: no art
+    // scene references to a component on a sibling's object: "Type.field" -> the sibling field (the guide's typewriter types its message label)
+    static readonly Dictionary<string, string> OnObjectOf = new Dictionary<string, string> { { "UI_NewbieGuide_Message.writerEff", "labInfo" } };
+    // a scene component's event list as the scene sets it: "Type.field" -> "list=Method" of the field's owner (the typed text read)
+    static readonly Dictionary<string, string> EventLinks = new Dictionary<string, string> { { "UI_NewbieGuide_Message.writerEff", "onFinished=OnMessageReadOver" } };
     // scene references to prefabs, views of src/Views.txt: "Type.field" -> view, or an array's or list's views (an object pool's: the prefabs it holds)
     static readonly Dictionary<string, string> Prefabs = new Dictionary<string, string> { { "PlayerManager.crystalList", "crystal_0,crystal_1" }, { "BattleSceneStaticRef.Jb", "Jb" }, { "ObjectPoolManager.pools", "crystal_0,crystal_1,Jb" } };
     static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int> { { "BGMPlayer.uiAudios", 2 }, { "BGMPlayer.bossAudios", 1 }, { "UI_Battle_BattlePanelControl.buttons", 1 }, { "PlayerManager.crystalList", 2 }, { "UI_ViewBossHP.hpsprites", 5 },
@@ -165,17 +178,44 @@ public static class PlayerHost
         AddStep("Logo", () => Live("LogoSceneJumper") != null, () => Live("LogoSceneJumper").SendMessage("LogoAnmFinished"), "logo animation finished");
         // a first run: the newbie sprite leads to the tutorial battle, whose end goes on to Login
         AddStep("Logo", () => GameObject.Find("newbieSprite") != null, () => Call("LogoSceneJumper.OnClickBtnSprite"), "click LogoSceneJumper.OnClickBtnSprite");
+        // the tutorial's drag prompt: the player drags the dragon
+        AddStep("BattleScene_1", () => GameObject.Find("heroDrag") != null, () => Call("TouchInput.Drag 0,-72"), "drag TouchInput.Drag 0,-72 (the tutorial's drag prompt)");
         // the tutorial's scripted animation ends in its StageEnd event once the battle is won
         AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
             () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
         // WeChat sign-in reaches the platform stand-in, which answers OnLoginNotify with an identity of its own
-        AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        // or, with GAME_ACCOUNT=name:password[:password...], the login screen's user-name form (below)
+        string[] account = (Environment.GetEnvironmentVariable("GAME_ACCOUNT") ?? "").Split(':');
+        if (account.Length < 2) AddStep("Login", () => State() == "PlatformLgoin", () => Call("LoginUIMaster.WXLogin"), "click LoginUIMaster.WXLogin");
+        else AccountForm(account, 1, steps.Count);
         AddStep("Login", () => State() == "SelectServer", () => Call("UI_LoginPanel_ServerList.Button_EnterGame"), "click UI_LoginPanel_ServerList.Button_EnterGame");
         AddStep("CreateRoleScene", () => Live("CRoleCreate") != null, () =>
         {
             Console.WriteLine("[player] name: " + ((CRoleCreate)Live("CRoleCreate")).input_Name.value);
             Call("CRoleCreate.upNewGameRole");
         }, "click CRoleCreate.upNewGameRole");
+    }
+
+    // the user-name form: a login with each password in turn, each refusal (a warning) printed and confirmed; after the
+    // last, the name registered with it (the password typed twice)
+    static void AccountForm(string[] account, int next, int at)
+    {
+        string form = next < account.Length ? "Login" : "Regist";
+        steps.Insert(at, new Step { Scene = "Login", When = () => State() == "PlatformLgoin", Label = "click UI_LoginPanel_" + form + ".Button_" + form, Do = () =>
+        {
+            Call("LoginPanel.Show" + form);
+            Component c = Live("UI_LoginPanel_" + form);
+            foreach (string f in new[] { "input_nickname", "input_key", "input_key2" })
+                if (c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(c) is UIInput input) input.value = f == "input_nickname" ? account[0] : account[Math.Min(next, account.Length - 1)];
+            Call("UI_LoginPanel_" + form + ".Button_" + form);
+            steps.Insert(0, new Step { Scene = "Login", When = () => State() != "PlatformLgoin" || Live("CWarning") != null, Label = "the account server's answer", Do = () =>
+            {
+                Component w = Live("CWarning");
+                if (w == null) return;
+                Console.WriteLine("[player] warning: " + w.transform.Find("Label_sm").GetComponent<UILabel>().text);
+                if (next < account.Length) { Call("CWarning.FunctionEnter"); AccountForm(account, next + 1, 0); }
+            } });
+        } });
     }
 
     static void AddStep(string scene, Func<bool> when, Action what, string label)
@@ -290,6 +330,9 @@ public static class PlayerHost
         var made = new List<GameObject>();
         string[] roots;
         if (!Scenes.TryGetValue(name, out roots)) return made;
+        bool tutorial = name == "BattleScene_1" && AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie;
+        if (tutorial)
+            roots = roots.Select(r => r.Replace(" BossCtrl ", " BossCtrl_telvano ")).Concat(Scenes["BattleScene_1 Newbie"]).ToArray();
         var comps = new List<Component>();
         foreach (string spec in roots)
         {
@@ -310,7 +353,19 @@ public static class PlayerHost
             object v = comps.FirstOrDefault(x => x.GetType().Name == from[0]);
             if (dst == null || v == null) continue;
             for (int i = 1; i < from.Length; i++) v = v.GetType().GetField(from[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(v);
-            dst.GetType().GetField(to[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(dst, v);
+            FieldInfo field = dst.GetType().GetField(to[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (v is Component part && !field.FieldType.IsInstanceOfType(v)) v = field.FieldType == typeof(GameObject) ? (object)part.gameObject : part.GetComponent(field.FieldType);   // the root's object or its other part
+            field.SetValue(dst, v);
+        }
+        if (tutorial)
+        {
+            // the boss show is a part of the tutorial's telvano timeline, hidden until the boss stage shows it; its clip ends in telvano_helper.ShowEnd
+            GameObject show = made.First(g => g.name == "BossShow");
+            show.transform.SetParent(made.First(g => g.name == "telvano").transform, false);
+            made.Remove(show);
+            comps.OfType<BattleSceneStaticRef>().First().BossShow = show;   // the battle's reference to the boss show
+            show.GetComponent<Animation>().clip = new AnimationClip { length = 3 };
+            show.GetComponent<Animation>().clip.AddEvent(new AnimationEvent { time = 3, functionName = "ShowEnd" });
         }
         foreach (GameObject go in made) go.SetActive(true);
         return made;
@@ -349,7 +404,12 @@ public static class PlayerHost
                 {
                     object found = ft == typeof(GameObject) ? (object)roots.FirstOrDefault(g => g.name == f.Name)
                         : scene.FirstOrDefault(x => ft.IsInstanceOfType(x) && x != c);
-                    f.SetValue(c, found ?? Placeholder(ft, f.Name, c.gameObject, depth));
+                    string at, link;
+                    f.SetValue(c, found ?? (OnObjectOf.TryGetValue(t.Name + "." + f.Name, out at) ? c.transform.Find(at).gameObject.AddComponent(ft) : Placeholder(ft, f.Name, c.gameObject, depth)));
+                    if (EventLinks.TryGetValue(t.Name + "." + f.Name, out link))
+                        ((IList)ft.GetField(link.Split('=')[0]).GetValue(f.GetValue(c))).Add(new EventDelegate((MonoBehaviour)c, link.Split('=')[1]));
+                    string under;
+                    if (found == null && Under.TryGetValue(t.Name + "." + f.Name, out under)) ((Component)f.GetValue(c)).transform.SetParent(c.transform.Find(under), false);
                     string extra;
                     string state;
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);
@@ -409,7 +469,13 @@ public class TouchInput : MonoBehaviour
         string[] d = by.Split(',');
         Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f), step = new Vector3(float.Parse(d[0]), float.Parse(d[1])) / 10f;
         Input.Press(at);
-        for (int i = 1; i <= 10; i++) { yield return null; Input.Press(at + step * i); }
+        for (int i = 1; i <= 10; i++)
+        {
+            yield return null;
+            Input.Press(at + step * i);
+            foreach (string area in PlayerHost.DragAreas)
+                if (PlayerHost.Live(area) is Component c && c.GetComponent<Collider>().enabled) c.gameObject.SendMessage("OnDrag", new Vector2(step.x, step.y));
+        }
         yield return null;
         Input.Lift();
     }

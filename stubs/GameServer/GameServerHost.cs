@@ -114,13 +114,14 @@ namespace GameServer
 
         // the JSON that FirstTimeLogin.InitLocalDataOver reads: the zone at this machine's game port, a zone under
         // maintenance (status 0) whose port nothing listens on, the data bundles under /data of this same HTTP
-        // server, no update, a login notice's address (the platform's web view shows it)
+        // server, no update, a login notice's address (the platform's web view shows it), the level of the openid's role on
+        // the local zone
         static string StatusJson(Uri url)
         {
             return "{\"zones\":{\"1\":{\"id\":1,\"name\":\"local\",\"status\":1,\"host\":\"" + Settings["game_host"] + "\",\"port\":" + Settings["game_port"] + ",\"new\":0},"
                 + "\"2\":{\"id\":2,\"name\":\"closed\",\"status\":0,\"host\":\"127.0.0.1\",\"port\":" + ClosedPort() + ",\"new\":0}},"
                 + "\"dataversion\":\"0\",\"datadir\":\"http://127.0.0.1:" + url.Port + "/data\",\"client_version\":\"2.2.25\",\"update\":0,\"updateurl\":\"\","
-                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{},\"server_notice_url\":\"http://127.0.0.1:" + url.Port + "/notice\",\"activity_notice_url\":\"\"}";
+                + "\"last_zone_id\":1,\"recommend_id\":1,\"level_info\":{" + Handlers.LevelInfo(System.Web.HttpUtility.ParseQueryString(url.Query)["openid"]) + "},\"server_notice_url\":\"http://127.0.0.1:" + url.Port + "/notice\",\"activity_notice_url\":\"\"}";
         }
 
         // a free port of this machine, let go at once: connecting to it is refused
@@ -153,6 +154,7 @@ namespace GameServer
                 using (client)
                 {
                     NetworkStream ns = client.GetStream();
+                    session.SendPushes = () => SendPushes(ns, session);
                     byte[] head = new byte[17];
                     while (running && ReadFull(ns, head))
                     {
@@ -164,27 +166,44 @@ namespace GameServer
                         // 1001/1003 bodies travel under the shared key, every other one under the key this session handed out
                         bool login = protocolID == 1001 || protocolID == 1003;
                         Reply r;
+                        session.Busy = true;
                         try { r = Handlers.Handle(session, protocolID, Aes(login ? LocalKey : session.PrivateKey, body, false)); }
                         catch (Exception e) when (!(e is IOException))
                         {
                             Log("request " + protocolID + " failed (" + e.GetType().Name + ": " + e.Message + "), empty reply");
                             r = new Reply { Id = protocolID, Body = new byte[0] };
                         }
-                        if (r == null || matchID == 0) continue;
-                        Send(ns, matchID, r.Id, Aes(r.LocalKey ? LocalKey : session.PrivateKey, r.Body, true));
-                        if (r.NewPrivateKey != null) session.PrivateKey = r.NewPrivateKey;
-                        if (session.Player != null)
-                            lock (session.Player.Pushes)
+                        if (r != null && matchID != 0)
+                            lock (session)
                             {
-                                foreach (Reply push in session.Player.Pushes) Send(ns, 0, push.Id, Aes(push.LocalKey ? LocalKey : session.PrivateKey, push.Body, true));
-                                session.Player.Pushes.Clear();
+                                Send(ns, matchID, r.Id, Aes(r.LocalKey ? LocalKey : session.PrivateKey, r.Body, true));
+                                if (r.NewPrivateKey != null) session.PrivateKey = r.NewPrivateKey;
                             }
+                        session.Busy = false;
+                        SendPushes(ns, session);
                     }
                 }
             }
             catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }
             lock (clients) clients.Remove(client);
             Log("client gone");
+        }
+
+        // the session's player's waiting pushes (matchID 0), in order; a session gone keeps them for the next login
+        static void SendPushes(NetworkStream ns, Session session)
+        {
+            Player p = session.Player;
+            if (p == null || p.LoginSession != session) return;   // a session logged out by another login gets none
+            try
+            {
+                lock (session)
+                    lock (p.Pushes)
+                    {
+                        foreach (Reply push in p.Pushes) Send(ns, 0, push.Id, Aes(push.LocalKey ? LocalKey : session.PrivateKey, push.Body, true));
+                        p.Pushes.Clear();
+                    }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
         }
 
         static void Send(NetworkStream ns, byte matchID, int protocolID, byte[] body)

@@ -322,6 +322,9 @@ namespace UnityEngine
                 if (set.TryGetValue("tag", out tag)) root.tag = tag;
                 string stands;   // "position=x,y,z": where the prefab stands, as an instance of it comes
                 if (set.TryGetValue("position", out stands)) { string[] xyz = stands.Split(','); root.transform.position = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)); }
+                if (parts.Length > 1)   // the root's scripts first: a named child's reference to the panel that holds it is the root's
+                    foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                        if (Placeholder.FindType(typeName) != null) root.AddComponent(Placeholder.FindType(typeName));
                 foreach (string child in children)
                 {
                     string[] comps = child.Split('+');
@@ -338,6 +341,7 @@ namespace UnityEngine
                     for (int i = 1; i < comps.Length; i++)
                     {
                         if (comps[i].StartsWith("tag=")) at.gameObject.tag = comps[i].Substring(4);   // "+tag=Name": the child's tag
+                        if (comps[i] == "hidden") { at.gameObject.SetActive(false); continue; }   // "+hidden": the child starts hidden until the code shows it
                         if (comps[i].IndexOf('=') > 0) continue;
                         Type ct = Placeholder.FindType(comps[i]);
                         if (ct == null) Debug.LogError("Views.txt: no component type " + comps[i] + " for " + path);
@@ -498,6 +502,9 @@ namespace UnityEngine
             Component c = go.GetComponent(type);
             if (c != null) return c;
             c = go.AddComponent(type);
+            string clip;   // "Animation.clip=seconds,Method": the clip its object plays when shown, its event at its end
+            if (c is Animation && set.TryGetValue("Animation.clip", out clip))
+                ((Animation)c).clip = AnimationClip.Ending(float.Parse(clip.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture), clip.Split(',')[1]);
             if (depth < 3 && type.Assembly.GetName().Name != "NGUI") Fill(c, go, set, depth + 1);
             else Links(c, go, set);
             return c;

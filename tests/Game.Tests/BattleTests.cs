@@ -35,7 +35,7 @@ public class BattleTests : GameTest
 
     // Go on the level panel (its exit animation's event, upMoveActEnd, opens the formation), Go on the formation: 11702, the battle
     // scene, the waves; the battle's end goes back to the main interface, which settles with 11703
-    static void Play(string level = Level, string levelType = "CommonClick")
+    internal static void Play(string level = Level, string levelType = "CommonClick")
     {
         StartBattle(level, levelType);
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
@@ -92,7 +92,7 @@ public class BattleTests : GameTest
         Play();
         Assert.Equal(level + 1, Me.Level);
         Assert.Equal(stamina - 5 + 10, Me.Coins[3]);               // the level's cost, then physical_award
-        Assert.True(MainInterface.Click("CReward_AtkEnd.upActEndXing", () => PlayerHost.Live("CRoleMapLevelUp") != null, 5));
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CRoleMapLevelUp") != null, 30)); // after the result's stars' events
         Assert.Equal(level + 1, role.iLevel);
         PlayerHost.Call("CRoleMapLevelUp.upDelet");
     }
@@ -110,6 +110,7 @@ public class BattleTests : GameTest
         Assert.Null(PlayerHost.Live("CReward_AtkEnd"));
         Assert.Equal("Panel_LevelBack", Top().name);
         Assert.Equal(new GameLevel(Level).chapter_id, CPermanentUI.getPerInstance.iGameChapterID.ToString());
+        Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => Top() != null && Top().name == "MainMenuPanelUI")); // the main menu stayed under the map
     }
 
     // J11: the waves bring the level's enemies (MonsterRefreshDataList); the gun's bullets (gun_201, bullet_201) meet
@@ -180,7 +181,7 @@ public class BattleTests : GameTest
     }
 
     // the pause menu's quit, then frames until the defeat result shows
-    static void QuitBattle()
+    internal static void QuitBattle()
     {
         Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
         Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CMainWorld") != null, 60));
@@ -270,6 +271,7 @@ public class BattleTests : GameTest
     {
         if (Grade != 15) Play();
         int wipe = int.Parse(GameData.baseConfig["wipe_item_price"].Split('|')[1]);
+        Me.Items.Remove(110001);                                 // no sweep ticket (level 1-2 drops one): the sweep takes the wipe item
         Handlers.Give(Me, 3, wipe, 5);
         GameLogic.Bagpack_Init();
         Assert.True(PlayerHost.RunUntil(() => GameData.me.Bag[wipe] != null && GameData.me.Bag[wipe].Count >= 5, 5));
