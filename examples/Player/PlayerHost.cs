@@ -367,6 +367,17 @@ public static class PlayerHost
             show.GetComponent<Animation>().clip = new AnimationClip { length = 3 };
             show.GetComponent<Animation>().clip.AddEvent(new AnimationEvent { time = 3, functionName = "ShowEnd" });
         }
+        GameObject team = made.FirstOrDefault(g => g.name == "SupportTeam");
+        if (team != null)
+        {
+            // the friend's team flies in on its clip when sent (not at the scene's start): its events start the fire, stop it and end the pass
+            Animation fly = team.GetComponent<Animation>();
+            fly.playAutomatically = false;
+            fly.clip = new AnimationClip { length = 6 };
+            fly.clip.AddEvent(new AnimationEvent { time = 1, functionName = "StartFire" });
+            fly.clip.AddEvent(new AnimationEvent { time = 5, functionName = "StopFire" });
+            fly.clip.AddEvent(new AnimationEvent { time = 6, functionName = "OnEnd" });
+        }
         foreach (GameObject go in made) go.SetActive(true);
         return made;
     }

@@ -60,7 +60,7 @@ public class BattleSceneTests : GameTest
     }
 
     // J11 + J14: a friend picked for an endless run (11707, its ridden dragon) helps in the battle: the intervene button
-    // sends its team, whose gun fires with the friend's bullet (from the team's animation event) until the team returns
+    // sends its team, whose gun fires with the friend's bullet (from the team's clip's events) until the team returns
     [Fact]
     public void AFriendPickedForTheRunHelpsInTheBattle()
     {
@@ -82,9 +82,8 @@ public class BattleSceneTests : GameTest
             AssembleSupportTeam team = (AssembleSupportTeam)PlayerHost.Live("AssembleSupportTeam");
             Assert.False(team.GunPos[0].gameObject.activeSelf);
             Assert.True(MainInterface.Click("UI_Battle_PlayerInterveneController.OnClick", () => team.DragonPos[0].gameObject.activeSelf, 5));
-            Assert.True(MainInterface.Click("AssembleSupportTeam.StartFire", () => Object.FindObjectsOfType<SimpleBullet>().Any(b => b.GetComponent<Identity>().mid == "assistdragon2"), 5));
-            PlayerHost.Call("AssembleSupportTeam.OnEnd");
-            Assert.False(team.DragonPos[0].gameObject.activeSelf);
+            Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<SimpleBullet>().Any(b => b.GetComponent<Identity>().mid == "assistdragon2"), 5));
+            Assert.True(PlayerHost.RunUntil(() => !team.DragonPos[0].gameObject.activeSelf, 10));
             Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
             Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 60));
         }
