@@ -44,6 +44,8 @@ public static class PlayerHost
         { "UI_Battle_BattlePanelControl.battlepanel", "UIWidget" } };   // the battle panel fades out for the tutorial's boss show
     // the state an animator of the scene starts in (its controller's default state)
     static readonly Dictionary<string, string> AnimatorStates = new Dictionary<string, string> { { "UI_Battle_ComboController.anim", "Idel" } };
+    // scene objects with a clip, played each time they show, whose event at its end calls a method of theirs: "seconds,Method"
+    static readonly Dictionary<string, string> Clips = new Dictionary<string, string> { { "UI_Achieve_ForShow.itemPrefab", "3,OnShowItemOver" } };   // the banner's show ends in its removal
     // scene objects that start hidden until the code shows them (the pause and relive panels, the stage lottery, the server list and its row template, the achievement banner's template)
     static readonly HashSet<string> Hidden = new HashSet<string> { "UI_Battle_OtherController.pause", "UI_Battle_OtherController.relive", "UI_Battle_BattlePanelControl.laohuji", "LoginPanel.ui_Serverlist", "UI_LoginPanel_ServerList.itemPrefab", "UI_Achieve_ForShow.itemPrefab" };
     // scene objects that sit on another part of their object: "Type.field" -> that part (a server row's level label on
@@ -424,6 +426,13 @@ public static class PlayerHost
                     string extra;
                     string state;
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);
+                    string clip;
+                    if (found == null && Clips.TryGetValue(t.Name + "." + f.Name, out clip))
+                    {
+                        AnimationClip ends = new AnimationClip { length = float.Parse(clip.Split(',')[0]) };
+                        ends.AddEvent(new AnimationEvent { time = ends.length, functionName = clip.Split(',')[1] });
+                        ((f.GetValue(c) as GameObject) ?? ((Component)f.GetValue(c)).gameObject).AddComponent<Animation>().clip = ends;
+                    }
                     bool hide = Hidden.Contains(t.Name + "." + f.Name);
                     if (found == null && (WithComponent.TryGetValue(t.Name + "." + f.Name, out extra) | hide))
                     {

@@ -39,7 +39,7 @@ public class ViewTests : GameTest
         }
     }
 
-    // J50: an achievement the achievement list (21000) reports newly done shows its banner with its name
+    // J50: an achievement the achievement list (21000) reports newly done shows its banner with its name, until its show ends
     [Fact]
     public void AFinishedAchievementShowsItsBanner()
     {
@@ -53,6 +53,7 @@ public class ViewTests : GameTest
         string name = AttributeData.GetIns.achievementDic[1].TaskName;
         Assert.False(string.IsNullOrEmpty(name));
         Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<UI_Achieve_ForShowItem>().Any(b => b.gameObject.activeInHierarchy && Field<UILabel>(b, "labName").text == name), 5));
+        Assert.True(PlayerHost.RunUntil(() => !Object.FindObjectsOfType<UI_Achieve_ForShowItem>().Any(b => b.gameObject.activeInHierarchy), 6));   // its show's end removes it
     }
 
     // J02: the server list's current-server box shows the picked zone's level (the status list's level_info), none for a
