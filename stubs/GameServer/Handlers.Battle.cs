@@ -125,6 +125,7 @@ namespace GameServer
                 if (row["id"] == "24" || row["id"] == "25")   // score and gold rates
                     prop.bulletlist.Add(new PropertyNode { owner = 0, type = int.Parse(row["id"]), val = float.Parse(row["nature_value"]) });
             res.dragonprodict.Add(prop);
+            AddSecondDragon(p, res);
             p.BattleHp = int.Parse(init["hp"]);
             res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
             return res;

@@ -15,7 +15,6 @@ namespace GameServer
         public int ExpStage = -2;                                              // expedition stage to fight (-1 all cleared, -2 not started)
         public int ExpResets;                                                  // expedition resets used
         public Dictionary<int, int> Garrison = new Dictionary<int, int>();     // station id -> dragon id
-        public int EndlessBest;                                                // best endless score
         public Dictionary<int, int> ActivityPlayed = new Dictionary<int, int>(); // activity group (stage_type) -> attempts used
     }
 
@@ -58,17 +57,32 @@ namespace GameServer
             return res;
         }
 
-        // the reply's dragon: the role's fighting dragon, its base hp, attack, defense and element, and its power
+        // the reply's dragons: the role's fighting dragon, its base hp, attack, defense and element, and its power;
+        // then the support slot's dragon
         static void AddDragon(Player p, BattleResponse res)
         {
             DragonInfo d = p.Dragons.FirstOrDefault(x => x.ison) ?? p.Dragons[0];
             var init = Table("DragonInitDataList.csv").First(r => r["id"] == d.id.ToString());
-            var prop = new DragonProperty { dragonid = d.id };
+            res.dragonprodict.Add(BaseProperty(d.id));
+            res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
+            AddSecondDragon(p, res);
+        }
+
+        // the support slot's dragon rides in the battle as the second (the client switches to it)
+        static void AddSecondDragon(Player p, BattleResponse res)
+        {
+            DragonInfo d = p.Dragons.FirstOrDefault(x => x.is_second && !x.ison);
+            if (d != null) res.dragonprodict.Add(BaseProperty(d.id));
+        }
+
+        static DragonProperty BaseProperty(int id)
+        {
+            var init = Table("DragonInitDataList.csv").First(r => r["id"] == id.ToString());
+            var prop = new DragonProperty { dragonid = id };
             foreach (int owner in new[] { 50, 0 })
                 foreach (var t in new[] { Tuple.Create(1, "hp"), Tuple.Create(2, "attack"), Tuple.Create(3, "defense"), Tuple.Create(12, "element") })
                     prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
-            res.dragonprodict.Add(prop);
-            res.power = (int)(float.Parse(init["hp"]) / 10 + float.Parse(init["attack"]) + float.Parse(init["defense"]));
+            return prop;
         }
 
         // 11703 after an endless run (its stamina, the gold picked up, the best score) or an expedition stage (a win
@@ -83,8 +97,8 @@ namespace GameServer
             {
                 SpendCoin(p, 3, int.Parse(BaseConfigValue("endless_consume")));
                 res.awardnodelist.AddRange(PayAwards(p, "1|1|1|" + Math.Max(0, req.coin), 1));
-                p.EndlessBest = Math.Max(p.EndlessBest, req.score);
-                res.highestscore = p.EndlessBest;
+                p.BestEndless = Math.Max(p.BestEndless, req.score);
+                res.highestscore = p.BestEndless;
             }
             else if (req.result)
             {

@@ -108,7 +108,7 @@ namespace GameServer
                 else p.Coins[id] = Coin(p, id) + n;
                 return new AwardNode { origin = 100, award_type = type, money = new MoneyNode { mid = id, val = n } };
             }
-            if (type == 7) return new AwardNode { origin = 100, award_type = type, pet = NewPet(p, id), newpet = true };   // a pet of kind id
+            if (type == 7) return new AwardNode { origin = 0, award_type = type, pet = NewPet(p, id), newpet = true };   // a pet of kind id (the client lists pets of origin 0-10)
             p.Items[id] = ItemCount(p, id) + n;
             return new AwardNode { origin = 100, award_type = type, mertial = new MertialInfo { unique_id = id, props_id = id, props_amount = n } };
         }

@@ -105,9 +105,17 @@ namespace GameServer
             foreach (DragonInfo d in p.Dragons) if (d.id == id) return d;
             var init = TableRow("DragonInitDataList.csv", id.ToString());
             if (init == null) return null;
-            var n = new DragonInfo { id = id, stars = int.Parse(init["unlock_dragon_star"]), quality = 1, level = 1 };
+            var n = FirstSkills(new DragonInfo { id = id, stars = int.Parse(init["unlock_dragon_star"]), quality = 1, level = 1 });
             p.Dragons.Add(n);
             return n;
+        }
+
+        // a dragon holds its star's soul skills (type 1 in the star row's skill list) from level 1
+        static DragonInfo FirstSkills(DragonInfo d)
+        {
+            foreach (string k in TableRow("DragonStarDataList.csv", d.id.ToString() + d.stars)["skill"].Split(';'))
+                if (k.EndsWith("|1")) d.skills.Add(new SoulSkillInfo { id = int.Parse(k.Split('|')[0]), level = 1 });
+            return d;
         }
 
         // the affection row of the dragon's favorability (the client's nowFeel: favorability * 2 + 1)
@@ -139,7 +147,8 @@ namespace GameServer
             return DragonList(s, body);
         }
 
-        // 11202: unlock (1), star (2), quality (3), feed food (4), ride (5), affection item (8), fondle (9)
+        // 11202: unlock (1), star (2), quality (3), feed food (4), ride (5), support slot (7: in, or out when there),
+        // affection item (8), fondle (9); the reply names the support slot's dragon
         static object OperateDragon(Session s, byte[] body)
         {
             OperateDragonRequest req = Read<OperateDragonRequest>(body);
@@ -180,7 +189,11 @@ namespace GameServer
                     if (d.isget && PayCost(p, foods.Count == 0 ? "0" : string.Join(";", foods))) AddExp(p, d, gain);
                     break;
                 case 5:
-                    if (d.isget) foreach (DragonInfo o in p.Dragons) o.ison = o == d;
+                    if (d.isget) foreach (DragonInfo o in p.Dragons) { o.ison = o == d; o.is_second &= o != d; }
+                    break;
+                case 7:
+                    bool second = !d.is_second;
+                    if (d.isget && !d.ison) foreach (DragonInfo o in p.Dragons) o.is_second = second && o == d;
                     break;
                 case 8:
                     var toy = TableRow("ItemsDataList.csv", req.itemid.ToString());
@@ -206,8 +219,11 @@ namespace GameServer
                     }
                     break;
             }
+            res.second_drgaon_id = SecondDragon(p);
             return res;
         }
+
+        static int SecondDragon(Player p) { DragonInfo d = p.Dragons.FirstOrDefault(x => x.is_second); return d == null ? 0 : d.id; }
 
         // 11203: a soul skill of the dragon's star (type 1 in the star row's skill list) one level up, to at most
         // the dragon's level, for the skill row's learn cost; the reply is every dragon

@@ -26,7 +26,7 @@ namespace GameServer
         public Dictionary<int, long> MissionEnds = new Dictionary<int, long>(); // mission id -> unix time it ends
         public int MissionRefreshes;                        // paid mission refreshes
         public string MissionFreeOn;                        // the day the free mission refresh was used
-        public HashSet<string> Shared = new HashSet<string>(); // "week:sns_id" shares already rewarded
+        public HashSet<string> Shared = new HashSet<string>(); // weeks ("year-week") whose share was rewarded
     }
 
     public static partial class Handlers
@@ -157,7 +157,7 @@ namespace GameServer
             if (!p.StaminaSentTo.Add(f.Gid)) return Error(403, 0, "stamina already given today");
             if (f.AcceptStamina)
             {
-                var mail = new MailInfo { uuid = "m" + nextMail++, title = "stamina", from_name = p.Nickname, send_time = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm") };
+                var mail = new MailInfo { uuid = "m" + nextMail++, title = "好友贈送體力", text = p.Nickname + "贈送你" + StaminaGift + "點體力", from_name = p.Nickname, send_time = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm") };
                 mail.items.Add(new ItemInfo { item_type = 1, item_id = 3, item_amount = StaminaGift });
                 f.FriendMails.Add(mail);
             }
@@ -217,7 +217,7 @@ namespace GameServer
         static MailsResponse Mails(Player p)
         {
             NewStaminaDay(p);
-            var res = new MailsResponse { physical_times = StaminaTakesPerDay - p.StaminaTaken };
+            var res = new MailsResponse { physical_times = p.StaminaTaken };
             res.sys_mails.AddRange(p.SysMails);
             res.friend_mails.AddRange(p.FriendMails);
             return res;
@@ -310,7 +310,7 @@ namespace GameServer
             return res;
         }
 
-        // 21001: a done achievement's award, once; answers its status after
+        // 21001: a done achievement's award, once; answers its status after and pushes the list (21000)
         static object AchievementAward(Session s, byte[] body)
         {
             int id = Read<C2S_GetAchievementReward>(body).achievement_id;
@@ -322,6 +322,7 @@ namespace GameServer
             {
                 p.AchievementsTaken.Add(id);
                 res.award_node.AddRange(Award(p, row["task_award"], 1));
+                Push(p, 21000, AchievementList(p));   // the new point total
             }
             res.status = (int)AchieveStatus(p, row);
             return res;
@@ -405,8 +406,8 @@ namespace GameServer
         #endregion
 
         #region dragon missions (J51): DragonRiskInfoList rows; a started mission ends after its "time" seconds
-        // missions not started are replaced by rows not held; the first refresh of a day is free, later ones cost
-        // diamonds: (first + step x paid refreshes) for each replaced mission (dragon_risk_task_refresh "first|step")
+        // missions not started or claimed are replaced by rows not held; the first refresh of a day is free, later ones
+        // cost diamonds: (first + step x paid refreshes) for each mission with no time left (dragon_risk_task_refresh "first|step")
         static void NewMissions(Player p)
         {
             if (p.Missions == null) p.Missions = new List<DragonMissionInfo>();
@@ -443,7 +444,7 @@ namespace GameServer
             DragonMissionInfo m = p.Missions.FirstOrDefault(x => x.id == req.mission_id);
             var row = RowOf("DragonRiskInfoList.csv", req.mission_id.ToString());
             bool busy = p.Missions.Any(x => x.status == 0 && p.MissionEnds.ContainsKey(x.id) && x.dragon_id_list.Intersect(req.dragon_id_list).Any());
-            bool ok = m != null && row != null && !p.MissionEnds.ContainsKey(m.id) && !busy && req.dragon_id_list.Count == row["target_type"].Split(';').Length
+            bool ok = m != null && m.status == 0 && row != null && !p.MissionEnds.ContainsKey(m.id) && !busy && req.dragon_id_list.Count == row["target_type"].Split(';').Length
                 && req.dragon_id_list.All(d => p.Dragons.Any(x => x.id == d && x.isget));
             if (ok)
             {
@@ -470,7 +471,7 @@ namespace GameServer
             return new S2C_CompleteDragonMissionNowResult { isSuccess = ok };
         }
 
-        // 22001: the awards of won missions; a claimed mission leaves the list
+        // 22001: the awards of won missions; a claimed mission stays listed as claimed (2) until a refresh replaces it
         static object MissionReward(Session s, byte[] body)
         {
             Player p = s.Player;
@@ -479,19 +480,19 @@ namespace GameServer
             {
                 DragonMissionInfo m = p.Missions.FirstOrDefault(x => x.id == id);
                 if (m == null || m.status != 1) continue;
-                p.Missions.Remove(m);
+                m.status = 2;
                 p.MissionEnds.Remove(id);
                 Award(p, RowOf("DragonRiskInfoList.csv", id.ToString())["task_award"], 1);
             }
             return new S2C_GetDragonMissionRewardResult();
         }
 
-        // 22002: replace the missions not started
+        // 22002: replace the missions not started or claimed
         static object MissionRefresh(Session s, byte[] body)
         {
             Player p = s.Player;
             MissionList(p);
-            int idle = p.Missions.Count(m => !p.MissionEnds.ContainsKey(m.id)), diamonds;
+            int idle = p.Missions.Count(m => m.left_time == 0), diamonds;
             int price = FreeRefreshIn(p) == 0 ? 0 : (ConfigPart("dragon_risk_task_refresh", 0) + ConfigPart("dragon_risk_task_refresh", 1) * p.MissionRefreshes) * idle;
             p.Coins.TryGetValue(2, out diamonds);
             if (diamonds >= price)
@@ -504,12 +505,12 @@ namespace GameServer
         }
         #endregion
 
-        #region share (J52): weekly_share_award once a week for each share kind
+        #region share (J52): weekly_share_award for the week's first share
         static object Share(Session s, byte[] body)
         {
             SnsRequest req = Read<SnsRequest>(body);
             var res = new SnsResponse();
-            string week = System.Globalization.ISOWeek.GetYear(DateTime.UtcNow) + "-" + System.Globalization.ISOWeek.GetWeekOfYear(DateTime.UtcNow) + ":" + req.sns_id;
+            string week = System.Globalization.ISOWeek.GetYear(DateTime.UtcNow) + "-" + System.Globalization.ISOWeek.GetWeekOfYear(DateTime.UtcNow);
             if (s.Player.Shared.Add(week))
                 res.itemlist.AddRange(Award(s.Player, RowOf("BaseConfig.csv", "weekly_share_award")["value"], 1));
             return res;

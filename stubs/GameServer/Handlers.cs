@@ -293,14 +293,14 @@ namespace GameServer
             var list = new List<DragonInfo>();
             foreach (var row in Table("DragonInitDataList.csv"))
                 if (row["unlock_props_id"] == "0")
-                    list.Add(new DragonInfo { id = int.Parse(row["id"]), isget = true, stars = int.Parse(row["unlock_dragon_star"]), quality = 1, level = 1, exp = LevelCost(int.Parse(row["id"]), 1), ison = list.Count == 0 });
+                    list.Add(FirstSkills(new DragonInfo { id = int.Parse(row["id"]), isget = true, stars = int.Parse(row["unlock_dragon_star"]), quality = 1, level = 1, exp = LevelCost(int.Parse(row["id"]), 1), ison = list.Count == 0 }));
             return list;
         }
 
         // 11201: the role's dragons
         static object DragonList(Session s, byte[] body)
         {
-            var res = new DragonListResponse();
+            var res = new DragonListResponse { second_drgaon_id = SecondDragon(s.Player) };
             res.dragon_list.AddRange(s.Player.Dragons);
             return res;
         }
