@@ -67,4 +67,10 @@ public class UI_Wish_Module : MonoBehaviour
     {
         ButtonWish();
     }
+
+    // the award screen's retry after a wish of several awards (the award screen calls it by name)
+    void GetWishForTenTime()
+    {
+        ButtonWish();
+    }
 }

@@ -71,7 +71,7 @@ namespace GameServer
         // the support slot's dragon rides in the battle as the second (the client switches to it)
         static void AddSecondDragon(Player p, BattleResponse res)
         {
-            DragonInfo d = p.Dragons.FirstOrDefault(x => x.is_second && !x.ison);
+            DragonInfo d = p.Dragons.FirstOrDefault(x => x.is_second && x.isget && !x.ison);
             if (d != null) res.dragonprodict.Add(BaseProperty(d.id));
         }
 

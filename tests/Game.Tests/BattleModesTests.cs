@@ -22,7 +22,7 @@ public class BattleModesTests : GameTest
     }
 
     // a test from the main menu, at a level the role needs for a module
-    static void AtLevel(int level, Action test)
+    internal static void AtLevel(int level, Action test)
     {
         int was = AttributeData.GetIns.useRoleData.iLevel;
         Home();
@@ -36,7 +36,7 @@ public class BattleModesTests : GameTest
     }
 
     // at least n of a currency (1 gold, 2 diamonds, 3 stamina) on the server, and the client told (61)
-    static void Ensure(int coin, int n)
+    internal static void Ensure(int coin, int n)
     {
         GameServer.Player p = ServerPlayer();
         if (p.Coins[coin] >= n) return;
@@ -46,7 +46,7 @@ public class BattleModesTests : GameTest
     }
 
     // the battle's pause menu, Quit, then frames until the main interface is back
-    static void QuitBattle()
+    internal static void QuitBattle()
     {
         Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
         PlayerHost.Call("UI_Battle_Quit.ButtonQuit");
@@ -83,7 +83,7 @@ public class BattleModesTests : GameTest
     }
 
     // the endless entry, its count and shop screens, the formation and the friend's: the battle scene loads
-    static void StartEndlessRun()
+    internal static void StartEndlessRun()
     {
         Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum") && Top().GetComponent<CFWjNum>().m_phLable.text != ""));
         Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));

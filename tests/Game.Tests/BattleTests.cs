@@ -19,7 +19,7 @@ public class BattleTests : GameTest
     // the chapter map (CPDataUp.upMapGo), then the level's button (CLevel_Btn_Item.ClickIntoLevel): its panel.
     // The panel is taken from the layer stack: with the views' flat blanks, CReward.upChlid hides laber_ListAll[4]'s
     // parent, which is the panel itself (in the prefab it is a sub-panel)
-    static CReward OpenLevel(string level = Level, string levelType = "CommonClick")
+    internal static CReward OpenLevel(string level = Level, string levelType = "CommonClick")
     {
         PlayerHost.Call("CMainWorld.upMainAllBack");
         Assert.True(MainInterface.Click("CPDataUp.upMapGo", () => PlayerHost.Live("CLevel_Btn_Item") != null && ((CLevel_Btn_Item)PlayerHost.Live("CLevel_Btn_Item")).m_sLevelId != "" && CPermanentUI.getPerInstance.iGameChapterID != 0));

@@ -21,7 +21,7 @@ public class SocialTests : GameTest, IDisposable
     static Player Me { get { return Handlers.PlayerOf(AttributeData.GetIns.id); } }
 
     // a second role on the server (the friend list and the rankings hold every named role)
-    static Player Friend()
+    internal static Player Friend()
     {
         var all = (Dictionary<string, Player>)typeof(Handlers).GetField("players", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         lock (all)
@@ -37,7 +37,7 @@ public class SocialTests : GameTest, IDisposable
     }
 
     // a request of that role, through the server's own handler (the server has its own copy of the messages)
-    static void Serve(Player p, int id, string message, params object[] fields)
+    internal static void Serve(Player p, int id, string message, params object[] fields)
     {
         object request = Activator.CreateInstance(typeof(Handlers).Assembly.GetType("proto_file.game.dragon." + message));
         for (int i = 0; i < fields.Length; i += 2) request.GetType().GetProperty((string)fields[i]).SetValue(request, fields[i + 1]);
@@ -321,7 +321,7 @@ public class SocialTests : GameTest, IDisposable
         finally { AttributeData.GetIns.useRoleData.iLevel = Me.Level = level; }
     }
 
-    static void Mission(int need)
+    internal static void Mission(int need)
     {
         AttributeData.GetIns.useRoleData.iLevel = need - 1;
         MainMenu();
@@ -360,7 +360,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(Settle());
         Assert.True(Me.Coins[1] > gold);
         Assert.Equal(Me.Coins[1], Coin(CoinType.Gold));
-        Assert.DoesNotContain(Me.Missions, m => m.id == item.m_TaskId);
+        Assert.Equal(2, Me.Missions.Single(m => m.id == item.m_TaskId).status); // listed as claimed until a refresh
     }
 
     static void Type(Component screen, string input, string text)
