@@ -116,7 +116,7 @@ public class ServerAnswerTests : GameTest
     public void TheFirstWishsAwardScreenListsItsPets()
     {
         int price = AttributeData.GetIns.wishDataList[1].WishCost[0].count;
-        if (Diamonds < price) SetDiamonds(price);
+        if (Diamonds < 2 * price) SetDiamonds(2 * price);   // some left for the tests after
         Assert.True(MainInterface.Click("CPermanentUI.upLayerUp 8", () => PlayerHost.Live("UI_Wish_Module") != null));
         Assert.True(MainInterface.Click("UI_Wish_Module.ButtonWish", () => PlayerHost.Live("UI_Wish_AwardShow") != null));
         var shown = (List<CReward_Data>)typeof(UI_Wish_AwardShow).GetField("awardsList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PlayerHost.Live("UI_Wish_AwardShow"));
