@@ -115,13 +115,14 @@ public class ServerAnswerTests : GameTest
     [Fact]
     public void TheFirstWishsAwardScreenListsItsPets()
     {
-        int price = AttributeData.GetIns.wishDataList[1].WishCost[0].count;
-        if (Diamonds < 2 * price) SetDiamonds(2 * price);   // some left for the tests after
+        int price = AttributeData.GetIns.wishDataList[1].WishCost[0].count, had = Diamonds;
+        if (had < price) SetDiamonds(price);
         Assert.True(MainInterface.Click("CPermanentUI.upLayerUp 8", () => PlayerHost.Live("UI_Wish_Module") != null));
         Assert.True(MainInterface.Click("UI_Wish_Module.ButtonWish", () => PlayerHost.Live("UI_Wish_AwardShow") != null));
         var shown = (List<CReward_Data>)typeof(UI_Wish_AwardShow).GetField("awardsList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PlayerHost.Live("UI_Wish_AwardShow"));
         Assert.Equal(5, shown.Count(a => a.iTemType == ItemType.Pet));
         Assert.Equal(6, shown.Count);
+        SetDiamonds(had);                                    // the purse as the tests after expect it
     }
 
     // a dragon's list entry (11201) holds its level-1 soul skill: its fight value is the same locked and unlocked
