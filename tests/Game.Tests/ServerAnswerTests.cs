@@ -69,6 +69,7 @@ public class ServerAnswerTests : GameTest
             lock (ServerLock) foreach (dynamic d in Me.Dragons) d.is_second = false;
             AttributeData.GetIns.frineds_Dragon_L = null;
         }
+        Dragon202(false);
     }
 
     static void SetStamina(int n)
@@ -131,6 +132,7 @@ public class ServerAnswerTests : GameTest
     {
         int locked = Dragon202(false).ability_int;
         Assert.Equal(locked, Dragon202(true).ability_int);
+        Dragon202(false);                                    // locked again for the nest's own unlock
     }
 
     // the mail list (12201) counts the stamina gifts taken today (text 100008: none before a take), and a friend's gift
@@ -172,7 +174,6 @@ public class ServerAnswerTests : GameTest
             SocialTests.Mission(int.Parse(GameData.baseConfig["dragon_risk_level"]));   // one started, finished at once, claimed
             PlayerHost.Call("UI_DragonTravelAccountPanel.confirmButton");   // its award screen closed: the claimed mission stays on the panel
             PlayerHost.Frame();
-            Assert.True(MainInterface.Click("CWarning.FunctionCanel", () => PlayerHost.Live("CWarning") == null)); // the finish-now dialog, left open
             var shown = (UILabel)typeof(UI_Task_Panel).GetField("m_moneyNum", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(PlayerHost.Live("UI_Task_Panel"));
             Assert.False(string.IsNullOrEmpty(shown.text));
             int price = int.Parse(shown.text);

@@ -350,7 +350,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.False(string.IsNullOrEmpty(item.m_TaskOverMoney.text));
         int shown = int.Parse(item.m_TaskOverMoney.text);  // the price on the mission's finish-now button
         item.ClickCompleteTask(null);
-        UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
+        PlayerHost.Call("CWarning.FunctionEnter");  // the confirm button of its dialog
         Assert.True(Settle());
         item.SetRewardBg();                                 // the success animation's event (the engine stand-in plays none)
         Assert.True(item.m_BtnGetReward.gameObject.activeSelf); // the reward button shows
