@@ -37,7 +37,7 @@ public class SocialTests : GameTest, IDisposable
     }
 
     // a request of that role, through the server's own handler (the server has its own copy of the messages)
-    static void Serve(Player p, int id, string message, params object[] fields)
+    internal static void Serve(Player p, int id, string message, params object[] fields)
     {
         object request = Activator.CreateInstance(typeof(Handlers).Assembly.GetType("proto_file.game.dragon." + message));
         for (int i = 0; i < fields.Length; i += 2) request.GetType().GetProperty((string)fields[i]).SetValue(request, fields[i + 1]);
@@ -321,7 +321,7 @@ public class SocialTests : GameTest, IDisposable
         finally { AttributeData.GetIns.useRoleData.iLevel = Me.Level = level; }
     }
 
-    static void Mission(int need)
+    internal static void Mission(int need)
     {
         AttributeData.GetIns.useRoleData.iLevel = need - 1;
         MainMenu();
@@ -350,7 +350,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.False(string.IsNullOrEmpty(item.m_TaskOverMoney.text));
         int shown = int.Parse(item.m_TaskOverMoney.text);  // the price on the mission's finish-now button
         item.ClickCompleteTask(null);
-        UI_Task_Panel_Item.SendClickCompleteTask(); // the confirm button of its dialog
+        PlayerHost.Call("CWarning.FunctionEnter");  // the confirm button of its dialog
         Assert.True(Settle());
         Assert.True(PlayerHost.RunUntil(() => item.m_BtnGetReward.gameObject.activeSelf, 2)); // the success animation's event shows the reward button
         Assert.Equal(diamonds - shown, Me.Coins[2]);
@@ -359,7 +359,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(Settle());
         Assert.True(Me.Coins[1] > gold);
         Assert.Equal(Me.Coins[1], Coin(CoinType.Gold));
-        Assert.DoesNotContain(Me.Missions, m => m.id == item.m_TaskId);
+        Assert.Equal(2, Me.Missions.Single(m => m.id == item.m_TaskId).status); // listed as claimed until a refresh
     }
 
     static void Type(Component screen, string input, string text)
