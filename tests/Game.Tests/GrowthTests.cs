@@ -71,6 +71,7 @@ public class GrowthTests : GameTest
         }
         Assert.Equal(id, AttributeData.GetIns.currentDragon);
         Settle();
+        PlayerHost.RunUntil(() => false, 0.5f);   // the page fills its skills 0.4 s after it opens
     }
 
     // J22: the list (11201), paging to a locked dragon, and its soul stones unlocking it (11202 type 1)
