@@ -32,7 +32,7 @@ namespace GameServer
             // the modes' battles start and settle on the main line's ids: a mode's copy id is answered here
             Func<Session, byte[], object> start = h[11702], end = h[11703];
             h[11702] = (s, b) => ModeBattleStart(s, b) ?? start(s, b);
-            h[11703] = (s, b) => ModeBattleEnd(s, b) ?? end(s, b);
+            h[11703] = (s, b) => { ChargeRelives(s.Player, Read<AwardListRequest>(b).relife); return ModeBattleEnd(s, b) ?? end(s, b); };
             Func<Session, byte[], object> modeStart = h[11702];
             h[11702] = (s, b) => ActivityBattleStart(s, b) ?? modeStart(s, b);
             h[11710] = ActivityBattleEnd;
@@ -83,6 +83,14 @@ namespace GameServer
                 foreach (var t in new[] { Tuple.Create(1, "hp"), Tuple.Create(2, "attack"), Tuple.Create(3, "defense"), Tuple.Create(12, "element") })
                     prop.bulletlist.Add(new PropertyNode { owner = owner, type = t.Item1, val = float.Parse(init[t.Item2]) });
             return prop;
+        }
+
+        // the relives taken in the started battle (11703's relife), in diamonds: each at battle_relive_cost's price for
+        // its turn, past the list's end at its last (as the relive panel prices them)
+        static void ChargeRelives(Player p, int relives)
+        {
+            string[] price = BaseConfigValue("battle_relive_cost").Split(';');
+            for (int i = 0; i < relives && p.InBattle != 0; i++) SpendCoin(p, 2, int.Parse(price[Math.Min(i, price.Length - 1)]));
         }
 
         // 11703 after an endless run (its stamina, the gold picked up, the best score) or an expedition stage (a win

@@ -58,13 +58,14 @@ public class TableItemTests : GameTest
     }
 
     // level 1-3's boss kills a player dragged onto it: VIP 0 offers the relive at battle_relive_cost's
-    // first price; taken, the relived player gets the shield (item 440003's skill, buff 92001005)
+    // first price; taken, the relived player gets the shield (item 440003's skill, buff 92001005) and pays it
     [Fact]
     public void ADeathOffersTheReliveAndTheRelivedPlayerIsShielded()
     {
         foreach (string before in new[] { "100101", "100102" })
             if (CPermanentUI.getPerInstance.getMapSeLevel(before).grade == 0) BattleTests.Play(before);
         if (Me.Coins[2] < 20) { lock (ServerLock) Handlers.Give(Me, 1, 2, 20); }
+        int diamonds = Me.Coins[2];
         BattleTests.StartBattle("100103");
         Assert.True(PlayerHost.RunUntil(() => BattleStatic.monsters.Exists(e => e is Boss) && PlayerManager.instance.GetComponent<PlayerControl>().AllowMove, 120));
         PlayerHost.Call("TouchInput.Drag 0,216");                  // 3 units up, onto the boss
@@ -73,5 +74,6 @@ public class TableItemTests : GameTest
         Assert.Equal(GameData.battleReliveCost[0], cost.text);
         Assert.True(MainInterface.Click("UI_Battle_Relive.ButtonEnter", () => PlayerManager.instance.GetComponent<Absorb>() != null, 10));
         BattleTests.QuitBattle();
+        Assert.Equal(diamonds - int.Parse(GameData.battleReliveCost[0]), Me.Coins[2]);   // the relive paid at the settlement
     }
 }
