@@ -334,7 +334,7 @@ public static class PlayerHost
         if (!Scenes.TryGetValue(name, out roots)) return made;
         bool tutorial = name == "BattleScene_1" && AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie;
         if (tutorial)
-            roots = roots.Select(r => r.Replace(" BossCtrl ", " BossCtrl_telvano ")).Concat(Scenes["BattleScene_1 Newbie"]).ToArray();
+            roots = roots.Where(r => !r.StartsWith("CTextureThisUp:")).Select(r => r.Replace(" BossCtrl ", " BossCtrl_telvano ")).Concat(Scenes["BattleScene_1 Newbie"]).ToArray();   // the tutorial ends in Login, with no result screen
         var comps = new List<Component>();
         foreach (string spec in roots)
         {
@@ -342,6 +342,7 @@ public static class PlayerHost
             var go = new GameObject(parts[0].Trim());
             go.SetActive(false);
             if (go.name == "Main Camera") go.tag = "MainCamera";
+            if (go.name == "CTextureThisUp") go.tag = CTool.MapToUIPanel;   // the result's screen panel, which the result's map and retry buttons destroy by its tag
             foreach (string tn in parts[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 comps.Add(go.AddComponent(FindType(tn)));
             made.Add(go);

@@ -104,10 +104,12 @@ public class BattleTests : GameTest
     {
         Play();
         Component world = PlayerHost.Live("CMainWorld");
+        int panels = Object.FindObjectsOfType<CTextureThisUp>().Length;
         Assert.True(MainInterface.Click("CReward_AtkEnd.upMenu_0", () => Top() != null && Top().name == "Panel_LevelBack"));
         PlayerHost.RunUntil(() => false, 3);
         Assert.Same(world, PlayerHost.Live("CMainWorld"));
         Assert.Null(PlayerHost.Live("CReward_AtkEnd"));
+        Assert.Equal(panels - 1, Object.FindObjectsOfType<CTextureThisUp>().Length);   // the result's screen panel is gone: no later reply reopens it
         Assert.Equal("Panel_LevelBack", Top().name);
         Assert.Equal(new GameLevel(Level).chapter_id, CPermanentUI.getPerInstance.iGameChapterID.ToString());
         Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => Top() != null && Top().name == "MainMenuPanelUI")); // the main menu stayed under the map
