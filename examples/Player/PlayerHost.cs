@@ -367,8 +367,7 @@ public static class PlayerHost
             show.transform.SetParent(made.First(g => g.name == "telvano").transform, false);
             made.Remove(show);
             comps.OfType<BattleSceneStaticRef>().First().BossShow = show;   // the battle's reference to the boss show
-            show.GetComponent<Animation>().clip = new AnimationClip { length = 3 };
-            show.GetComponent<Animation>().clip.AddEvent(new AnimationEvent { time = 3, functionName = "ShowEnd" });
+            show.GetComponent<Animation>().clip = Clip(3, "3 ShowEnd");
         }
         GameObject team = made.FirstOrDefault(g => g.name == "SupportTeam");
         if (team != null)
@@ -376,10 +375,7 @@ public static class PlayerHost
             // the friend's team flies in on its clip when sent (not at the scene's start): its events start the fire, stop it and end the pass
             Animation fly = team.GetComponent<Animation>();
             fly.playAutomatically = false;
-            fly.clip = new AnimationClip { length = 6 };
-            fly.clip.AddEvent(new AnimationEvent { time = 1, functionName = "StartFire" });
-            fly.clip.AddEvent(new AnimationEvent { time = 5, functionName = "StopFire" });
-            fly.clip.AddEvent(new AnimationEvent { time = 6, functionName = "OnEnd" });
+            fly.clip = Clip(6, "1 StartFire", "5 StopFire", "6 OnEnd");
         }
         foreach (GameObject go in made) go.SetActive(true);
         return made;
@@ -429,11 +425,7 @@ public static class PlayerHost
                     if (found == null && AnimatorStates.TryGetValue(t.Name + "." + f.Name, out state)) ((Animator)f.GetValue(c)).Play(state);
                     string clip;
                     if (found == null && Clips.TryGetValue(t.Name + "." + f.Name, out clip))
-                    {
-                        AnimationClip ends = new AnimationClip { length = float.Parse(clip.Split(',')[0]) };
-                        ends.AddEvent(new AnimationEvent { time = ends.length, functionName = clip.Split(',')[1] });
-                        ((f.GetValue(c) as GameObject) ?? ((Component)f.GetValue(c)).gameObject).AddComponent<Animation>().clip = ends;
-                    }
+                        ((f.GetValue(c) as GameObject) ?? ((Component)f.GetValue(c)).gameObject).AddComponent<Animation>().clip = Clip(float.Parse(clip.Split(',')[0]), clip.Replace(',', ' '));
                     bool hide = Hidden.Contains(t.Name + "." + f.Name);
                     if (found == null && (WithComponent.TryGetValue(t.Name + "." + f.Name, out extra) | hide))
                     {
@@ -444,6 +436,14 @@ public static class PlayerHost
                     }
                 }
             }
+    }
+
+    // a scene's clip of that length, whose events ("seconds Method") call their methods at their times
+    static AnimationClip Clip(float length, params string[] events)
+    {
+        var clip = new AnimationClip { length = length };
+        foreach (string e in events) clip.AddEvent(new AnimationEvent { time = float.Parse(e.Split(' ')[0]), functionName = e.Split(' ')[1] });
+        return clip;
     }
 
     // a scene's prefab reference: the view, or a list of views; an object pool's entries hold a view each, up to 50 objects

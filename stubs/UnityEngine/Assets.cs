@@ -321,7 +321,7 @@ namespace UnityEngine
                 string tag;
                 if (set.TryGetValue("tag", out tag)) root.tag = tag;
                 string stands;   // "position=x,y,z": where the prefab stands, as an instance of it comes
-                if (set.TryGetValue("position", out stands)) { string[] xyz = stands.Split(','); root.transform.position = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)); }
+                if (set.TryGetValue("position", out stands)) { float[] xyz = Array.ConvertAll(stands.Split(','), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)); root.transform.position = new Vector3(xyz[0], xyz[1], xyz[2]); }
                 if (parts.Length > 1)   // the root's scripts first: a named child's reference to the panel that holds it is the root's
                     foreach (string typeName in parts[1].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                         if (Placeholder.FindType(typeName) != null) root.AddComponent(Placeholder.FindType(typeName));
