@@ -524,6 +524,7 @@ public partial class CPermanentUI : MonoBehaviour
     {
         deletLayerAll();
         CTool.bSenOf = false; // the next login loads the main scene again
+        AttributeData.GetIns.iGameOverID = EBattleLevelOverStage.Null; // no battle of the earlier session is settled
         upNewData();
     }
 
