@@ -502,14 +502,20 @@ public partial class CPermanentUI : MonoBehaviour
     #region 场景
     /// <summary>
     /// Goes to a scene through the LoadToMain loading scene, which then loads SceneName; the
-    /// battle loading scene is loaded directly.
+    /// battle loading scene is loaded directly, and an earlier result's screen panel (next level
+    /// from a result) goes, as the battle brings its own.
     /// </summary>
     public void goTo_Level(useSceneName sName)
     {
         SceneName = sName;
         deletLayerAll();
         if (sName == useSceneName.LoadingScene_Battle)
+        {
+            GameObject mapToUI = GameObject.FindGameObjectWithTag(CTool.MapToUIPanel);
+            if (mapToUI)
+                Destroy(mapToUI);
             Application.LoadLevel(sName.ToString());
+        }
         else
         {
             AttributeData.GetIns.iSceneLoadEndID = sName == useSceneName.CreateRoleScene ? 1 : 2;
