@@ -226,7 +226,7 @@ namespace GameServer
         static int SecondDragon(Player p) { DragonInfo d = p.Dragons.FirstOrDefault(x => x.is_second); return d == null ? 0 : d.id; }
 
         // 11203: a soul skill of the dragon's star (type 1 in the star row's skill list) one level up, to at most
-        // the dragon's level, for the skill row's learn cost; the reply is every dragon
+        // the dragon's level, for the skill row's learn cost; the reply is every dragon, a refusal an error (403)
         static object SoulSkillUp(Session s, byte[] body)
         {
             OperateSoulSkillRequest req = Read<OperateSoulSkillRequest>(body);
@@ -238,13 +238,15 @@ namespace GameServer
                 SoulSkillInfo skill = d.skills.Find(x => x.id == req.soulskill_id);
                 int level = skill == null ? 1 : skill.level;
                 var row = TableRow("DragonSkillDataList.csv", req.soulskill_id + level.ToString("D2"));
-                if (row != null && level < d.level && TableRow("DragonSkillDataList.csv", req.soulskill_id + (level + 1).ToString("D2")) != null && PayCost(p, row["learn_cost"]))
+                if (row != null && level < d.level && TableRow("DragonSkillDataList.csv", req.soulskill_id + (level + 1).ToString("D2")) != null)
                 {
+                    if (!PayCost(p, row["learn_cost"])) return Refuse(403, ErrNoGold);
                     if (skill == null) d.skills.Add(skill = new SoulSkillInfo { id = req.soulskill_id });
                     skill.level = level + 1;
+                    return DragonList(s, body);
                 }
             }
-            return DragonList(s, body);
+            return Refuse(403, ErrSkillLevel);
         }
 
         static string Join(string a, string b) { return a == "0" ? b : b == "0" ? a : a + ";" + b; }

@@ -44,6 +44,7 @@ namespace GameServer
         const int PushMail = 2;      // ChangeStateList id the client reads as new mail (ENetPushMsg.Net_Push_Mail)
         // refusals: rows of the client's ErrorInfoList, shown in its own language (403: its warning)
         const int ErrBuyLimit = 2101, ErrSoldOut = 2102, ErrStageLevel = 2103, ErrStageShut = 2104, ErrNoAttempts = 2105, ErrNoStamina = 2106, ErrLoggedElsewhere = 2107;
+        const int ErrSkillLevel = 2108, ErrNoGold = 2109;
 
         static Reply Error(int id, int errId, string message)
         {
