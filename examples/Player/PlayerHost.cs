@@ -182,6 +182,10 @@ public static class PlayerHost
         AddStep("Logo", () => GameObject.Find("newbieSprite") != null, () => Call("LogoSceneJumper.OnClickBtnSprite"), "click LogoSceneJumper.OnClickBtnSprite");
         // the tutorial's drag prompt: the player drags the dragon
         AddStep("BattleScene_1", () => GameObject.Find("heroDrag") != null, () => Call("TouchInput.Drag 0,-72"), "drag TouchInput.Drag 0,-72 (the tutorial's drag prompt)");
+        // the tutorial's skill prompt (after its fourth wave) shows the skill button; a frame later (the button's script started)
+        // the player taps it, and each script on the button takes the click
+        AddStep("BattleScene_1", () => GameObject.Find("ShowSkill") != null, () => { }, "the tutorial's skill prompt shows");
+        AddStep("BattleScene_1", () => GameObject.Find("ShowSkill") != null, () => Live("UI_Battle_SkillController").SendMessage("OnClick"), "click UI_Battle_SkillController.OnClick (the tutorial's skill prompt)");
         // the tutorial's scripted animation ends in its StageEnd event once the battle is won
         AddStep("BattleScene_1", () => AttributeData.GetIns.currentBattleType == EBattleLevelStageType.Newbie && BattleStatic.m_LevelModel == E_LevelModel.stage_3,
             () => Live("telvano_helper").SendMessage("StageEnd"), "tutorial animation finished");
@@ -368,6 +372,8 @@ public static class PlayerHost
             made.Remove(show);
             comps.OfType<BattleSceneStaticRef>().First().BossShow = show;   // the battle's reference to the boss show
             show.GetComponent<Animation>().clip = Clip(3, "3 ShowEnd");
+            // the skill button's click list in the tutorial tells its guide of the skill's use (the skill prompt's end)
+            made.First(g => g.name == "SkillButton").AddComponent<UIButton>().onClick.Add(new EventDelegate(comps.OfType<BattleNewbieController>().First(), "OnSkillUseSuccess"));
         }
         GameObject team = made.FirstOrDefault(g => g.name == "SupportTeam");
         if (team != null)

@@ -21,6 +21,12 @@ public class AnimationEventTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Object.FindObjectsOfType<Boss>().Length > 0, 30));
         Assert.True(BattleSceneStaticRef.instance.BossShow.activeSelf);                       // shown before the boss came
         Assert.NotNull(PlayerHost.Live("UI_Battle_SkillController"));                        // the skill button shows with the boss
+        EndsInLogin();
+    }
+
+    // the tutorial's boss shot down, its animation's end goes to Login, where the role signs back in
+    public static void EndsInLogin()
+    {
         Assert.True(PlayerHost.RunUntil(() => BattleStatic.m_LevelModel == E_LevelModel.stage_3, 60));
         PlayerHost.Live("telvano_helper").SendMessage("StageEnd");                           // the tutorial animation's end, as the host sends it
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.State() == "PlatformLgoin", 30));
