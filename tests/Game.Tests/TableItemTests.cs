@@ -33,6 +33,8 @@ public class TableItemTests : GameTest
         lock (ServerLock) Me.BattlesWon = 2;
         GameLogic.Task_Init();
         Settle();
+        UILabel task = PlayerHost.Live("UI_Equipment_Detail").transform.Find("labBtnTask").GetComponent<UILabel>();
+        Assert.True(MainInterface.Click("UI_Equipment_CharacterPanel.ShowEquipInfo 5", () => task.text == "領取"), task.text); // done: the button takes the award (110130)
         Assert.True(MainInterface.Click("UI_Equipment_Detail.DoEquipTask", () => Me.TasksTaken.Contains(9001)));
         Settle();
         Assert.True(MainInterface.Click("UI_Equipment_Detail.DoEquipTask", () => AttributeData.GetIns.useRoleData.equipList[5].Unlock));
