@@ -69,7 +69,7 @@ public class BattleTests : GameTest
         Play();
         Assert.Equal(times - 1, Times);
         Assert.Equal(15, Grade);                           // cleared, no relive, no boss, hp kept
-        Assert.Equal(System.Math.Max(stamina - 5, System.Math.Min(100, stamina - 5 + 10 * (Me.Level - level))), Me.Coins[3]); // the level's cost (CombatDataList cost 1|3|5), level-ups' physical_award up to vitality_max
+        Assert.Equal(System.Math.Max(stamina - 5, System.Math.Min(int.Parse(BaseConfig.GetIns.vitality_max), stamina - 5 + 10 * (Me.Level - level))), Me.Coins[3]); // the level's cost (CombatDataList cost 1|3|5), level-ups' physical_award up to vitality_max
         Assert.True(Me.Coins[1] >= gold + 100);                  // stage_award's gold
         Assert.Contains(AttributeData.GetIns.sInfoGameLevel_List, s => s.copyid == 100102); // the next level opened
         Assert.Equal(EBattleLevelOverStage.BattleLevel_Success, AttributeData.GetIns.iGameOverID);

@@ -66,7 +66,7 @@ public class EconomyTests : GameTest
         Assert.Equal(Math.Min(stamina + int.Parse(BaseConfig.GetIns.buy_vitality_num), int.Parse(BaseConfig.GetIns.vitality_max)), A.useRoleData.iUse_Physical);
         CMainWorld main = CPermanentUI.getPerInstance.mainWorld; // the main interface's labels follow the buy
         Assert.Equal(Coin(CoinType.Diamond).ToString(), main.laber_RMB.text);
-        Assert.Contains(A.useRoleData.iUse_Physical + "/", main.laber_Physical.text);
+        Assert.Matches(@"\]" + A.useRoleData.iUse_Physical + @"(\[ffffff\])?/", main.laber_Physical.text); // above the level's cap in green
 
         int gold = Coin(CoinType.Gold);
         diamonds = Coin(CoinType.Diamond);
