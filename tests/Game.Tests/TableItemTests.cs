@@ -15,7 +15,7 @@ public class TableItemTests : GameTest
     static int Gold { get { return GameData.me.Coins[CoinType.Gold].Count; } }
     static void Settle() { PlayerHost.RunUntil(() => false, 0.2f); Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 20)); }
 
-    // the wing (EquipDataList activate_task 9001) stays shut while its task (type 9: two battles won) is open; done, the
+    // the wing (EquipDataList activate_task 9001) stays shut while its task (type 9: two battles won) is open, whose button goes to level 1-1; done, the
     // detail's task button takes its award, then opens the piece (11302 type 4), whose level button reads its words
     [Fact]
     public void AGearPieceIsOpenedByItsTask()
@@ -26,7 +26,8 @@ public class TableItemTests : GameTest
         Settle();
         Assert.False(AttributeData.GetIns.useRoleData.equipList[5].Unlock);
         Assert.True(MainInterface.Click("UI_Equipment_CharacterPanel.ShowEquipInfo 5", () => PlayerHost.Live("UI_Equipment_Detail") != null));
-        PlayerHost.Call("UI_Equipment_Detail.DoEquipTask");      // not done: the button does nothing
+        Assert.True(MainInterface.Click("UI_Equipment_Detail.DoEquipTask", () => PlayerHost.Live("CReward") != null)); // not done: the button goes to the task's place (guide 1|100101, level 1-1's panel)
+        PlayerHost.Call("CPermanentUI.backDeletLayer");
         Settle();
         Assert.False(AttributeData.GetIns.useRoleData.equipList[5].Unlock);
 
