@@ -18,7 +18,8 @@ namespace GameServer
         const int LoginSpacing = 3;  // seconds between a role's logins
 
         // before any handler (Handle): a login too soon after the last one waits (500, localKey: seconds to wait);
-        // a request on a session the role has left (logged in elsewhere) gets 400, one whose role is gone 401
+        // a request on a session the role has left (logged in elsewhere) gets 400, one whose role is gone 401; the account
+        // request 1003 (a sign-in to an account, sent on the connection already open) is no role's request
         static Reply Held(Session s, int id, byte[] body)
         {
             lock (players)
@@ -33,7 +34,7 @@ namespace GameServer
                     p.LoginHeldUntil = DateTime.UtcNow.AddSeconds(LoginSpacing);
                     return null;
                 }
-                if (s.Player == null || noReply.Contains(id)) return null;
+                if (s.Player == null || noReply.Contains(id) || id == 1003) return null;
                 if (!players.ContainsValue(s.Player)) return Error(401, 0, "role data lost");
                 if (s.Player.LoginSession != null && s.Player.LoginSession != s) return Refuse(400, ErrLoggedElsewhere);
                 return null;

@@ -132,7 +132,7 @@ public class AccountTests : GameTest
     }
 
     // the login screen's user-name form: register (type 1) or log in (type 2)
-    static void Account(bool register, string user, string password)
+    internal static void Account(bool register, string user, string password)
     {
         PlayerHost.Call(register ? "LoginPanel.ShowRegist" : "LoginPanel.ShowLogin");
         Component form = PlayerHost.Live(register ? "UI_LoginPanel_Regist" : "UI_LoginPanel_Login");
@@ -143,7 +143,7 @@ public class AccountTests : GameTest
     }
 
     // an account's login goes on to the server list; the offered server, then naming a new role: the main city
-    static void EnterGame()
+    internal static void EnterGame()
     {
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.State() == "SelectServer", 20));
         Assert.True(MainInterface.Click("UI_LoginPanel_ServerList.Button_EnterGame", () => PlayerHost.Live("CMainWorld") != null || PlayerHost.Live("CRoleCreate") != null, 60));

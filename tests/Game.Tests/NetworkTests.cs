@@ -120,18 +120,27 @@ public class NetworkTests : GameTest
         PlayerHost.Call("UI_LoginPanel_ServerList.Button_EnterGame");
     }
 
-    // J06: a login elsewhere logs this session out (400: a message box, whose button logs out to the login screen)
+    // J06, J08: a login elsewhere logs this session out (400: a message box, whose button logs out to the login screen);
+    // there another account signs in by the user-name form (its 1003 on the connection still open), then the role again
     [Fact]
     public void ALoginElsewhereLogsOut()
     {
         Assert.True(PlayerHost.RunUntil(Settled, 10));
-        Me.LoginHeldUntil = System.DateTime.MinValue; // not a login too soon after the last one (that one is held: 500)
+        Player me = Me;
+        me.LoginHeldUntil = System.DateTime.MinValue; // not a login too soon after the last one (that one is held: 500)
         LoginElsewhere();
         GameLogic.RefreshServerTime();
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Warning_Base") != null && Settled(), 10)); // the box is live (blank) from the start: wait for the 400 itself
         Assert.True(MainInterface.Click("UI_Warning_Base.OnEnterClick", () => PlayerHost.State() == "PlatformLgoin", 20));
+        AccountTests.Account(true, "n" + System.Guid.NewGuid().ToString("N").Substring(0, 8), "secret3");
+        AccountTests.EnterGame();
+        Assert.NotSame(me, Me);
+        Assert.Equal(Me.Coins[1], GameData.me.Coins[CoinType.Gold].Count);
+        AccountTests.LogOut();
+        me.LoginHeldUntil = System.DateTime.MinValue;
         SignIn(() => { });
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CMainWorld") != null && Settled(), 60));
+        Assert.Same(me, Me);
     }
 
     // J06: the server lost the role's data: 401 warns and drops the pending requests; its button goes back to login.
