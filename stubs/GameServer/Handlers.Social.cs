@@ -264,15 +264,15 @@ namespace GameServer
             return new TaskNode { tasktype = int.Parse(row["task_type"]), taskid = int.Parse(row["id"]), isover = done, getaward = p.TasksTaken.Contains(int.Parse(row["id"])), times = times };
         }
 
-        // 12101: tasks of one type (0 all) whose level range holds the role and whose front task is taken
+        // 12101: tasks of one type (0 all) whose level range holds the role; a chain's next task too (the client shows
+        // it once its front task has left its list)
         static object TaskList(Session s, byte[] body)
         {
             int type = Read<TaskListRequest>(body).tasktype;
             Player p = s.Player;
             var res = new TaskListResponse();
             foreach (var row in TaskRows())
-                if ((type == 0 || row["task_type"] == type.ToString()) && p.Level >= int.Parse(row["task_level"]) && p.Level <= int.Parse(row["task_level_max"])
-                    && (row["front_task"] == "0" || p.TasksTaken.Contains(int.Parse(row["front_task"]))))
+                if ((type == 0 || row["task_type"] == type.ToString()) && p.Level >= int.Parse(row["task_level"]) && p.Level <= int.Parse(row["task_level_max"]))
                     res.tasklist.Add(TaskOf(p, row));
             return res;
         }

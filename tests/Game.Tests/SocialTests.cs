@@ -190,6 +190,38 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(gold + award, Coin(CoinType.Gold));
     }
 
+    // J46: taking a chain's task (1001, 1-1 won) shows the next one (1002, whose front task it is, listed since login)
+    // once the award's window closes, done as 1-2 is won
+    [Fact]
+    public void TakingAChainsTaskShowsTheNext()
+    {
+        Assert.True(Settle());
+        Handlers.StageList(Me);
+        var open = typeof(Handlers).GetMethod("OpenStage", BindingFlags.NonPublic | BindingFlags.Static);
+        var row = typeof(Handlers).GetMethod("StageRow", BindingFlags.NonPublic | BindingFlags.Static);
+        foreach (int stage in new[] { 100101, 100102 })            // 1-1 and 1-2 won on the server
+            lock (GrowthTests.ServerLock)
+            {
+                if (!Me.Stages.ContainsKey(stage)) open.Invoke(null, new[] { Me, row.Invoke(null, new object[] { stage }) });
+                Me.Stages[stage].grade |= 1;
+            }
+        lock (GrowthTests.ServerLock) { Me.TasksTaken.Remove(1001); Me.TasksTaken.Remove(1002); }
+        GameLogic.Task_Init();
+        Assert.True(Settle());
+        Assert.True(Open("Panel_TaskNew", () => PlayerHost.Live("UI_Task_TaskPanelNew") != null));
+        Tab(PlayerHost.Live("UI_Task_TaskPanelNew"), "mainTogg", "OnMainToggChange");
+        var task = typeof(UI_Task_TaskItemNew).GetField("taskdata", BindingFlags.NonPublic | BindingFlags.Instance);
+        Func<int, UI_Task_TaskItemNew> shown = id => UnityEngine.Object.FindObjectsOfType<UI_Task_TaskItemNew>()
+            .FirstOrDefault(r => r.transform.parent.name == "target" && ((TaskDataClassBase)task.GetValue(r)).Id == id);
+        Assert.Null(shown(1002));
+        int gold = Coin(CoinType.Gold);
+        typeof(UI_Task_TaskItemNew).GetMethod("GetAwardWithTask").Invoke(shown(1001), null);
+        Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("Panel_SystemReward_Script") != null && Quiet(), 5));
+        Assert.True(MainInterface.Click("Panel_SystemReward_Script.OnGetAwardFinish", () => shown(1002) != null && shown(1001) == null));
+        Assert.True(AttributeData.GetIns.taskMainDic[1002].BeDone);
+        Assert.Equal(gold + 200, Coin(CoinType.Gold));
+    }
+
     // J47: a battle won makes the first achievement done (the 21000 push); its award (21001) is paid once and it
     // counts as taken
     [Fact]
