@@ -30,12 +30,22 @@ public class AtrIncreaseWhenBeHit : BUFF
 
 	public override void EndBUFF()
 	{
+		if (nCach != 0)
+		{
+			BattleDataClass.playerData.UpdateAttributeByKey(_buff.attrId, nCach * _buff.Val * -1);
+			nCach = 0;
+		}
 		base.EndBUFF();
 	}
 
 	void OnDestroy()
 	{
 		BattleMsgCenter.PlayerHPReduceHandler -= new BattleEvent(GetDemage);
+		if (nCach != 0)
+		{
+			BattleDataClass.playerData.UpdateAttributeByKey(_buff.attrId, nCach * _buff.Val * -1);
+			nCach = 0;
+		}
 	}
 
 	void GetDemage(GameObject sender, BattleEventArgs e)
