@@ -41,20 +41,22 @@ public class Bagpack:IEnumerable<BagItemBase>,IEnumerable,ICollection<BagItemBas
 			bagpackDic.TryGetValue(bagId,out item);
 			return item;
 		}
-		// When the id already exists, only the local variable is reassigned, so the stored item
-		// stays unchanged.
+		// When the id already exists, the stored item is replaced in all three collections.
 		set{
 			BagItemBase cur=null;
+			value.BagId=bagId;
 			if(bagpackDic.TryGetValue(bagId,out cur))
 			{
-				cur=value;
+				bagpackList[bagpackList.IndexOf(cur)]=value;
+				bagpackDic[bagId]=value;
+				itemDic[bagId]=value as ItemDataClass;
 			}
 			else
 			{
-				// Keys by value.BagId, not bagId, and leaves itemDic out, so items added this way
-				// are missing from BagpackItem.
-				bagpackDic.Add(value.BagId,value);
+				// Keys by bagId and records the item in all three collections.
+				bagpackDic.Add(bagId,value);
                 bagpackList.Add(value);
+				itemDic.Add(bagId,value as ItemDataClass);
 				
 			}
 		}	
@@ -147,8 +149,8 @@ public class Bagpack:IEnumerable<BagItemBase>,IEnumerable,ICollection<BagItemBas
 			// Clears everything recorded in itemDic, whatever each item's Type is.
 			foreach(KeyValuePair<long,ItemDataClass> t in itemDic)
 			{
+                bagpackList.Remove(bagpackDic[t.Key]);
 				bagpackDic.Remove(t.Key);
-                bagpackList.Remove(t.Value);
 			}
 			itemDic.Clear();
 			break;
