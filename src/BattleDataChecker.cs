@@ -151,6 +151,8 @@ public class BattleDataChecker : MonoBehaviour
 
 		BattleMsgCenter.RoleSpurEvent -= AysSpuringInfo;
 		BattleMsgCenter.BattleEndHandler -= BattleEnd;
+		BattleMsgCenter.MobWaveEndHandler -= StartSpurAmount;
+		BattleMsgCenter.MobWaveEndHandler -= EndSpurAmount;
 		playerdata = null;
 		// This clears the static reference even when it points to another instance.
 		if (checker != null)
