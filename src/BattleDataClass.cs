@@ -73,9 +73,9 @@ public static class BattleDataClass
             }
         }
         // Each pass takes a random position from the remaining pool and a random unit item. The
-        // slot is indexed by the pool position rather than by the index stored there. If units
-        // outnumber monsters, index 0 is used once the pool is empty and RemoveAt then throws.
-        for (int i = allInfo.Count, j = 0; j < i; j++)
+        // slot is the monster index stored at that pool position. If units outnumber monsters,
+        // the loop stops once the pool is empty.
+        for (int i = allInfo.Count, j = 0; j < i && random_indexs.Count > 0; j++)
         {
             int random_index = 0;
             if (random_indexs.Count > 0)
@@ -83,9 +83,10 @@ public static class BattleDataClass
                 random_index = Random.Range(0, random_indexs.Count);
 
             }
-            dropSequence[random_index] = allInfo[Random.Range(0, allInfo.Count)];
+            int slot = random_indexs[random_index];
+            dropSequence[slot] = allInfo[Random.Range(0, allInfo.Count)];
             random_indexs.RemoveAt(random_index);
-            allInfo.Remove(dropSequence[random_index]);
+            allInfo.Remove(dropSequence[slot]);
         }
         return dropSequence;
     }
@@ -287,8 +288,8 @@ public static class BattleDataClass
                 monsterDropList.Add(info);
             }
         }
-        // currentMonsterDic is never filled in this path, so the sequence is empty here and any
-        // drop units raise an exception.
+        // currentMonsterDic was filled by GetEnemyAssets above, so the sequence has one slot per
+        // monster; drop units beyond that count are left unplaced.
         monsterDropSequence = GetRandDropSequence();
 
 
