@@ -423,6 +423,7 @@ public class BattlePlayerData
         // attDic now refers to the active actor's own dictionary, so later attribute updates
         // change that actor's data.
         attDic = actorData.actorAttributeDic;
+        GetAttributeDataDic();
     }
     /*
      * 重置玩家数据
@@ -434,7 +435,7 @@ public class BattlePlayerData
 
         actorData = actor1;
         curDragonSkillList = actorData.dragonSkillInfoList;
-        attDic.Clear();
+        attDic = new Dictionary<int, AttributeValue>();
         // The active actor's dictionary replaces the shared one, and all stats are read again
         // before health is refilled to the new maximum.
         attDic = actorData.actorAttributeDic;
