@@ -64,11 +64,10 @@ public class BattleProvisionalDataClass
 		{
 			return this._enemy_Dic;
 		}
-		// The assigned value is thrown away, and any assignment replaces the dictionary with a new
-		// empty one.
+		// Any assignment stores the given dictionary.
 		set
 		{
-			this._enemy_Dic = new Dictionary<string, EnemyDataClass>();
+			this._enemy_Dic = value;
 		}
 	}
 	
