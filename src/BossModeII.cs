@@ -146,11 +146,12 @@ public class BossMode : MonoBehaviour
 
     /// <summary>
     /// Waits startdelay, then loops seq forever; each entry replaces the previous live skill. With
-    /// an empty seq, the while(true) loop never yields and hangs the frame.
+    /// an empty seq, the coroutine ends after the delay.
     /// </summary>
     IEnumerator RunSkillSeq(float startdelay, SkillSeq[] seq)
     {
         yield return new WaitForSeconds(startdelay);
+        if (seq.Length == 0) yield break;
         while (true)
         {
             for (int i = 0; i < seq.Length; ++i)
