@@ -240,6 +240,9 @@ public class BossQTE_BuleDragon : MonoBehaviour {
 		Time.timeScale = 1f; 
 		Destroy(this.gameObject);
 	}
+	void OnDestroy(){
+		BattleMsgCenter.OnBattleQTEButtonClickHandler -= OnClickButton;
+	}
 	private void OnClickButton(GameObject button,BattleEventArgs e){
 		int id = (int)e.Arg["buttonid"];
 		if(qteButtonFlag == id){
