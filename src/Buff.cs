@@ -60,13 +60,12 @@ public abstract class BUFF : MonoBehaviour
 				SetStackNum(changeNum);
 			}
 
-			if (_stackNum == _buff.MaxStackCount)
+			// One flash per stack level: n stacks show flashIds[n - 1], capped at the last id. Full
+			// stacks replay the flash even when the count did not change.
+			if (_stackNum > 0 && _buff.flashIds != null && (changeNum != 0 || _stackNum == _buff.MaxStackCount))
 			{
-				BuffFlashUp();
-			}
-			else if (changeNum > 0)
-			{
-				BuffFlashDown();
+				usedFlash = (_stackNum < _buff.flashIds.Length ? _stackNum : _buff.flashIds.Length) - 1;
+				SetBuffFlash();
 			}
 
 			// Reaching zero stacks ends and destroys the buff.
