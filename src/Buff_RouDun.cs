@@ -34,8 +34,8 @@ public class Buff_RouDun : DragonBuff
 		this.m_fDamageValue += qtResult.value * -1f;
 		if (this.m_fDamageValue >= this._buff.Val)
 		{
-			// The leftover is positive here. Example: Val 50 and a total of 60 give 10.
-			qtResult.value = this.m_fDamageValue - this._buff.Val;
+			// The leftover passes on as damage (negative). Example: Val 50 and a total of 60 give -10.
+			qtResult.value = this._buff.Val - this.m_fDamageValue;
 			this.EndBUFF();
 		}
 		else
