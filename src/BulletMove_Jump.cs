@@ -117,6 +117,7 @@ public class BulletMove_Jump : BulletComponent
 
     void OnDestroy()
     {
+        base.OnDestroy();
         if (targetEffect)
         {
             Destroy(targetEffect);
