@@ -847,9 +847,9 @@ public class CFormation_friIte : MonoBehaviour
                 formation.m_laber_Num.gameObject.SetActive(true);
                 formation.m_laber_Num.text = "x" + int.Parse(laber_Num.text);
             }
-			// The price is always checked against the diamond balance, whatever coin type the item
-			// uses. iMoneyType only chooses which message is shown.
-			if(GameData.me.Coins[CoinType.Diamond].Count < int.Parse(laber_Num.text)){
+			// The price is checked against the balance of the coin type the item uses. iMoneyType
+			// also chooses which message is shown.
+			if(GameData.me.Coins[iMoneyType].Count < int.Parse(laber_Num.text)){
 				
 				string content = null;
 				switch(iMoneyType){
