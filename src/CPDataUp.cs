@@ -657,11 +657,10 @@ public class CPDataUp : MonoBehaviour
                 //帐户龙事件状态
                 for (int i = 0; i < m_selectTaskData.m_dragonId.Count; i++)
                 {
-                    // Looks up myDragons by the mission id rather than by m_dragonId[i], so the
-                    // loop only repeats the same check.
-                    if (AttributeData.GetIns.myDragons.ContainsKey(missionId))
+                    // Looks up myDragons by each assigned dragon id.
+                    if (AttributeData.GetIns.myDragons.ContainsKey(m_selectTaskData.m_dragonId[i].ToString()))
                     {
-                        AttributeData.GetIns.myDragons[missionId].adventure_status = false;
+                        AttributeData.GetIns.myDragons[m_selectTaskData.m_dragonId[i].ToString()].adventure_status = false;
                     }
                 }
                 // An expired mission that was not finished goes back to unlocked and its remaining
