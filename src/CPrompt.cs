@@ -12,13 +12,26 @@ public class CPrompt : MonoBehaviour
     public GameObject prompt;
     public Animator ain;
     private GameObject obj_this;
+    private bool started;
     void Awake()
     {
         obj_this = this.gameObject;
     }
     void Start()
     {
+        started = true;
         StartCoroutine(CheckPrompt());
+    }
+    void OnEnable()
+    {
+        if (started)
+        {
+            StartCoroutine(CheckPrompt());
+        }
+    }
+    void OnDisable()
+    {
+        StopAllCoroutines();
     }
     /// <summary>
     /// 1 fires "stopToAct_1" only from the "UI_mail" state and 0 fires "stopToAct_0" only from "New
@@ -48,7 +61,7 @@ public class CPrompt : MonoBehaviour
     }
     /// <summary>
     /// Polls forever. The coroutine stops only when the object is disabled or destroyed, and it
-    /// restarts only through Start, so a reactivated object does not poll again.
+    /// restarts through OnEnable, so a reactivated object polls again.
     /// </summary>
     IEnumerator CheckPrompt()
     {
