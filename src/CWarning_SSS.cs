@@ -162,8 +162,8 @@ public class CWarning_SSS : MonoBehaviour
                             string sIcon = CPermanentUI.getPerInstance.getSprName(sTem.star_full_award[iTime].sIcon);
                             sprTem.atlas = CPermanentUI.getPerInstance.getAtlas(sIcon);
                             sprTem.spriteName = sIcon;
-                            // Only this branch adds to iGold; an award shown after the skip is not
-                            // counted in laber_Num.
+                            // This branch and the skip branch both add the shown award to iGold
+                            // for laber_Num.
                             iGold += sTem.star_full_award[iTime].iNumCount;
 
                             foreach (Transform sChildA in sChild)
@@ -190,6 +190,7 @@ public class CWarning_SSS : MonoBehaviour
                             string sIcon = CPermanentUI.getPerInstance.getSprName(sTem.star_full_award[iTime].sIcon);
                             sprTem.atlas = CPermanentUI.getPerInstance.getAtlas(sIcon);
                             sprTem.spriteName = sIcon;
+                            iGold += sTem.star_full_award[iTime].iNumCount;
 
                             foreach (Transform sChildA in sChild)
                             {
