@@ -698,8 +698,8 @@ public class Skill_ShiNeng : DragonSkill
 
         StartCDTime();
 
-        // The same result object from the event is changed below, so the reflected value also
-        // replaces the damage seen by later listeners.
+        // The result from the event is only read below; the reflected damage is sent in a
+        // separate result, so later listeners see the original hit.
         QtResult result = (QtResult)e.Arg["result"];
 
         EnemyBase enemyBase = null;
@@ -740,10 +740,11 @@ public class Skill_ShiNeng : DragonSkill
         {
             // Reflected damage is always negative; e.g. a -200 hit with parameter "0.5" deals -100
             // to the enemy.
-            result.value = -Mathf.Abs(((QtResult)e.Arg["result"]).value * float.Parse(m_DragonSkillStrcutInfo.m_sSkillParameter));
-            result.source = EnumDamageSource.Skill;
+            QtResult reflect = new QtResult();
+            reflect.value = -Mathf.Abs(result.value * float.Parse(m_DragonSkillStrcutInfo.m_sSkillParameter));
+            reflect.source = EnumDamageSource.Skill;
 
-            enemyBase.SetEnemyHp(result);
+            enemyBase.SetEnemyHp(reflect);
 
 			// The cooldown was already started, so a hit with no resolvable enemy uses the
 			// cooldown without effect.
