@@ -12,6 +12,7 @@ public class ColliderForQTE : MonoBehaviour {
 	void Start () {
 		playertr = BattleSceneStaticRef.instance.Me.transform;
 		tr = this.transform;
+		qteButtonList = new bool[3];
 		StartCoroutine(StartQTE());
 	}
 	IEnumerator StartQTE ()
@@ -44,13 +45,14 @@ public class ColliderForQTE : MonoBehaviour {
 				Time.timeScale = 0.1f;
 				CreateQTEButton(2);
 				buttoncount++;
-			}else if(qtetime>0.35f&& buttoncount<4)
+			}else if(qtetime>3.5f&& buttoncount<4)
 			{
 				qteResult = CheckQTE();
 				buttoncount++;
 			}
 			yield return new WaitForSeconds(Time.deltaTime);
 		}
+		RecoverQTE();
 		yield return null;
 	} 
 	private void RecoverQTE(){
