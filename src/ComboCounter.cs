@@ -160,9 +160,9 @@ public class ComboCounter : MonoBehaviour {
 				LevelAccount.GetIns().maxCombo=maxCount;
 			}
 			if(BattleMsgCenter.ComboHideHandler != null)BattleMsgCenter.ComboHideHandler(sender,e);
-			// Payout example: a best count of 50 at score_plus 12.5 gives 50 * 12 = 600, because
+			// Payout example: a streak count of 50 at score_plus 12.5 gives 50 * 12 = 600, because
 			// score_plus is cut to an int first.
-			score = maxCount * (int)comboList.comboDic[comboLevel].score_plus;
+			score = (int)HitCount * (int)comboList.comboDic[comboLevel].score_plus;
 			if(BattleMsgCenter.ComboDiscontinueHandler != null)
 			{
 				BattleEventArgs ee=new BattleEventArgs();
