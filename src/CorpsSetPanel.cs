@@ -141,6 +141,7 @@ public class CorpsSetPanel : MonoBehaviour {
             text = inputCaption.value;
         }
         else {
+            data = AttributeData.GetIns.corpsMyNetInfo[AttributeData.GetIns.corpsMyId];
             text = data.caption;
         }
     }
