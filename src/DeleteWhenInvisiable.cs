@@ -12,12 +12,21 @@ public class DeleteWhenInvisiable : MonoBehaviour {
     public bool isPool;
 	private bool _doing;
     private bool isVis;
+    private bool _started;
 
 	void Awake(){
 		mRenders = GetComponentsInChildren<Renderer> ();
 	}
 
+    void OnEnable() {
+        _doing = false;
+        if (_started) {
+            StartCoroutine(Start());
+        }
+    }
+
     IEnumerator Start() {
+        _started = true;
         yield return new WaitForSeconds(MinLife);
         // With no renderers the check never starts, so the object is never removed by this script.
         if (mRenders.Length != 0) {
