@@ -12,7 +12,7 @@ public class DragonBoxChange : MonoBehaviour {
         if (bxTexture != null) {
             // type is read once here and must index into bxTexture; changing it later has no
             // effect.
-            texture.material.SetTexture(0, bxTexture[type]);
+            texture.material.mainTexture = bxTexture[type];
         }
     }
 }
