@@ -240,7 +240,7 @@ public abstract class DragonBuff : MonoBehaviour
         usedFlash++;
         // Capped at the last configured flash, but the flash added is picked by SetBuffFlash, not
         // by usedFlash.
-        if (usedFlash > _buff.flashIds.Length - 1) {
+        if ((_buff.flashIds != null) && (usedFlash > _buff.flashIds.Length - 1)) {
             usedFlash = _buff.flashIds.Length - 1;
         }
         SetBuffFlash();
