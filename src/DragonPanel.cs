@@ -418,6 +418,7 @@ public class DragonPanel : MonoBehaviour
 
         //当前面板信息也要跟着改变
         AttributeData.GetIns.dragon_UI = AttributeData.GetIns.GetCurrentDragon(AttributeData.GetIns.currentDragon);
+        SetSkillUI();
         RefreshAllUI();
         upDragonMode();
     }
