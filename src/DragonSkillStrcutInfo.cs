@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One row of the dragon skill table, with each column copied into a field.
@@ -46,14 +47,14 @@ public class DragonSkillStrcutInfo {
 		m_sLearn_condition 		= dic["learn_condition"];
 		m_sLearnCost 			= dic["learn_cost"];
 		m_iLevelCDTime 			= int.Parse(dic["level_cd_time"]);
-		m_fSkillProbability 	= float.Parse(dic["skill_probability"]);
+		m_fSkillProbability 	= float.Parse(dic["skill_probability"], CultureInfo.InvariantCulture);
 		m_sCondition 			= dic["condition"];
 		m_sSkillType 			= dic["skill_type"];
 		m_sSkillParameter 		= dic["skill_parameter"];
 		m_sNextSkill 			= dic["next_skill"];
 		m_sSkillBuff 			= dic["skill_buff"];
 		m_iSPCost 				= int.Parse(dic["sp_cost"]);
-		m_fCDTime 				= float.Parse(dic["cd_time"]);
+		m_fCDTime 				= float.Parse(dic["cd_time"], CultureInfo.InvariantCulture);
 		m_iSkillFight 			= int.Parse(dic["skill_fight"]);
         // "0" in the first slot means no effects; GetAllFlashId checks for it.
         flashIds 				= dic["flash_id"].Split(';');
