@@ -107,8 +107,8 @@ public class EndlessDataClass
     //设置刷怪所需的波次,Boss，宠物数据
     public void SetEndlessData(int playerForce)
     {
-        // A force at or below the threshold, including equal, takes the high-pressure sequences.
-        if (playerForce <= force)
+        // A force above the threshold takes the high-pressure sequences.
+        if (playerForce > force)
         {
             useWaveId = PressSeq[UnityEngine.Random.Range(0, PressSeq.Length)];
         }
