@@ -38,6 +38,7 @@ public class Enemy : EnemyBase
     private Transform _tr;
     private GameObject skillGo;
     private bool pause;
+    private bool _slowedCamera;
     BattleEventArgs e;
     /// <summary>
     /// This can only be written. While it is true, Update does nothing at all.
@@ -129,8 +130,9 @@ public class Enemy : EnemyBase
         }
         else if (e.enemyType == MonsterType.general && _isStop && !PlayerManager.instance.isSprinting)
         {
-            // OnDead resets the speed to 1 under the same condition.
+            // OnDead resets the speed to 1 under the same condition, or OnDestroy if OnDead never ran.
             CamManager.Speed = BattleDataClass.cameraSpeed;
+            _slowedCamera = true;
         }
 
         //添加技能管理组件
@@ -442,6 +444,10 @@ public class Enemy : EnemyBase
     void OnDestroy()
     {
         base.OnDestroy();
+        if (_slowedCamera && !isdead && PlayerManager.instance && !PlayerManager.instance.isSprinting)
+        {
+            CamManager.Speed = 1.0f;
+        }
         // This only reports removals that were not kills, since kills were already reported in
         // OnDead.
         if (!kill)
