@@ -248,6 +248,7 @@ public class EnemyDataClass
         {
 
             Buff_Role buff = null;
+            bool petAtkApplied = false;
             string tempId = null; 
             foreach (string skill in skillids)
             {
@@ -277,13 +278,13 @@ public class EnemyDataClass
                     
                     if (!BattleDataClass.bulletDatas.ContainsKey(tempId))
                     {
-                        // Each pet applies its change to atk and elementAtk by ref, so each skill
-                        // changes the enemy's stats again and later skills see the
-                        // already-adjusted values.
-                        if (BattleDataClass.playerData.leftPet != null && BattleDataClass.playerData.rightPet != null)
+                        // Each pet applies its change to atk and elementAtk by ref, once per
+                        // SetSkill call; later skills reuse the already-adjusted values.
+                        if (!petAtkApplied && BattleDataClass.playerData.leftPet != null && BattleDataClass.playerData.rightPet != null)
                         {
                             BattleDataClass.playerData.leftPet.SetEnemyAtkWithPetSkill(enemyType,ref atk, ref elementAtk);
                             BattleDataClass.playerData.rightPet.SetEnemyAtkWithPetSkill(enemyType, ref atk, ref elementAtk);
+                            petAtkApplied = true;
                         }
                         BulletDamageClass data = new BulletDamageClass(tempId, atk, buff.hurt_fix,elementAtk,ElementType.none);
 
@@ -291,10 +292,11 @@ public class EnemyDataClass
                     }
                     else
                     {
-                        if (BattleDataClass.playerData.leftPet != null && BattleDataClass.playerData.rightPet != null)
+                        if (!petAtkApplied && BattleDataClass.playerData.leftPet != null && BattleDataClass.playerData.rightPet != null)
                         {
                             BattleDataClass.playerData.leftPet.SetEnemyAtkWithPetSkill(enemyType,ref atk, ref elementAtk);
                             BattleDataClass.playerData.rightPet.SetEnemyAtkWithPetSkill(enemyType, ref atk, ref elementAtk);
+                            petAtkApplied = true;
                         }
                         BulletDamageClass data = new BulletDamageClass(tempId, atk, buff.hurt_fix,elementAtk,ElementType.none);
 
