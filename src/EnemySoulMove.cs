@@ -33,6 +33,7 @@ public class EnemySoulMove : PausableObject
     /// </summary>
     void Reset()
     {
+        if (tr == null) return;
         speed = tmpSpeed;
         randTime = Random.Range(tmpFlyTime.x, tmpFlyTime.y);
         at = tmpAt;
