@@ -36,13 +36,13 @@ public class Game2D : MonoBehaviour
 
 	private static Bounds cameraBounds = default(Bounds);
 
-	private static Camera m_Cam = Camera.main;
+	private static Camera m_Cam;
 
 	/// <summary>
-	/// Evaluated once at type load from the static camera reference, so it does not follow later
+	/// Evaluated in Awake from the static camera reference, so it does not follow later
 	/// camera changes.
 	/// </summary>
-	private static float depth = Mathf.Abs(Game2D.m_Cam.farClipPlane * 0.5f);
+	private static float depth;
 
 	private static bool stageClearFlag = false;
 
@@ -53,6 +53,8 @@ public class Game2D : MonoBehaviour
 		Game2D.Instance = this;
 		Game2D.stageClearFlag = false;
 		this.state = Game2D.GameState.PLAY;
+		Game2D.m_Cam = Camera.main;
+		Game2D.depth = Mathf.Abs(Game2D.m_Cam.farClipPlane * 0.5f);
 		Game2D.MakeCamerBounds(Camera.main);
 		GameObject gameObject = GameObject.Find("Player");
 		if (gameObject)
