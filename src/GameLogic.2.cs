@@ -730,9 +730,10 @@ public static partial class GameLogic
     /// </summary>
     static void ReturnDragonMissionResponse(proto_file.game.dragon.S2C_DragonMissionListResult data)
     {
-        // DragonMissionInfoList is cleared here, but DragonMissionStatus is not. Statuses from
-        // earlier replies stay in it and still count in the check below.
+        // DragonMissionInfoList and DragonMissionStatus are both cleared here, so only this
+        // reply's statuses count in the check below.
         AttributeData.GetIns.DragonMissionInfoList.Clear();
+        AttributeData.GetIns.DragonMissionStatus.Clear();
         AttributeData.GetIns.g_refresh_time = data.left_refresh_time;
         AttributeData.GetIns.m_RefreshCount = data.refresh_count;
         for (int i = 0; i < data.mission_list.Count; i++)
