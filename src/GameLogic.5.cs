@@ -661,7 +661,7 @@ public static partial class GameLogic
         Debuger.Log("equip init " + equipListResponse.equip.Count);
         if (equipListResponse.equip.Count > 0)
         {
-            CreateEquipFromServer(equipListResponse.equip.ToArray());
+            AttributeData.GetIns.useRoleData.equipList = CreateEquipFromServer(equipListResponse.equip.ToArray());
             if (Delegate.Equip_Init_Prepared != null)
             {
                 Delegate.Equip_Init_Prepared();
