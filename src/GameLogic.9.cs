@@ -488,7 +488,7 @@ public static partial class GameLogic
 			if(AttributeData.GetIns.myGoodsIdList.Count==0){
                 // The refreshed list arrives through Shop_List_NetCall, so it overwrites
                 // shopNetInfo and myGoodsIdList, the same collections this handler just emptied.
-                ShopHigh_List_Socket(12002, 1, Shop_List_NetCall);
+                ShopHigh_List_Socket(12000, 1, Shop_List_NetCall);
 
             }
 			else{
