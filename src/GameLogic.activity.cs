@@ -372,9 +372,9 @@ public static partial class GameLogic
         ActivityAwardListResponse file=Serialize.GetByteBuffer<ActivityAwardListResponse>(msg);
         if(customActivesNode!=null)
         {
-            // file is read before its null check, so a reply that fails to parse throws here
-            // whenever a node is pending.
-            customActivesNode.setState((int)file.act_status);
+            // A reply that fails to parse leaves the node's state as it was, but the node is
+            // still cleared.
+            if(file!=null){customActivesNode.setState((int)file.act_status);}
             customActivesNode=null;
         }
 
