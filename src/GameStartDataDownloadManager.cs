@@ -62,10 +62,18 @@ public class GameStartDataDownloadManager : MonoBehaviour
     {
         if (ab == null)
         {
-            GameData.AssetbundleUrl = GameData.AssetbundleUrl.Replace(GameData.AssetbundleMainUrlPrefix, GameData.AssetbundleBackupUrlPrefix[Random.Range(0, GameData.AssetbundleBackupUrlPrefix.Length)]);
+            string currentPrefix = GameData.AssetbundleMainUrlPrefix;
+            for (int i = 0; i < GameData.AssetbundleBackupUrlPrefix.Length; i++)
+            {
+                if (GameData.AssetbundleUrl.Contains(GameData.AssetbundleBackupUrlPrefix[i]))
+                {
+                    currentPrefix = GameData.AssetbundleBackupUrlPrefix[i];
+                }
+            }
+            GameData.AssetbundleUrl = GameData.AssetbundleUrl.Replace(currentPrefix, GameData.AssetbundleBackupUrlPrefix[Random.Range(0, GameData.AssetbundleBackupUrlPrefix.Length)]);
             PlayerPrefs.SetString("UrlPrefix", GameData.AssetbundleUrl);
-            Debuger.Log("下载CSVDB.assetbundle 失败 --------- 从备用CDN下载 地址： " + MainDBUrl);
-            StartCoroutine(AssetBundleManager.DownloadAssetBundle(MainDBUrl + MainDBAssetBundleName, OnFinishDownladMainDB));
+            Debuger.Log("下载CSVDB.assetbundle 失败 --------- 从备用CDN下载 地址： " + GameData.AssetbundleUrl);
+            StartCoroutine(AssetBundleManager.DownloadAssetBundle(GameData.AssetbundleUrl + MainDBAssetBundleName, OnFinishDownladMainDB));
             return;
         }
 
