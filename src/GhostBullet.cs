@@ -99,4 +99,10 @@ public class GhostBullet : SimpleBullet
             Destroy(gameObject);
         }
     }
+
+    void OnDestroy()
+    {
+        // The ghost is a separate object, so it goes with the bullet however the bullet ends.
+        Destroy(ghostGo);
+    }
 }
