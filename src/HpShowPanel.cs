@@ -53,9 +53,8 @@ public class HpShowPanel : MonoBehaviour
         intervalTime = Convert.ToInt32(BaseConfig.GetIns.vitality_recover);
         fullHp = AttributeData.GetIns.useRoleData.iUse_PhysicalMax + AttributeData.GetIns.useRoleData.iRole_MaxPhy;
         buySum = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel).buy_time_times;
-        // Purchases left is the VIP allowance minus BuyHpCount, so a count at or above the
-        // allowance shows zero or a negative number.
-        buyNum = buySum - AttributeData.GetIns.BuyHpCount;
+        // BuyHpCount is the server's count of purchases left today (last_count).
+        buyNum = AttributeData.GetIns.BuyHpCount;
         nowHp = AttributeData.GetIns.useRoleData.iUse_Physical;
 
         DateTime serverTime = GameLogic.GetServerTime();
@@ -63,15 +62,15 @@ public class HpShowPanel : MonoBehaviour
         day = Convert.ToInt32(serverTime.Day.ToString());
         hour = Convert.ToInt32(serverTime.Hour.ToString());
 
-        // Day rollover check: the earliest hour seen is remembered, and an earlier hour on a
-        // different day means a new day began while the panel was closed.
-        if (hour < AttributeData.GetIns.HourPoint && day != AttributeData.GetIns.DayPoint)
+        // Day rollover check: the hour and day are remembered, and a different day means a new
+        // day began while the panel was closed.
+        if (day != AttributeData.GetIns.DayPoint)
         {
             AttributeData.GetIns.HourPoint = hour;
             AttributeData.GetIns.DayPoint = day;
-            // BuyHpCount is set to the full VIP allowance, which makes buyNum zero at this point.
+            // A new day restores the purchases left to the full VIP allowance.
             AttributeData.GetIns.BuyHpCount = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel).buy_time_times;
-            buyNum = buySum - AttributeData.GetIns.BuyHpCount;
+            buyNum = AttributeData.GetIns.BuyHpCount;
         }
     }
 
@@ -95,7 +94,7 @@ public class HpShowPanel : MonoBehaviour
         if (hour == 0 && min == 0 && sec <= 1)
         {
             AttributeData.GetIns.BuyHpCount = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel).buy_time_times;
-            buyNum = buySum - AttributeData.GetIns.BuyHpCount;
+            buyNum = AttributeData.GetIns.BuyHpCount;
         }
 
         string nowtimestring = serverTime.ToString("HH:mm:ss");
