@@ -39,7 +39,7 @@ public class IncreaseATKSpeed : BUFF
 		QtResult result = e.Arg["result"] as QtResult;
 
 		// Taking damage drops one stack, but never from a full stack and never below one.
-		if (result.value < 0 && StackNum < _buff.MaxStackCount && StackNum > 0)
+		if (result.value < 0 && StackNum < _buff.MaxStackCount && StackNum > 1)
 		{
 			StackNum--;
 		}
