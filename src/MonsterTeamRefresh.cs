@@ -278,7 +278,7 @@ public class MonsterTeamRefresh : MonoBehaviour
         //加载动画
         Animation anim = go.AddComponent<Animation>();
         AnimationClip clip = Resources.Load("Animations/team/chapter_" + monsterDb.animator.Split('_')[0] + "/" + monsterDb.animator) as AnimationClip;
-        anim.AddClip(clip, clip.name);
+        if (clip != null) anim.AddClip(clip, clip.name);
         anim.clip = clip;
 
         for (int i = 0; i < go.transform.childCount; i++)
@@ -317,11 +317,12 @@ public class MonsterTeamRefresh : MonoBehaviour
 
         try
         {
+            // The enemy is tied to its group before the clip loads, so a failed load still lets
+            // the group count reach zero; SetGroup is repeated with the clip once it loads.
+            go.GetComponent<Enemy>().SetGroup(group, monsterDb, null);
             AnimationClip clip = Resources.Load(animatorPath) as AnimationClip;
             gpAnim.AddClip(clip, clip.name);
             gpAnim.clip = clip;
-            // SetGroup runs only when the clip loads. If the load fails, the enemy exists but is
-            // never tied to its group, and the group count can't reach zero from it.
             go.GetComponent<Enemy>().SetGroup(group, monsterDb, clip);
             gpAnim.Play();
         }
