@@ -78,7 +78,7 @@ public class NotificationCenter : MonoBehaviour
             Debuger.Log("No FunName to post!");
             return;
         }
-        foreach (Notification notify in notifyList)
+        foreach (Notification notify in notifyList.ToArray())
         {
             if(notify.funName == notification.funName &&notify.tartet!=null)
             {
