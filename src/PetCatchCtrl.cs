@@ -192,6 +192,13 @@ public class PetCatchCtrl : MonoBehaviour
         CloseTimer();
         result = false;
 
+        if (!monster)
+        {
+            BattleStatic.ClearBulletList();
+            Invoke("OnCatchPetStageEnd", 0f);
+            return;
+        }
+
         monster.GetComponent<Enemy>().lgSwitch = false;
         BattleStatic.ClearBulletList();
 
