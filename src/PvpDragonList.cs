@@ -89,4 +89,8 @@ public class PvpDragonList : MonoBehaviour
     {
         CPermanentUI.getPerInstance.backDeletLayer();
     }
+    public void OnDestroy()
+    {
+        DeleteDelegate();
+    }
 }
