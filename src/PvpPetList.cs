@@ -83,4 +83,8 @@ public class PvpPetList : MonoBehaviour
     {
         CPermanentUI.getPerInstance.backDeletLayer();
     }
+    private void OnDestroy()
+    {
+        DeleteDelegate();
+    }
 }
