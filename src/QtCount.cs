@@ -334,15 +334,15 @@ public static class QtCount
 	}
 
 	/// <summary>
-	/// Unlike the normal hit, the crit base uses only physical damage and does not add hurtRec.
-	/// Element damage is worked out here but never used.
+	/// Uses the same base as the normal hit, physical plus element damage and hurtRec, then
+	/// applies the crit multiplier.
 	/// </summary>
 	private static float FinalCritDamage(float atk, float def, float eAtk, float eDef, float hurtRec, float gun_fix, float fightcapacity_fix, float efix, float dmgAddRate, float minQ_rate, float min_val, float max_val, float crit_rate)
 	{
 		float physicsDamage = QtCount.GetPhysicsDamage(atk, def);
 		float elementDamage = QtCount.GetElementDamage(eAtk, eDef);
-		float num = Mathf.Max(physicsDamage, (atk + eAtk) * minQ_rate);
-		float num2 = num * gun_fix * fightcapacity_fix * efix * (1f + dmgAddRate) * crit_rate;
+		float num = Mathf.Max(physicsDamage + elementDamage, (atk + eAtk) * minQ_rate);
+		float num2 = (num + hurtRec) * gun_fix * fightcapacity_fix * efix * (1f + dmgAddRate) * crit_rate;
 		return num2 * UnityEngine.Random.Range(min_val, max_val);
 	}
 
