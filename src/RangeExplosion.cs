@@ -60,6 +60,11 @@ public class RangeExplosion : MonoBehaviour
 
 	private void TaskDone()
 	{
+		if (this._hitEffect == null)
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+			return;
+		}
 		this._effect = (UnityEngine.Object.Instantiate(this._hitEffect, this._tr.position, Quaternion.identity) as GameObject);
 		// The effect keeps the bullet's id, tag and layer 17 so that its damage is credited as
 		// pet-bullet damage.
