@@ -242,7 +242,13 @@ public class RefreshInEndless : MonoBehaviour
 		yield return new WaitForSeconds(4.1f);
 
 		BattleMsgCenter.MobStageEndHandler(null, null);
+		EndlessDataClass bossEntry = currentEndlessData;
+		int bossKey = BattleDataClass.level_key;
 		yield return new WaitForSeconds(5f);
+		if (currentEndlessData != bossEntry || BattleDataClass.level_key != bossKey)
+		{
+			yield break;
+		}
 
         currentWave = currentEndlessData.useWaveInBossStage;
         if(currentWave != null)
