@@ -135,6 +135,25 @@ public class SDK {
 	private static extern void _HiddenFloatBtnView (); //  隐藏悬浮小球
 	#endregion
 
+	// Hosts coroutines so a native send can wait until the screenshot file has been written.
+	private class CaptureRunner : MonoBehaviour {}
+	private static CaptureRunner captureRunner;
+
+	private static void AfterCapture (System.Action send) {
+		if (captureRunner == null) {
+			GameObject go = new GameObject("SDKCaptureRunner");
+			Object.DontDestroyOnLoad(go);
+			captureRunner = go.AddComponent<CaptureRunner>();
+		}
+		captureRunner.StartCoroutine(WaitForCapture(send));
+	}
+
+	private static System.Collections.IEnumerator WaitForCapture (System.Action send) {
+		yield return new WaitForEndOfFrame();
+		yield return null;
+		send();
+	}
+
 	#region // 本机设备信息
 	public static void CallFuntion_IOS_DviceInfo () {
 		// The Mac editor has no such linked symbols, so the native call is skipped there and this
@@ -372,7 +391,7 @@ public class SDK {
 		// It is written under the fixed name Screenshot.png, and every call reuses that name.
 		Application.CaptureScreenshot("Screenshot.png");
 		if (Application.platform != RuntimePlatform.OSXEditor) {
-			_SendToWXWithPhoto (type, mediaTag, messageAction);
+			AfterCapture(() => _SendToWXWithPhoto (type, mediaTag, messageAction));
 		}
 	}
 	#endregion
@@ -440,7 +459,7 @@ public class SDK {
 		// the same Screenshot.png name, so each capture replaces the last one.
 		Application.CaptureScreenshot ("Screenshot.png");
 		if (Application.platform != RuntimePlatform.OSXEditor) {
-			_SendToQQWithPhoto (type);
+			AfterCapture(() => _SendToQQWithPhoto (type));
 		}
 	}
 	#endregion
