@@ -204,11 +204,14 @@ public class SDKInstance : MonoBehaviour
     /// <param name="result"></param>
     public void OnLoginNotify(string result)
     {
-        // This indexes str[1] and str[2]. A result with fewer than three fields throws here,
-        // before the callback runs. Field 0 is masked in the log.
+        // This logs str[1] and str[2] only when the result has at least three fields. Field 0 is
+        // masked in the log.
         string[] str = result.Split(';');
 
-        Debuger.Log("SDKInstance -- OnLoginNotify -- result -- sign -- " + "***" + "\n---timestamp :" + str[1] + "\n---userid:" + str[2]);
+        if (str.Length >= 3)
+        {
+            Debuger.Log("SDKInstance -- OnLoginNotify -- result -- sign -- " + "***" + "\n---timestamp :" + str[1] + "\n---userid:" + str[2]);
+        }
 
         Debuger.Log("SDKInstance -- OnLoginNotify -- callbackcfunc" + callbackcfunc);
 
