@@ -18,9 +18,13 @@ public class SetActiveTime : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start ()
 	{
+		Invoke("ActivateAfterWait", activeWaitTime);
 		gameObject.SetActive(false);
-		
-		yield return new WaitForSeconds(activeWaitTime);
+		yield break;
+	}
+
+	private void ActivateAfterWait ()
+	{
 		if(includeChildren){
 			NGUITools.SetActive(gameObject, true);
 		}else{
