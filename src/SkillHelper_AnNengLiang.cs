@@ -39,8 +39,8 @@ public class SkillHelper_AnNengLiang : MonoBehaviour {
 
     /// <summary>
     /// Detaches from the parent so the zone stays in world space. It picks the monster with the
-    /// highest hp, but skips parkour monsters only after index 0, so monsters[0] can still be
-    /// chosen even if it is parkour. With no monsters, it sits at y 30 above the player.
+    /// highest hp and skips parkour monsters, including monsters[0]. With no monsters, or only
+    /// parkour ones, it sits at y 30 above the player.
     /// </summary>
     void SetPosition() {
         if (_tr.parent) {
@@ -51,15 +51,17 @@ public class SkillHelper_AnNengLiang : MonoBehaviour {
             _tr.position = new Vector3(meV3.x, 30f, 0);
             return;
         }
-        EnemyBase targetObj = BattleStatic.monsters[0];
-        for (int i = 1, m = BattleStatic.monsters.Count; i < m; i++) {
+        EnemyBase targetObj = null;
+        for (int i = 0, m = BattleStatic.monsters.Count; i < m; i++) {
             if (BattleStatic.monsters[i].enemyData.enemyType == MonsterType.parkour) continue;
-            if (BattleStatic.monsters[i].hp > targetObj.hp) {
+            if (targetObj == null || BattleStatic.monsters[i].hp > targetObj.hp) {
                 targetObj = BattleStatic.monsters[i];
             }
         }
         if (targetObj) {
             _tr.position = targetObj.gameObject.transform.position;
+        } else {
+            _tr.position = new Vector3(meV3.x, 30f, 0);
         }
     }
 
@@ -139,10 +141,9 @@ public class SkillHelper_AnNengLiang : MonoBehaviour {
             if (monsterBase && monsterBase.enemyData.enemyType != MonsterType.parkour) {
                 monsterBase.SetEnemyHp(result);
             }
-            if (hitEffect) {
+            if (hitEffect && monsterBase) {
                 GameObject eObj = (GameObject)Instantiate(hitEffect);
-                // monsterBase is used without a null check, so a tagged collider with no EnemyBase
-                // throws here.
+                // The hit effect is placed only on colliders that carry an EnemyBase.
                 eObj.transform.position = monsterBase.buffEffPos.position;
                 eObj.transform.localScale = Vector3.one;
             }
