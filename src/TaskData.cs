@@ -99,6 +99,7 @@ public class TaskMainDataClass : TaskDataClassBase
             Target = int.Parse(vall["client_show"]);
 
             targetParam = int.Parse(vall["target_parameter"]);
+            if (targetParam == 0) targetParam = 1;
 
             RealTarget = vall["target"];
 
