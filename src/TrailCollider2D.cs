@@ -27,6 +27,10 @@ public class TrailCollider2D : PausableObject
 	public void ChangeTrailMaterial (Material material)
 	{
 		trailMaterial = material;
+		if (this.trail != null)
+		{
+			this.trail.material = material;
+		}
 		// Repeat wrap lets the texture tile when its scale is set from the trail length.
 		material.mainTexture.wrapMode = TextureWrapMode.Repeat;
 	}
