@@ -267,6 +267,7 @@ public class UI_Achieve_Controller : MonoBehaviour
     void OnAwardGetOver()
     {
         //refresh alll
+        UpdateUI();
         for (int i = 0; i < achieveMainList.Count; i++)
         {
             achieveMainList[i].UpdateUI();
