@@ -71,6 +71,8 @@ public class UI_Battle_BuffEffect_Blindness : MonoBehaviour {
 			while (true) {
 				// Polls every 0.1 s until the previous show and hide tweens have finished.
 				if(alphaover && scaleover){
+					NGUITools.SetActive (blindSprite.gameObject, true);
+					showBlind = true;
 					tScale.ResetToBeginning();
 					tAlpha.ResetToBeginning();
 					tAlpha.PlayForward();
