@@ -43,8 +43,7 @@ public class UI_Battle_ComboController:MonoBehaviour
         {
             anim = GetComponent<Animator>();
         }
-        // Read once in Start and never refreshed, so the state checks in GetComboChange use the
-        // state at start-up.
+        // Read in Start and refreshed in GetComboChange before each state check.
         animState = anim.GetCurrentAnimatorStateInfo(0);
         Score.text = string.Empty;
     }
@@ -65,6 +64,7 @@ public class UI_Battle_ComboController:MonoBehaviour
         int comboCount = (int)e.Arg["combocount"];
         int scorecount = (int)e.Arg["scorecount"];
         bool comboChange = (bool)e.Arg["comboChange"];
+        animState = anim.GetCurrentAnimatorStateInfo(0);
         // From 999 combos the max animation plays instead of the counter, and the labels are not
         // updated.
         if (comboCount >= 999)
@@ -102,7 +102,7 @@ public class UI_Battle_ComboController:MonoBehaviour
 
     private void HiddenCombo()
     {
-        // Reads the current state here, unlike the field set in Start; Hidden fires only from Max
+        // Reads the current state here into a local; Hidden fires only from Max
         // or Idel.
         AnimatorStateInfo animState = anim.GetCurrentAnimatorStateInfo(0);
         if(animState.IsName("Max"))
