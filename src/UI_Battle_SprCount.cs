@@ -21,11 +21,11 @@ public class UI_Battle_SprCount: MonoBehaviour {
 
 	void upCount()
 	{
-		// Each second adds iCount over iMaxTime, and iCount grows each time, so the fill rises as
-		// 0, 1/m, 2/m and so on. With iMaxTime 5 it reaches 1 on the fifth tick, at a total of
-		// 10/5. An iMaxTime of 0 gives NaN or infinity.
-		float fa = ((float)iCount) / ((float)iMaxTime);
-		spr_Count.fillAmount += fa;
+		// Each second sets the fill to the ticks so far over iMaxTime, so the fill rises as
+		// 1/m, 2/m and so on. With iMaxTime 5 it reaches 1 on the fifth tick, at a total of
+		// 5/5. An iMaxTime of 0 gives NaN or infinity.
+		float fa = ((float)(iCount + 1)) / ((float)iMaxTime);
+		spr_Count.fillAmount = fa;
 
 		if (spr_Count.fillAmount >= 1f)
 		{
