@@ -68,11 +68,15 @@ public class UI_Equipment_CharacterAsync : MonoBehaviour
     }
 
     /// <summary>
-    /// Needs roleAnimator set; an unlock or star-up response before any model is loaded would hit a
-    /// null animator.
+    /// Needs roleAnimator set; an unlock or star-up response before any model is loaded is
+    /// ignored.
     /// </summary>
     private void OnEquipChangeResponse(long bid)
     {
+        if (this.roleAnimator == null)
+        {
+            return;
+        }
         this.roleAnimator.onFinish.Add(new EventDelegate(delegate {
             this.roleAnimator.PlayModAnimation(UI_Role_ModAnimator.roleAnimatorType.UnLock);
         }));
