@@ -39,6 +39,7 @@ public class UI_Equipment_CharacterPanel : MonoBehaviour
 
     private void OnDestroy()
     {
+        GameLogic.Delegate.Equip_Init_Prepared -= new GameLogic.GameLogicDelegateNoPam(this.InitUI);
         getIns = null;
     }
 
