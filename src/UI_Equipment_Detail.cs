@@ -402,7 +402,7 @@ public class UI_Equipment_Detail : MonoBehaviour
     private void UpdateUI(UIEventArgs args, GameObject obj)
     {
         int num = (int) args.Arg["id"];
-        if (this._equip.TaskList.Contains(num))
+        if (this._equip != null && this._equip.TaskList.Contains(num))
         {
             this.UpdateUI();
         }
