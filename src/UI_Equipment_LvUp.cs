@@ -104,11 +104,11 @@ public class UI_Equipment_LvUp : UI_Equipment_LevelUpBase {
         }
         forceBefore.text = _equip.Force.ToString();
 
-        // Below level 10 the cap is the gear's own maximum; from level 10 on it is also held to
-        // the role's level, but never below 10.
+        // Below level 10 the cap is the gear's own maximum, held to the role's level only past 10;
+        // from level 10 on it is also held to the role's level, but never below 10.
         if (_equip.Level < 10)
         {
-            equMax = _equip.LevelMax;
+            equMax = (_equip.LevelMax <= Mathf.Max(10, GameData.me.useRoleData.iLevel)) ? _equip.LevelMax : Mathf.Max(10, GameData.me.useRoleData.iLevel);
         }
         else
         {
@@ -180,6 +180,7 @@ public class UI_Equipment_LvUp : UI_Equipment_LevelUpBase {
         }
         // Gold is summed over every level from current+1 to the target, and the label shows the
         // running total.
+        List<int> needTotals = new List<int>();
         for (int n = _equip.Level + 1; n <= targetLevel; n++)
         {
             c_equate.SetEquipValue(n - 1, _equip.Quality, _equip.Star);
@@ -201,21 +202,26 @@ public class UI_Equipment_LvUp : UI_Equipment_LevelUpBase {
             for (int i = 0; i < costList.Count; i++)
             {
 
+                if (needTotals.Count <= i)
+                {
+                    needTotals.Add(0);
+                }
+                needTotals[i] += costList[i].count;
                 BagItemBase tin = GameData.me.Bag[costList[i].id];
                 if (tin != null && tin.Count > 0)
                 {
-                    if (costList[i].count > tin.Count)
+                    if (needTotals[i] > tin.Count)
                     {
-                        costScripts[i].UpdateUI(costList[i].count, tin.Count);
+                        costScripts[i].UpdateUI(needTotals[i], tin.Count);
                     }
                     else
                     {
-                        costScripts[i].UpdateUI(costList[i].count, tin.Count);
+                        costScripts[i].UpdateUI(needTotals[i], tin.Count);
                     }
                 }
                 else
                 {
-                    costScripts[i].UpdateUI(costList[i].count, 0);
+                    costScripts[i].UpdateUI(needTotals[i], 0);
                 }
 
             }
