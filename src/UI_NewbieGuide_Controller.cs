@@ -215,7 +215,7 @@ public class UI_NewbieGuide_Controller : MonoBehaviour
             // level 1 key is found, the higher levels are ignored.
             if (level == 1)
             {
-                if (mustdo < mustCheck)
+                if (okey != 1 || mustdo < mustCheck)
                 {
                     check = item.Key;
                     mustCheck = mustdo;
