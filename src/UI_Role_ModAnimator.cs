@@ -42,9 +42,9 @@ public class UI_Role_ModAnimator : MonoBehaviour
             switch (type) {
                 case roleAnimatorType.Idle: break;
                 case roleAnimatorType.Equip:
-                    // The trigger is spelled "stopTpAct_Equip" here, while the lock check in
+                    // The trigger is spelled "stopToAct_Equip" here, as the lock check in
                     // RefreshModelEquip fires "stopToAct_Equip".
-                    animators[i].SetTrigger("stopTpAct_Equip");
+                    animators[i].SetTrigger("stopToAct_Equip");
                     break;
                 case roleAnimatorType.UnLock:
                     animators[i].SetTrigger("stopToAct_Unlock");
