@@ -18,6 +18,8 @@ public class UI_Role_PropInfo : MonoBehaviour
     [SerializeField]
     UILabel labCountTime;
 
+    Coroutine countRoutine;
+
     void Awake()
     {
 
@@ -92,6 +94,11 @@ public class UI_Role_PropInfo : MonoBehaviour
 
     void SetCountTime(RoleData roleData)
     {
+        if (countRoutine != null)
+        {
+            StopCoroutine(countRoutine);
+            countRoutine = null;
+        }
         if (roleData.unlockState == 0)
         {
             // A negative duration means the role is permanent and has no countdown.
@@ -102,7 +109,7 @@ public class UI_Role_PropInfo : MonoBehaviour
             }
             else
             {
-                StartCoroutine(CountRoleUseTime(roleData));
+                countRoutine = StartCoroutine(CountRoleUseTime(roleData));
             }
         }
         else
