@@ -244,10 +244,9 @@ public class UI_SignPanel : MonoBehaviour
             List<costClass> aaa = costClass.GetList(GameData.baseConfig["weixin_normal_extra_award"]);
             showStr = AttributeData.GetIns.GetItemClassByCostStr(aaa);
             string strIcon = showStr[0].Icon;
-            UISprite uAtlas = rewardicon.GetComponent<UISprite>();
+            UISprite uAtlas = wxrewardicon.GetComponent<UISprite>();
             string strSpriteName = CPermanentUI.getPerInstance.getSprName(strIcon);
-            // The atlas is set on rewardicon even in the weixin and visitor branches, where the
-            // sprite name goes on a different sprite.
+            // The atlas is set on the same sprite that receives the sprite name in each branch.
             uAtlas.atlas = CPermanentUI.getPerInstance.getAtlas(strSpriteName);
             wxrewardicon.spriteName = strSpriteName;
             wxrewardnum.text = showStr[0].Count.ToString();
@@ -283,7 +282,7 @@ public class UI_SignPanel : MonoBehaviour
             List<costClass> aaa = costClass.GetList(GameData.baseConfig["youke_normal_extra_award"]);
             showStr = AttributeData.GetIns.GetItemClassByCostStr(aaa);
             string strIcon = showStr[0].Icon;
-            UISprite uAtlas = rewardicon.GetComponent<UISprite>();
+            UISprite uAtlas = ykrewardicon.GetComponent<UISprite>();
             string strSpriteName = CPermanentUI.getPerInstance.getSprName(strIcon);
             uAtlas.atlas = CPermanentUI.getPerInstance.getAtlas(strSpriteName);
             ykrewardicon.spriteName = strSpriteName;
