@@ -80,7 +80,10 @@ public class UI_Story_Talkbox_PR2 : MonoBehaviour
 
         labName.text = heroName;
         labInfo.text = Info;
-        labInfo.fontSize = FontSize;
+        if (FontSize > 0)
+        {
+            labInfo.fontSize = FontSize;
+        }
         if (_textureName == null || _textureName != IconName.name)
         {
             headTexture.mainTexture = IconName;
