@@ -134,7 +134,8 @@ public class UI_ViewBossHP : MonoBehaviour {
     /** awake */
     void Awake() {
         getIns = this;
-        // Hiding here also sets bossStateStart, so the first activation starts the HP coroutine.
+        // Hiding here also sets bossStateStart, so the first activation starts the HP and absorb
+        // coroutines.
         SetBossHPBarActive(false);
     }
 
@@ -286,16 +287,19 @@ public class UI_ViewBossHP : MonoBehaviour {
             if (bossStateStart) {
                 bossStateStart = false;
                 StartCoroutine(SetBossHPLerp());
+                StartCoroutine(SetBossDefLerp());
             }
         }
         else {
             bossStateStart = true;
-            // Stopping also ends the HP coroutine; bossStateStart lets the next activation restart
-            // it exactly once.
+            // Stopping also ends the HP and absorb coroutines; bossStateStart lets the next
+            // activation restart them exactly once.
             StopAllCoroutines();
+            // No shield once the boss stage ends; a boss's absorb buff may report its shield
+            // before the bar is shown, so showing the bar leaves the value alone.
+            targetValDef = 0f;
         }
         targetValHp = 1f;
-        targetValDef = 1f;
     }
 
     //添加图标
