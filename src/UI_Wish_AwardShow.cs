@@ -154,9 +154,9 @@ public class UI_Wish_AwardShow : MonoBehaviour
 						if (awardsList [i].iTemType == ItemType.Material || awardsList [i].iTemType == ItemType.NormalItem) {
 							ItemDataClass data = new ItemDataClass (awardsList [i].id);
 							if (data.Use_type == ItemUseType.DragonStuff) {
-								awardIconTen [i].UpdateAwardShow (awardsList [i].sIcon, awardsList [i].sIconBack, awardsList [i].sNum, awardsList [i].iNumCount, 1, string.Empty, true);
+								awardIconTen [i].UpdateAwardShow (awardsList [i].sIcon, awardsList [i].sIconBack, awardsList [i].sNum, awardsList [i].iNumCount, data.Quality, string.Empty, true);
 							} else {
-								awardIconTen [i].UpdateAwardShow (awardsList [i].sIcon, awardsList [i].sIconBack, awardsList [i].sNum, awardsList [i].iNumCount, 1, string.Empty, false);
+								awardIconTen [i].UpdateAwardShow (awardsList [i].sIcon, awardsList [i].sIconBack, awardsList [i].sNum, awardsList [i].iNumCount, data.Quality, string.Empty, false);
 							}
 						} else if (awardsList [i].iTemType == ItemType.Pet) {
 							awardIconTen [i].UpdateAwardShow (awardsList [i].sIcon, awardsList [i].sIconBack, awardsList [i].sNum, awardsList [i].iNumCount, 1, awardsList [i].sPh_Num9, false);
