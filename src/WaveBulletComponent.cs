@@ -19,7 +19,7 @@ public class WaveBulletComponent : BulletComponent
 	{
 		// Heading ik in degrees: 0 points up, positive turns counterclockwise.
 		Vector3 moveDirection = new Vector3 (-Mathf.Sin (ik * Mathf.Deg2Rad), Mathf.Cos (ik * Mathf.Deg2Rad), 0);
-		Vector3 waveDirection = new Vector3 (moveDirection.y, moveDirection.x, 0);
+		Vector3 waveDirection = new Vector3 (moveDirection.y, -moveDirection.x, 0);
 		
 		// The centreline advances in a straight line; the wave offset is added on top, not
 		// accumulated.
