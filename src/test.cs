@@ -359,7 +359,7 @@ public class prefabReader : UnityEngine.MonoBehaviour {
             reader.Close();
         }
         // Every file passed in is rewritten, even when no key matched.
-        using (System.IO.StreamWriter writer = new System.IO.StreamWriter(@file.FullName, false, System.Text.Encoding.ASCII)) {
+        using (System.IO.StreamWriter writer = new System.IO.StreamWriter(@file.FullName, false, new System.Text.UTF8Encoding(false))) {
             for (int i = 0; i < lines.Count; i++) {
                 writer.WriteLine(lines[i]);
             }
