@@ -13,7 +13,7 @@ public class BuyPhysicalPanel : MonoBehaviour
 
     /// <summary>
     /// Shows the remaining stamina purchases for the current VIP level as "remaining/max". For
-    /// example, a limit of 5 with 2 used shows "3/5".
+    /// example, a limit of 5 with 3 left (BuyHpCount, the server's last_count) shows "3/5".
     /// </summary>
     void RefreshAllUI()
     {
@@ -21,7 +21,7 @@ public class BuyPhysicalPanel : MonoBehaviour
         int countMaxNum = AttributeData.GetIns.GetVipDic(AttributeData.GetIns.VipLevel).buy_time_times;
         costVal.text = AttributeData.GetIns.GetHpCost(countMaxNum - countNum).ToString();
         buyVal.text = BaseConfig.GetIns.buy_vitality_num;
-        number.text = (countMaxNum - countNum) + "/" + countMaxNum;
+        number.text = countNum + "/" + countMaxNum;
     }
 
     public void ButtonBuyPhysical()
