@@ -234,6 +234,7 @@ public class FirstTimeLogin : MonoBehaviour
         {//不为空;
             Debuger.Log("FirsTimeLogin---------------CheckTokenCallBack----------------" + LoginCallBackStr);
             string[] _LoginAccountStr = LoginCallBackStr.Split(';');
+            if (_LoginAccountStr.Length < 3) return;
             LoginAccount _LoginAccount = new LoginAccount(_LoginAccountStr[0], _LoginAccountStr[1], _LoginAccountStr[2], 0, 0, 0, "", "", "", "", "", "");
             //接收平台登录;
             GameData.platform = "1";
