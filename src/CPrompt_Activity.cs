@@ -10,13 +10,26 @@ public class CPrompt_Activity : MonoBehaviour {
     public GameObject promptNew;
     public Animator ain;
     private GameObject obj_this;
+    private bool started;
     void Awake()
     {
         obj_this = this.gameObject;
     }
     void Start()
     {
+        started = true;
         StartCoroutine(CheckPrompt());
+    }
+    void OnEnable()
+    {
+        if (started)
+        {
+            StartCoroutine(CheckPrompt());
+        }
+    }
+    void OnDisable()
+    {
+        StopAllCoroutines();
     }
     void upAim(int inum)
     {
