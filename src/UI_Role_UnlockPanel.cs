@@ -409,7 +409,8 @@ public class UI_Role_UnlockPanel : MonoBehaviour
         }
         // Stops any earlier hide timer so that a repeated use still shows the effect for a full 3
         // seconds.
-        charAsync.roleAnimator.PlayModAnimation(UI_Role_ModAnimator.roleAnimatorType.Use);
+        if (charAsync.roleAnimator != null)
+            charAsync.roleAnimator.PlayModAnimation(UI_Role_ModAnimator.roleAnimatorType.Use);
         hideeffectCoroutine = StartCoroutine(HideUseEffect());
 
         CPermanentUI.getPerInstance.backDeletLayer();
@@ -434,7 +435,8 @@ public class UI_Role_UnlockPanel : MonoBehaviour
         {
             UI_Equipment_CharacterPanel.getIns.animator.SetTrigger("JS_MB_Close");
         }
-        charAsync.roleAnimator.PlayModAnimation(UI_Role_ModAnimator.roleAnimatorType.UnLock);
+        if (charAsync.roleAnimator != null)
+            charAsync.roleAnimator.PlayModAnimation(UI_Role_ModAnimator.roleAnimatorType.UnLock);
 
         yield return new WaitForSeconds(1);
         UpdateUI();
