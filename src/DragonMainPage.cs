@@ -546,6 +546,7 @@ public class DragonMainPage : MonoBehaviour
 
         AttributeData.GetIns.currentDragon = GameLogic.GetDragonForwardIndex(AttributeData.GetIns.currentDragon, isForward);
         dragonData = AttributeData.GetIns.GetCurrentDragon(AttributeData.GetIns.currentDragon);
+        SetSkillUI();
         if (dragonData.isActivate && dragonData.fondle_times <= 0 && dragonData.getDragonFondTime <= 0)
         {
             GameLogic.Dragon_Init();
