@@ -86,6 +86,17 @@ public class BattleSceneTests : GameTest
             Assert.True(PlayerHost.RunUntil(() => !team.DragonPos[0].gameObject.activeSelf, 10));
             Assert.True(MainInterface.Click("UI_Battle_OtherController.ButtonPause", () => PlayerHost.Live("UI_Battle_Quit") != null));
             Assert.True(MainInterface.Click("UI_Battle_Quit.ButtonQuit", () => Application.loadedLevelName == "Maininterface" && Me.InBattle == 0, 60));
+            // picked again, the friend's help is priced in gold (friend_help_cost): enough gold, fewer diamonds, no warning
+            int price = int.Parse(GameData.baseConfig["friend_help_cost"].Split(';')[1].Split('|')[2]);
+            Me.Coins[1] = System.Math.Max(Me.Coins[1], price); Me.Coins[2] = price - 1;
+            GameLogic.GetAllMoney();
+            Assert.True(PlayerHost.RunUntil(() => GameData.me.Coins[CoinType.Gold].Count == Me.Coins[1] && GameData.me.Coins[CoinType.Diamond].Count == price - 1, 10));
+            Assert.True(MainInterface.Click("CMainWorld.upGoWj", () => TopIs("Panel_WjNum")));
+            Assert.True(MainInterface.Click("CFWjNum.upMenuGo", () => TopIs("Panel_WjShop")));
+            Assert.True(MainInterface.Click("CFwjShopLayer.upMenuGo", () => TopIs("Panel_Formation")));
+            Assert.True(MainInterface.Click("CFormation.upMapGo", () => TopIs("Panel_Formation_Fro") && PlayerHost.Live("CFormation_friIte") != null && AttributeData.GetIns.frineds_Dragon_R == null));
+            Assert.True(MainInterface.Click("CFormation_friIte.OnClick", () => AttributeData.GetIns.frineds_Dragon_R != null));
+            Assert.Null(PlayerHost.Live("CWarning"));
         }
         finally { AttributeData.GetIns.useRoleData.iLevel = was; }
     }
