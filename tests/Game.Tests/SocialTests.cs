@@ -349,7 +349,22 @@ public class SocialTests : GameTest, IDisposable
     {
         Assert.True(Settle());
         int level = Me.Level;
-        try { Mission(int.Parse(GameData.baseConfig["dragon_risk_level"])); }
+        try
+        {
+            Mission(int.Parse(GameData.baseConfig["dragon_risk_level"]));
+            // a mission left to run out while the main menu shows frees its dragon
+            lock (GrowthTests.ServerLock) { Me.Missions = null; Me.MissionEnds.Clear(); }   // new missions, none running
+            PlayerHost.Call("CMainWorld.upMainAllBack");
+            MainMenu();
+            Assert.True(MainInterface.Click("CPDataUp.upGoDragonMission", () => PlayerHost.Live("UI_Task_Panel") != null));
+            Assert.True(Settle());
+            var item = StartMission();
+            string dragon = item.m_selectTaskData.m_dragonId.Single().ToString();
+            Assert.True(AttributeData.GetIns.myDragons[dragon].adventure_status);
+            PlayerHost.Call("CMainWorld.upMainAllBack");
+            Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("CPDataUp") != null && PlayerHost.Live("UI_Task_Panel") == null, 5));
+            Assert.True(PlayerHost.RunUntil(() => !AttributeData.GetIns.myDragons[dragon].adventure_status, item.m_selectTaskData.m_ClientTableTimes + 5)); // its time runs out on the menu's clock
+        }
         finally { AttributeData.GetIns.useRoleData.iLevel = Me.Level = level; }
     }
 
@@ -368,15 +383,7 @@ public class SocialTests : GameTest, IDisposable
         MainMenu();
         Assert.True(MainInterface.Click("CPDataUp.upGoDragonMission", () => PlayerHost.Live("UI_Task_Panel") != null));
         Assert.True(Settle());
-        var item = UnityEngine.Object.FindObjectsOfType<UI_Task_Panel_Item>().First(i => i.m_selectTaskData.m_needDragonNum == 1 && !Me.MissionEnds.ContainsKey(i.m_TaskId));
-        item.ShowSelectDragonPanel();
-        Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().Any(d => d.DragonData != null), 5));
-        UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().First(d => d.DragonData != null).OnToggClick();
-        ((UI_Select_dragon)PlayerHost.Live("UI_Select_dragon")).OnOkClick();
-        item.ClickStartTask(null);
-        Assert.True(Settle());
-        Assert.True(Me.MissionEnds.ContainsKey(item.m_TaskId));
-        Assert.True(AttributeData.GetIns.DragonMissionInfoList[item.m_TaskId].m_times > 0); // running in the client's list
+        var item = StartMission();
 
         int diamonds = Coin(CoinType.Diamond), gold = Coin(CoinType.Gold);
         Assert.False(string.IsNullOrEmpty(item.m_TaskOverMoney.text));
@@ -392,6 +399,21 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(Me.Coins[1] > gold);
         Assert.Equal(Me.Coins[1], Coin(CoinType.Gold));
         Assert.Equal(2, Me.Missions.Single(m => m.id == item.m_TaskId).status); // listed as claimed until a refresh
+    }
+
+    // on the open mission panel, a one-dragon mission not started, its dragon chosen and the mission started
+    static UI_Task_Panel_Item StartMission()
+    {
+        var item = UnityEngine.Object.FindObjectsOfType<UI_Task_Panel_Item>().First(i => i.m_selectTaskData.m_needDragonNum == 1 && !Me.MissionEnds.ContainsKey(i.m_TaskId));
+        item.ShowSelectDragonPanel();
+        Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().Any(d => d.DragonData != null), 5));
+        UnityEngine.Object.FindObjectsOfType<UI_DragonListItem>().First(d => d.DragonData != null).OnToggClick();
+        ((UI_Select_dragon)PlayerHost.Live("UI_Select_dragon")).OnOkClick();
+        item.ClickStartTask(null);
+        Assert.True(Settle());
+        Assert.True(Me.MissionEnds.ContainsKey(item.m_TaskId));
+        Assert.True(AttributeData.GetIns.DragonMissionInfoList[item.m_TaskId].m_times > 0); // running in the client's list
+        return item;
     }
 
     static void Type(Component screen, string input, string text)
