@@ -281,6 +281,23 @@ public class BattleModesTests : GameTest
         });
     }
 
+    // the stations' list (23000, sent at login) and a second dragon (the formation's own cannot garrison): dragon 202's
+    // soul stones from the server, unlocked (11202)
+    static void SecondDragon()
+    {
+        Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.expeditionNetInfo.stationed_dic.Count > 0, 10));
+        DragonDataClass second = AttributeData.GetIns.GetCurrentDragon("202");
+        if (!second.isActivate)
+        {
+            Home();
+            GameServer.Handlers.Give(ServerPlayer(), 4, 202, second.propUnlockList[0].count);
+            GameLogic.Bagpack_Init();
+            Assert.True(PlayerHost.RunUntil(() => Count(202) >= second.propUnlockList[0].count, 10));
+            GameLogic.Dragon_Unlock(202);
+            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.myDragonActivateList.Contains("202"), 10));
+        }
+    }
+
     // J17: a station takes a dragon that is not in the formation (23001): the station shows the dragon and its buff;
     // withdrawing empties it
     [Fact]
@@ -288,18 +305,7 @@ public class BattleModesTests : GameTest
     {
         ExpeditionNetInfo info = AttributeData.GetIns.expeditionNetInfo;
         GameServer.Player p = ServerPlayer();
-        Assert.True(PlayerHost.RunUntil(() => info.stationed_dic.Count > 0, 10)); // 23000, sent at login
-        // a second dragon (the formation's own cannot garrison): dragon 202's soul stones from the server, unlocked (11202)
-        DragonDataClass second = AttributeData.GetIns.GetCurrentDragon("202");
-        if (!second.isActivate)
-        {
-            Home();
-            GameServer.Handlers.Give(p, 4, 202, second.propUnlockList[0].count);
-            GameLogic.Bagpack_Init();
-            Assert.True(PlayerHost.RunUntil(() => Count(202) >= second.propUnlockList[0].count, 10));
-            GameLogic.Dragon_Unlock(202);
-            Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.myDragonActivateList.Contains("202"), 10));
-        }
+        SecondDragon();
         AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
         {
             Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
@@ -372,11 +378,23 @@ public class BattleModesTests : GameTest
     [Fact]
     public void PvpDragonListShowsItsEntries()
     {
+        SecondDragon();
         AtLevel(AttributeData.GetIns.useRoleData.iLevel, () =>
         {
             Assert.True(MainInterface.Click("CPermanentUI.upLocal PvpDragonList", () => TopIs("PvpDragonList")));
             PvpDragonItem[] items = Top().GetComponentsInChildren<PvpDragonItem>().Where(i => i.dragonId == "201").ToArray();
             Assert.Equal(8, items.Length);
+
+            // closed by its back button, the list no longer closes a layer when a later garrison (23001) is answered
+            Assert.True(MainInterface.Click("PvpDragonList.Close", () => TopIs("MainMenuPanelUI") && PlayerHost.Live("PvpDragonList") == null));
+            Assert.True(MainInterface.Click("CPermanentUI.upLocal ExpeditionPanel", () => TopIs("ExpeditionPanel")));
+            Assert.True(MainInterface.Click("ExpeditionStationItem.ButtonOpen", () => TopIs("ExpeditionGarrison")));
+            Top().GetComponentsInChildren<ExpeditionGarrisonItem>().First(i => i.dragonId == 202).ButtonGarrison();
+            Assert.True(PlayerHost.RunUntil(() => !TopIs("ExpeditionGarrison") && MessageManager.instance.requestDict.Count == 0, 10));
+            Assert.Equal("ExpeditionPanel", Top().name);
+            Assert.True(MainInterface.Click("ExpeditionStationItem.ButtonOpen", () => TopIs("ExpeditionGarrison")));
+            Top().GetComponentsInChildren<ExpeditionGarrisonItem>().First(i => i.dragonId == 202).ButtonWithdraw();
+            Assert.True(PlayerHost.RunUntil(() => !ServerPlayer().Garrison.ContainsValue(202) && TopIs("ExpeditionPanel"), 10));
         });
     }
 
