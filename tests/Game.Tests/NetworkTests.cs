@@ -53,6 +53,18 @@ public class NetworkTests : GameTest
         CPermanentUI.getPerInstance.deletPromt(Prompt_ID.mail);
         Gift();
         Assert.True(PlayerHost.RunUntil(() => CPermanentUI.getPerInstance.CheckPromt(Prompt_ID.mail) && Settled(), 2));
+
+        // after a screen opened from the menu (its 3D door) and closed by back, a new mail still shows on the menu's mail button
+        GameObject menu = CPermanentUI.getPerInstance.getObj_Layer();
+        CPrompt dot = menu.GetComponentInChildren<CPrompt>();
+        CPermanentUI.getPerInstance.deletPromt(Prompt_ID.mail);
+        Assert.True(PlayerHost.RunUntil(() => !dot.prompt.activeSelf && CPermanentUI.getPerInstance.main3DMod_List.Count > 0, 3));
+        PlayerHost.Call("CPDataUp.OnEquipmentPress");
+        UnityEngine.Object.FindObjectsOfType<CMenuGo>().First(m => m.name == "zc_tjp_men").SendMessage("OnClick");
+        Assert.True(PlayerHost.RunUntil(() => !menu.activeSelf && CPermanentUI.getPerInstance.getObj_Layer() != menu && Settled(), 5));
+        Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => CPermanentUI.getPerInstance.getObj_Layer() == menu && menu.activeInHierarchy));
+        Gift();
+        Assert.True(PlayerHost.RunUntil(() => dot.prompt.activeSelf && Settled(), 3));
     }
 
     // J56: a recovering stamina point counts down on the client (iSevTime); when it is due the client asks for the
