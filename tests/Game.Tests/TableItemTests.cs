@@ -71,11 +71,14 @@ public class TableItemTests : GameTest
         int diamonds = Me.Coins[2];
         BattleTests.StartBattle("100103");
         Assert.True(PlayerHost.RunUntil(() => BattleStatic.monsters.Exists(e => e is Boss) && PlayerManager.instance.GetComponent<PlayerControl>().AllowMove, 120));
+        var stats = BattleDataClass.playerData.attDic.ToDictionary(a => a.Key, a => a.Value.sumData);
+        Assert.NotEmpty(stats);
         PlayerHost.Call("TouchInput.Drag 0,216");                  // 3 units up, onto the boss
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("UI_Battle_Relive") != null, 120));
         UILabel cost = PlayerHost.Live("UI_Battle_Relive").transform.Find("labCost").GetComponent<UILabel>();
         Assert.Equal(GameData.battleReliveCost[0], cost.text);
         Assert.True(MainInterface.Click("UI_Battle_Relive.ButtonEnter", () => PlayerManager.instance.GetComponent<Absorb>() != null, 10));
+        Assert.Equal(stats, BattleDataClass.playerData.attDic.ToDictionary(a => a.Key, a => a.Value.sumData));   // the relived player keeps its attributes
         BattleTests.QuitBattle();
         Assert.Equal(diamonds - int.Parse(GameData.battleReliveCost[0]), Me.Coins[2]);   // the relive paid at the settlement
     }
