@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not the real one): the activities (job J49) - the list, an activity's reward,
+// Stand-in for the game's server (not the real one): the activities - the list, an activity's reward,
 // the login-reward list and the dragon fund. An activity's view is a row of the shipped ActivesViewInfoList table;
 // each step counts the role's own state (days it came in, its level) against its total.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not the real one): dragons, playable roles, equipment and pets (jobs J22-J31).
+// Stand-in for the game's server (not the real one): dragons, playable roles, equipment and pets.
 // Costs, caps and gains come from the same shipped tables the client reads; a request the rules refuse changes nothing
 // and is answered with the unchanged state.
 using System;

@@ -122,7 +122,7 @@ namespace GameServer
             p.StaminaTaken = 0;
         }
 
-        #region friends (J43): every named role on this server, the player's own row included
+        #region friends: every named role on this server, the player's own row included
         static List<FriendsInfo> FriendsOf(Player p)
         {
             NewStaminaDay(p);
@@ -192,7 +192,7 @@ namespace GameServer
         }
         #endregion
 
-        #region rankings (J44): 1 level (the only power the server knows), 2 best endless score, 3 achievement points
+        #region rankings: 1 level (the only power the server knows), 2 best endless score, 3 achievement points
         static object Ranking(Session s, byte[] body)
         {
             int type = Read<GetRankingRequest>(body).rtype;
@@ -213,7 +213,7 @@ namespace GameServer
         }
         #endregion
 
-        #region mail (J45)
+        #region mail
         static MailsResponse Mails(Player p)
         {
             NewStaminaDay(p);
@@ -246,7 +246,7 @@ namespace GameServer
         }
         #endregion
 
-        #region tasks (J46): main and dragon trial (type 6) tasks are done when their target stage is cleared, daily and others by battles won
+        #region tasks: main and dragon trial (type 6) tasks are done when their target stage is cleared, daily and others by battles won
         static bool TaskDone(Player p, Dictionary<string, string> row)
         {
             return row["task_type"] == "1" || row["task_type"] == "6" ? Cleared(p).Contains(int.Parse(row["target"])) : p.BattlesWon >= int.Parse(row["target_parameter"]);
@@ -289,7 +289,7 @@ namespace GameServer
         }
         #endregion
 
-        #region achievements (J47): progress is battles won
+        #region achievements: progress is battles won
         static int AchievePoints(Player p)
         {
             return Table("AchievementDataList.csv").Where(r => p.AchievementsTaken.Contains(int.Parse(r["id"]))).Sum(r => int.Parse(r["achieve_point"]));
@@ -329,7 +329,7 @@ namespace GameServer
         }
         #endregion
 
-        #region sign-in (J48): 11102 as in Handlers.cs, and the signed day's award of SignRewardDataList ("1" yyyyMM day)
+        #region sign-in: 11102 as in Handlers.cs, and the signed day's award of SignRewardDataList ("1" yyyyMM day)
         static object SignInWithAward(Session s, byte[] body)
         {
             Player p = s.Player;
@@ -341,7 +341,7 @@ namespace GameServer
         }
         #endregion
 
-        #region corps (J50)
+        #region corps
         static CorpsListResponse CorpsList(Player p, Func<Corps, bool> which)
         {
             var res = new CorpsListResponse();
@@ -405,7 +405,7 @@ namespace GameServer
         }
         #endregion
 
-        #region dragon missions (J51): DragonRiskInfoList rows; a started mission ends after its "time" seconds
+        #region dragon missions: DragonRiskInfoList rows; a started mission ends after its "time" seconds
         // missions not started or claimed are replaced by rows not held; the first refresh of a day is free, later ones
         // cost diamonds: (first + step x paid refreshes) for each mission with no time left (dragon_risk_task_refresh "first|step")
         static void NewMissions(Player p)
@@ -505,7 +505,7 @@ namespace GameServer
         }
         #endregion
 
-        #region share (J52): weekly_share_award for the week's first share
+        #region share: weekly_share_award for the week's first share
         static object Share(Session s, byte[] body)
         {
             SnsRequest req = Read<SnsRequest>(body);

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J01, J03, J05, J06, J08, J53, J55, J56: boot and data, accounts, logout and relogin, settings, the main city,
+// boot and data, accounts, logout and relogin, settings, the main city,
 // the server clock and stamina, from the main interface against the server stand-in
 [Collection("game")]
 public class AccountTests : GameTest
@@ -58,7 +58,7 @@ public class AccountTests : GameTest
         PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
     }
 
-    // J55: the role panel's policy links open the platform browser
+    // the role panel's policy links open the platform browser
     [Fact]
     public void PolicyLinksOpenTheBrowser()
     {
@@ -70,7 +70,7 @@ public class AccountTests : GameTest
         CloseLayersDownTo(top);
     }
 
-    // J53: settings from the role panel: music off/on and the quality switch, both saved
+    // settings from the role panel: music off/on and the quality switch, both saved
     [Fact]
     public void SettingsToggleMusicAndQualityAndSaveThem()
     {
@@ -93,7 +93,7 @@ public class AccountTests : GameTest
         CloseLayersDownTo(top);
     }
 
-    // J08, J06: logout from the role panel goes back to login; signing in again relogs the same role (action 1)
+    // logout from the role panel goes back to login; signing in again relogs the same role (action 1)
     [Fact]
     public void LogoutReturnsToLoginAndTheRoleSignsBackIn()
     {
@@ -108,7 +108,7 @@ public class AccountTests : GameTest
         Assert.True(GameLogic.loginState);
     }
 
-    // J02, J08: the sign-in shows the status list's notice in the platform's web view and goes on to the server list,
+    // the sign-in shows the status list's notice in the platform's web view and goes on to the server list,
     // a row a zone on its first show; a zone under maintenance refuses: a warning, back at the list; the list's
     // logout button goes back to the sign-in, and the offered zone then enters
     [Fact]
@@ -152,7 +152,7 @@ public class AccountTests : GameTest
         MainInterface.Home();
     }
 
-    // J05, J08: two user-name accounts each register and reach a role of their own, with its own values after the
+    // two user-name accounts each register and reach a role of their own, with its own values after the
     // switch; a taken name, a wrong password and an unknown name get the server's refusals; a right one logs back in
     [Fact]
     public void UsernameAccountsRegisterAndEachReachTheirOwnRole()
@@ -192,7 +192,7 @@ public class AccountTests : GameTest
         SignInAgain();
     }
 
-    // J56: the time sync (as the login sends it) sets the server clock, and with stamina below the cap the recovery countdown
+    // the time sync (as the login sends it) sets the server clock, and with stamina below the cap the recovery countdown
     [Fact]
     public void TimeSyncSetsTheClockAndTheStaminaCountdown()
     {
@@ -207,7 +207,7 @@ public class AccountTests : GameTest
         Assert.True(System.Math.Abs(off.TotalSeconds) < 5);
     }
 
-    // J01: a first run (no first_login, no device id) ends the logo on the newbie battle's entry, not on Login
+    // a first run (no first_login, no device id) ends the logo on the newbie battle's entry, not on Login
     [Fact]
     public void FirstRunLogoOffersTheNewbieBattleInsteadOfLogin()
     {
@@ -236,7 +236,7 @@ public class AccountTests : GameTest
         }
     }
 
-    // J03: the status list's datadir and dataversion make the bundle address; the data bundles load from it
+    // the status list's datadir and dataversion make the bundle address; the data bundles load from it
     [Fact]
     public void DataBundlesLoadFromTheStatusListsDataDir()
     {
@@ -250,7 +250,7 @@ public class AccountTests : GameTest
         Object.Destroy(down.gameObject);
     }
 
-    // J06 rule: failed logins (1001 unanswered while logged out) count; the 3rd to 5th lock login 10 s, the 6th on 60 s
+    // failed logins (1001 unanswered while logged out) count; the 3rd to 5th lock login 10 s, the 6th on 60 s
     [Fact]
     public void FailedLoginsLockLoginLongerAndLonger()
     {

@@ -6,7 +6,7 @@ using Xunit;
 [Collection("game")]
 public class AnimationEventTests : GameTest
 {
-    // J02: the tutorial holds the player until its first story, then prompts a drag that the player's drag hides; the
+    // the tutorial holds the player until its first story, then prompts a drag that the player's drag hides; the
     // fourth wave's end shows the skill prompt with the skill button before any boss, and a tap on the button fires the
     // skill and ends the prompt (the guide's story after the skill's use); the boss show's end brings its boss with the
     // skill button; its end goes to Login, where the role signs back in

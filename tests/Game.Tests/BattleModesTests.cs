@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J14-J21: the battle modes' screens and requests, from the main interface.
+// the battle modes' screens and requests, from the main interface.
 [Collection("game")]
 public class BattleModesTests : GameTest
 {
@@ -56,7 +56,7 @@ public class BattleModesTests : GameTest
 
     static int Count(int item) { BagItemBase b = GameData.me.Bag[item]; return b != null ? b.Count : 0; }
 
-    // J14: endless screen -> run shop (buy a battle item with 12004, wish with 12014)
+    // endless screen -> run shop (buy a battle item with 12004, wish with 12014)
     [Fact]
     public void EndlessModeOpensBuysAndWishes()
     {
@@ -92,7 +92,7 @@ public class BattleModesTests : GameTest
         Assert.True(MainInterface.Click("CFormation_friends.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 60));
     }
 
-    // J14: an endless run from the formation (11702 with key 999): the waves come; the player quits; back on the main
+    // an endless run from the formation (11702 with key 999): the waves come; the player quits; back on the main
     // interface the run is settled (11703 takes the run's stamina)
     [Fact]
     public void EndlessRunIsPlayedAndSettled()
@@ -111,7 +111,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J11/J14: enemies that touch the player hurt it; dragged onto them again and again, the player dies and the relive
+    // enemies that touch the player hurt it; dragged onto them again and again, the player dies and the relive
     // panel offers a relive; declined, the run is lost and settled (11703)
     [Fact]
     public void AnEndlessRunIsLostWhenTheReliveIsDeclined()
@@ -139,7 +139,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J14 gates: below the opening level a warning shows instead; without the stamina a run costs, stamina buying opens
+    // the endless run's gates: below the opening level a warning shows instead; without the stamina a run costs, stamina buying opens
     [Fact]
     public void EndlessModeNeedsTheLevelAndTheStamina()
     {
@@ -166,7 +166,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J15: the activity stage list (11709 at login) and the activity screen behind its level gate
+    // the activity stage list (11709 at login) and the activity screen behind its level gate
     [Fact]
     public void ActivityStagesLoadAtLoginAndTheirScreenOpens()
     {
@@ -183,7 +183,7 @@ public class BattleModesTests : GameTest
             Assert.True(MainInterface.Click("CMainWorld.upSLMap", () => TopIs("Panel_Activities") && CPermanentUI.getPerInstance.bActRunTime)));
     }
 
-    // J15: at the activities' level a stage is picked from Panel_Activities (its group and key), played (11702) and
+    // at the activities' level a stage is picked from Panel_Activities (its group and key), played (11702) and
     // settled with 11710: its group's attempts count down on the client and the server; with none left the pick is refused
     [Fact]
     public void ActivityStageIsPickedPlayedAndSettled()
@@ -235,7 +235,7 @@ public class BattleModesTests : GameTest
         finally { p.Level = level; }
     }
 
-    // J17: the expedition (23000 at login) on its panel; the current stage's boss panel; a reset (23002) within the VIP allowance
+    // the expedition (23000 at login) on its panel; the current stage's boss panel; a reset (23002) within the VIP allowance
     [Fact]
     public void ExpeditionShowsTheStageItsBossesAndResets()
     {
@@ -298,7 +298,7 @@ public class BattleModesTests : GameTest
         }
     }
 
-    // J17: a station takes a dragon that is not in the formation (23001): the station shows the dragon and its buff;
+    // a station takes a dragon that is not in the formation (23001): the station shows the dragon and its buff;
     // withdrawing empties it
     [Fact]
     public void ExpeditionStationIsGarrisonedAndLeft()
@@ -321,7 +321,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J17 + J20: the expedition's current stage is fought (11702 with the expedition's state): its opening dialogue is
+    // the expedition's current stage is fought (11702 with the expedition's state): its opening dialogue is
     // read line by line and hands the battle back; a battle left unwon (11703) keeps the expedition at that stage
     [Fact]
     public void ExpeditionStageOpensWithItsStoryDialogue()
@@ -363,7 +363,7 @@ public class BattleModesTests : GameTest
         Assert.Equal(stamina, p.Coins[3]);
     }
 
-    // J18: the world boss screen lays out its three bosses; a boss opens its description layer
+    // the world boss screen lays out its three bosses; a boss opens its description layer
     [Fact]
     public void WorldBossScreenOpensABossDescription()
     {
@@ -374,7 +374,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J19: the PVP dragon list shows its eight entries for dragon 201
+    // the PVP dragon list shows its eight entries for dragon 201
     [Fact]
     public void PvpDragonListShowsItsEntries()
     {
@@ -398,7 +398,7 @@ public class BattleModesTests : GameTest
         });
     }
 
-    // J21: on the main menu the first guide starts; reading its last step saves the module (131)
+    // on the main menu the first guide starts; reading its last step saves the module (131)
     [Fact]
     public void NewbieGuideRunsAndSavesItsModule()
     {

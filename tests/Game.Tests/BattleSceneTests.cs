@@ -9,7 +9,7 @@ public class BattleSceneTests : GameTest
     static GameServer.Player Me { get { return GameServer.Handlers.PlayerOf(AttributeData.GetIns.id); } }
     static bool TopIs(string name) { GameObject top = CPermanentUI.getPerInstance.getObj_Layer(); return top != null && top.name == name; }
 
-    // J11: a kill drops crystals from the scene's object pool (PlayerManager.crystalList); drawn to the player they are
+    // a kill drops crystals from the scene's object pool (PlayerManager.crystalList); drawn to the player they are
     // eaten, each counted with its gem score (BaseConfig 100002, 100003)
     [Fact]
     public void KillsDropCrystalsThatThePlayerEatsForTheGemScore()
@@ -22,7 +22,7 @@ public class BattleSceneTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Application.loadedLevelName == "Maininterface" && PlayerHost.Live("CReward_AtkEnd") != null, 120));
     }
 
-    // J17 + J20: E-1 is fought: its opening dialogue read, the battle goes on after the countdown; its boss (102) shot
+    // E-1 is fought: its opening dialogue read, the battle goes on after the countdown; its boss (102) shot
     // down wins the stage (11703), and the expedition goes on to the next stage and its bosses
     [Fact]
     public void ExpeditionStageGoesOnAfterItsDialogueAndIsWonByItsBoss()
@@ -59,7 +59,7 @@ public class BattleSceneTests : GameTest
         }
     }
 
-    // J11 + J14: a friend picked for an endless run (11707, its ridden dragon) helps in the battle: the intervene button
+    // a friend picked for an endless run (11707, its ridden dragon) helps in the battle: the intervene button
     // sends its team, whose gun fires with the friend's bullet (from the team's clip's events) until the team returns
     [Fact]
     public void AFriendPickedForTheRunHelpsInTheBattle()

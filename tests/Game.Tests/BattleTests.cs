@@ -2,7 +2,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J09-J13: main-line levels from the chapter map: level panel, formation, the battle, settlement, sweep and resets
+// main-line levels from the chapter map: level panel, formation, the battle, settlement, sweep and resets
 [Collection("game")]
 public class BattleTests : GameTest
 {
@@ -56,7 +56,7 @@ public class BattleTests : GameTest
         Assert.True(MainInterface.Click("CFormation.upMapGo", () => Application.loadedLevelName == "BattleScene_1", 20));
     }
 
-    // J09: level 1-1 is played from the chapter map: the waves pass, the result comes back from the server, and the
+    // level 1-1 is played from the chapter map: the waves pass, the result comes back from the server, and the
     // achievement screen's list is pushed with the win
     [Fact]
     public void MainLineLevelIsPlayedAndSettled()
@@ -76,7 +76,7 @@ public class BattleTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => AttributeData.GetIns.achievementDic[1].BeDone, 5)); // pushed (21000) with the win
     }
 
-    // J09: the exp a win pays takes the role past its level's cumulative exp (RoleUpgradeDataList): the server levels it
+    // the exp a win pays takes the role past its level's cumulative exp (RoleUpgradeDataList): the server levels it
     // up with the new level's stamina award, and the result's star animation opens the level-up layer, which sets the
     // client's level from the role's exp
     [Fact]
@@ -97,7 +97,7 @@ public class BattleTests : GameTest
         PlayerHost.Call("CRoleMapLevelUp.upDelet");
     }
 
-    // J09: the result's "back to map" opens the chapter map of the level played over the result, in the same main
+    // the result's "back to map" opens the chapter map of the level played over the result, in the same main
     // scene: it is not loaded again, so the battle is settled once
     [Fact]
     public void BackToMapShowsTheChapterMapOnce()
@@ -115,7 +115,7 @@ public class BattleTests : GameTest
         Assert.True(MainInterface.Click("CMainWorld.upMainBack", () => Top() != null && Top().name == "MainMenuPanelUI")); // the main menu stayed under the map
     }
 
-    // J11: the waves bring the level's enemies (MonsterRefreshDataList); the gun's bullets (gun_201, bullet_201) meet
+    // the waves bring the level's enemies (MonsterRefreshDataList); the gun's bullets (gun_201, bullet_201) meet
     // them (2D contacts) and kill them: each kill counts with its score (EnemyDataList score of 101) and the hits make a
     // combo (HitTimesDataList) on the combo label; the battle is then settled (the server's 11703 reply)
     [Fact]
@@ -132,7 +132,7 @@ public class BattleTests : GameTest
         Assert.True(CPermanentUI.getPerInstance.rData_List[CPermanentUI.getPerInstance.rData_List.Count - 1][0].iNumCount >= 10 * kills);
     }
 
-    // J11: the enemies that reach the player hurt it (contact damage: atk * kick_hurt); a drag on the battle screen
+    // the enemies that reach the player hurt it (contact damage: atk * kick_hurt); a drag on the battle screen
     // moves the player by the finger's way (PlayerControl, once the entry has given the control)
     [Fact]
     public void EnemiesTouchingThePlayerHurtItAndADragMovesIt()
@@ -149,7 +149,7 @@ public class BattleTests : GameTest
         QuitBattle();
     }
 
-    // J11: the skill button fires the dragon's skill (Skill_SP, counted in the result); a click during its cooldown is refused
+    // the skill button fires the dragon's skill (Skill_SP, counted in the result); a click during its cooldown is refused
     [Fact]
     public void TheSkillButtonFiresTheSkillOnceACooldown()
     {
@@ -163,7 +163,7 @@ public class BattleTests : GameTest
         QuitBattle();
     }
 
-    // J11: pause, then continue (the countdown resumes the battle and the player can be dragged again), then pause and
+    // pause, then continue (the countdown resumes the battle and the player can be dragged again), then pause and
     // quit on the pause menu: the battle ends as a defeat, settled with the defeat result
     [Fact]
     public void PauseThenQuitEndsTheBattleWithTheDefeatResult()
@@ -190,7 +190,7 @@ public class BattleTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0 && PlayerHost.Live("CReward_AtkEndSb") != null, 20));
     }
 
-    // J12: level 1-3's second wave waits for its enemies to die, then its boss (CombatDataList boss_id 102) comes
+    // level 1-3's second wave waits for its enemies to die, then its boss (CombatDataList boss_id 102) comes
     // after its dialog with its HP bar, above the player (its view's position); the boss shot down ends the level, counted as such
     // in the result (11703: the boss star), the player never moved
     [Fact]
@@ -212,7 +212,7 @@ public class BattleTests : GameTest
         Assert.Equal(15, CPermanentUI.getPerInstance.getMapSeLevel("100103").grade);
     }
 
-    // J13: a challenge level (the map's challenge type) has no award before it is cleared perfectly; cleared with every
+    // a challenge level (the map's challenge type) has no award before it is cleared perfectly; cleared with every
     // star it is marked perfect (11703) and its challenge_award is taken (11711), once
     [Fact]
     public void AChallengeLevelClearedPerfectlyGivesItsAwardOnce()
@@ -242,7 +242,7 @@ public class BattleTests : GameTest
         Assert.Equal(diamonds + 50, Diamonds);                                  // challenge_award 1|2|50, taken once
     }
 
-    // J13: after a three-star result one star_full_award card is given (StageInfo.gift); the result's star panel
+    // after a three-star result one star_full_award card is given (StageInfo.gift); the result's star panel
     // (Panel_SSS) buys the other cards for the sum of their prices in diamonds (11706), once
     [Fact]
     public void TheOtherStarCardsAreBoughtOnceFromTheResult()
@@ -267,7 +267,7 @@ public class BattleTests : GameTest
         Assert.Equal(diamonds - price, Diamonds);                       // nothing left to buy
     }
 
-    // J13: a three-star level is swept once: without tickets the wipe_item_price items pay (after a warning)
+    // a three-star level is swept once: without tickets the wipe_item_price items pay (after a warning)
     [Fact]
     public void SweepTakesAnAttemptAndTheItemsAndShowsTheRewards()
     {
@@ -286,7 +286,7 @@ public class BattleTests : GameTest
         Assert.Equal(items - 5, Me.Items.TryGetValue(wipe, out int left) ? left : 0);
     }
 
-    // J13: with no attempts left the panel offers the reset (11708) for diamonds; VIP 0 allows one reset a day
+    // with no attempts left the panel offers the reset (11708) for diamonds; VIP 0 allows one reset a day
     [Fact]
     public void ResetGivesBackTheAttemptsOnceAtVipZero()
     {

@@ -5,7 +5,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J32-J42: bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, wish pool - from the main
+// bag, daily buys, shops and malls, recharge and VIP, one-yuan pack, wish pool - from the main
 // interface against the server stand-in. Billing answers unpaid.
 [Collection("game")]
 public class EconomyTests : GameTest
@@ -46,7 +46,7 @@ public class EconomyTests : GameTest
     static int Price(string cost) { return costClass.GetList(cost)[0].count; }
     static T Field<T>(Component view, string name) { return (T)view.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view); }
 
-    // J33: stamina (12005 id 9999, confirmed near the cap) and gold (id 9998) cost diamonds and use up the day's buys;
+    // stamina (12005 id 9999, confirmed near the cap) and gold (id 9998) cost diamonds and use up the day's buys;
     // with no stamina buys left the button offers the VIP level that has more instead of the panel
     [Fact]
     public void BuyingStaminaAndGoldUsesTheDailyBuys()
@@ -111,7 +111,7 @@ public class EconomyTests : GameTest
         }
     }
 
-    // J35: the gold packs (BuyGoldPanel) are the mystic goods: the sell panel buys one (12013) for diamonds
+    // the gold packs (BuyGoldPanel) are the mystic goods: the sell panel buys one (12013) for diamonds
     [Fact]
     public void BuyingAMysticGoldPackSpendsDiamonds()
     {
@@ -127,7 +127,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J35: the malls' mystic tab lists every mystic good (12012); a row opens the sell panel for it
+    // the malls' mystic tab lists every mystic good (12012); a row opens the sell panel for it
     [Fact]
     public void TheMallsMysticTabListsAndSellsItsGoods()
     {
@@ -169,7 +169,7 @@ public class EconomyTests : GameTest
         finally { SetDiamonds(had); }
     }
 
-    // J36: the expedition panel's shop lists the server's goods (12015) and sells them for expedition coins (12016)
+    // the expedition panel's shop lists the server's goods (12015) and sells them for expedition coins (12016)
     [Fact]
     public void TheExpeditionShopSellsForExpeditionCoins()
     {
@@ -188,7 +188,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J34: the city's shop opens the resident shop (goods of 12007); a good sells once (12009) into the bag
+    // the city's shop opens the resident shop (goods of 12007); a good sells once (12009) into the bag
     [Fact]
     public void TheResidentShopSellsEachGoodOnce()
     {
@@ -235,7 +235,7 @@ public class EconomyTests : GameTest
         finally { Me.VipExp = vipExp; GameLogic.Vip_Init(); }
     }
 
-    // J37: a recharge pack's button goes to billing (buyProduct with the pack's store id); billing answers unpaid
+    // a recharge pack's button goes to billing (buyProduct with the pack's store id); billing answers unpaid
     // and the code's not-paid warning shows; the VIP experience stays
     [Fact]
     public void ARechargeEndsInTheNotPaidWarning()
@@ -276,7 +276,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J38, J55: the VIP button opens the panel on the role's level; it takes the gift of a reached level (12344)
+    // the VIP button opens the panel on the role's level; it takes the gift of a reached level (12344)
     // into the purse; a level not reached only warns
     [Fact]
     public void TheVipPanelTakesAReachedLevelsGift()
@@ -304,7 +304,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J39: the one-yuan pack goes to billing (remark gd_yhlb); unpaid, the code warns and re-enables its buttons
+    // the one-yuan pack goes to billing (remark gd_yhlb); unpaid, the code warns and re-enables its buttons
     [Fact]
     public void TheOneYuanPackEndsUnpaid()
     {
@@ -335,7 +335,7 @@ public class EconomyTests : GameTest
         Assert.Null(PlayerHost.Live("FOneBuyPanel"));
     }
 
-    // J42: the wish pool (12311) makes a wish (12902): its price for its goods, into the bag; the award screen shows
+    // the wish pool (12311) makes a wish (12902): its price for its goods, into the bag; the award screen shows
     // them, and its retry makes the same wish again
     [Fact]
     public void AWishPaysItsPriceForItsGoods()
@@ -353,7 +353,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J32: the city's bag (UI_Bagpack) lays out the server's items (11501) by stack; an item opens its tips
+    // the city's bag (UI_Bagpack) lays out the server's items (11501) by stack; an item opens its tips
     [Fact]
     public void TheBagShowsTheServersItems()
     {
@@ -369,7 +369,7 @@ public class EconomyTests : GameTest
         Back();
     }
 
-    // J32: a chest (130091, a win of level 1-1 or the resident shop) opens from its tips (11304): the contents its item row lists
+    // a chest (130091, a win of level 1-1 or the resident shop) opens from its tips (11304): the contents its item row lists
     // arrive and the chest panel shows them; an item with no contents is refused with the server's message
     [Fact]
     public void AChestFromTheBagOpensAndItsItemsArrive()

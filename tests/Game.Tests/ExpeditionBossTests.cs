@@ -6,7 +6,7 @@ using Xunit;
 [Collection("game")]
 public class ExpeditionBossTests : GameTest
 {
-    // J17: E-2 (the server's stage once E-1 is won) has two bosses; they come one after the other, each shot down as a
+    // E-2 (the server's stage once E-1 is won) has two bosses; they come one after the other, each shot down as a
     // boss (killboss), and the last one's fall wins the stage: the expedition goes on to E-3
     [Fact]
     public void ExpeditionStageTwoIsWonByShootingDownBothItsBosses()

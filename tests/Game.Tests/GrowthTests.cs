@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J22-J31: dragons, playable roles, equipment and pets, against the server stand-in. Each job goes through the
+// dragons, playable roles, equipment and pets, against the server stand-in. Each test goes through the
 // buttons a player clicks from the main interface; each screen opens as a main-menu button (CMenuGo) opens its layer.
 public class GrowthTests : GameTest
 {
@@ -74,7 +74,7 @@ public class GrowthTests : GameTest
         PlayerHost.RunUntil(() => false, 0.5f);   // the page fills its skills 0.4 s after it opens
     }
 
-    // J22: the list (11201), paging to a locked dragon, and its soul stones unlocking it (11202 type 1)
+    // the list (11201), paging to a locked dragon, and its soul stones unlocking it (11202 type 1)
     [Fact]
     public void DragonListPagesToALockedDragonAndUnlocksIt()
     {
@@ -127,7 +127,7 @@ public class GrowthTests : GameTest
         Settle();
     }
 
-    // J23: food eaten goes to the dragon's exp (11202 type 4), the food leaves the bag
+    // food eaten goes to the dragon's exp (11202 type 4), the food leaves the bag
     [Fact]
     public void FeedingFoodRaisesTheDragonsExp()
     {
@@ -139,7 +139,7 @@ public class GrowthTests : GameTest
         RoleLevel(role);
     }
 
-    // J24: the star table's soul stones buy the next star (11202 type 2); without them the page's warning
+    // the star table's soul stones buy the next star (11202 type 2); without them the page's warning
     [Fact]
     public void SoulStonesRaiseTheDragonsStarAndTooFewChangeNothing()
     {
@@ -163,7 +163,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Dragon("201").nowStarLv == star + 1 && Held(201) == 0, 20));
     }
 
-    // J25: a dragon at its quality's level takes the quality table's gold to advance (11202 type 3); below it, no
+    // a dragon at its quality's level takes the quality table's gold to advance (11202 type 3); below it, no
     [Fact]
     public void QualityAdvancesOnlyAtTheQualitysLevel()
     {
@@ -182,7 +182,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Gold == had - cost, 20));
     }
 
-    // J16: at a quality whose row names a trial task (up_quality_task, a type-6 task), the quality page offers the
+    // at a quality whose row names a trial task (up_quality_task, a type-6 task), the quality page offers the
     // trial's level instead of the advance; its battle (11702 opens the 6xxxxx level) and settlement go back to the nest,
     // the task done
     [Fact]
@@ -215,7 +215,7 @@ public class GrowthTests : GameTest
         PlayerHost.Call("DragonQuality.ButtonQuality");
     }
 
-    // J27: a toy raises affection (11202 type 8); a fondle takes one of the day's fondles and gives exp (type 9)
+    // a toy raises affection (11202 type 8); a fondle takes one of the day's fondles and gives exp (type 9)
     [Fact]
     public void ToysRaiseAffectionAndFondlingGivesExp()
     {
@@ -232,7 +232,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Dragon("201").nowFeelId != feel && Held(60003) == toys - 1, 20));
     }
 
-    // J28: the element panel shows whom the dragon's element beats and loses to (BaseConfig element_*_restraint)
+    // the element panel shows whom the dragon's element beats and loses to (BaseConfig element_*_restraint)
     [Fact]
     public void ElementPanelListsTheRestraints()
     {
@@ -262,7 +262,7 @@ public class GrowthTests : GameTest
         Assert.Equal(job, ((RoleData)field.GetValue(PlayerHost.Live("UI_Role_UnlockPanel"))).job_id);
     }
 
-    // J29: the role list (11405), renting a locked role for its price (11406, after the price's confirm) and
+    // the role list (11405), renting a locked role for its price (11406, after the price's confirm) and
     // riding it (11407), then back
     [Fact]
     public void ALockedRoleIsRentedUsedAndLeft()
@@ -286,7 +286,7 @@ public class GrowthTests : GameTest
         Assert.True(MainInterface.Click("UI_Role_UnlockPanel.UseRoleModel", () => AttributeData.GetIns.useRoleData.job_id == 103, 20));
     }
 
-    // J30: an equipment piece levels to its quality's cap, then advances (stage) and stars, each for its table's gold;
+    // an equipment piece levels to its quality's cap, then advances (stage) and stars, each for its table's gold;
     // the piece opens from its slot
     [Fact]
     public void EquipmentLevelsAdvancesAndStars()
@@ -318,7 +318,7 @@ public class GrowthTests : GameTest
         return text != "" && PlayerHost.RunUntil(() => System.Array.Exists(Object.FindObjectsOfType<CWarning_TimeTxt>(), x => x.sName == text), 5);
     }
 
-    // J26: the skill item opens the skill panel, whose button raises the soul skill one level for its table's learn
+    // the skill item opens the skill panel, whose button raises the soul skill one level for its table's learn
     // cost (11203); at the dragon's level the panel's own warning
     [Fact]
     public void SoulSkillRisesUpToTheDragonsLevel()
@@ -380,7 +380,7 @@ public class GrowthTests : GameTest
 
     static CPetItem PetSlot(int tag) { return System.Array.Find(Object.FindObjectsOfType<CPetItem>(), x => x.gameObject.activeInHierarchy && x.ChooseTag == tag); }
 
-    // J31: slot 1's pet button lists the pets, one picked goes to the slot (12404), its skill rises for gold (12405);
+    // slot 1's pet button lists the pets, one picked goes to the slot (12404), its skill rises for gold (12405);
     // at its step's level cap the slot's upgrade button opens the evolve panel, which takes the step's count of idle
     // pets of its kind (12403 type 2); then it leaves the slot
     [Fact]
@@ -406,7 +406,7 @@ public class GrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => GameData.me.activePet[1] == null, 20));
     }
 
-    // J31: three pets of quality level 1 (chances 3 x success_1 = 100%), picked on the compose screen's list, make a
+    // three pets of quality level 1 (chances 3 x success_1 = 100%), picked on the compose screen's list, make a
     // pet of the next level (12406)
     [Fact]
     public void ThreePetsComposeIntoABetterOne()

@@ -6,7 +6,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J06 error replies (400-404) and J56 server pushes (matchID 0)
+// error replies (400-404) and server pushes (matchID 0)
 [Collection("game")]
 public class NetworkTests : GameTest
 {
@@ -45,7 +45,7 @@ public class NetworkTests : GameTest
 
     static int Warnings() { return UnityEngine.Object.FindObjectsOfType<CWarning>().Length; }
 
-    // J56: new mail is pushed (20001 ChangeStateList, mail) at once to the idle client; it raises the mail prompt
+    // new mail is pushed (20001 ChangeStateList, mail) at once to the idle client; it raises the mail prompt
     [Fact]
     public void ANewMailIsPushedAndRaisesTheMailPrompt()
     {
@@ -67,7 +67,7 @@ public class NetworkTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => dot.prompt.activeSelf && Settled(), 3));
     }
 
-    // J56: a recovering stamina point counts down on the client (iSevTime); when it is due the client asks for the
+    // a recovering stamina point counts down on the client (iSevTime); when it is due the client asks for the
     // times (12901) and the stamina (61) again and shows the point
     [Fact]
     public void StaminaComesBackAfterTheRecoverTime()
@@ -90,7 +90,7 @@ public class NetworkTests : GameTest
         }
     }
 
-    // J06: 404 (empty mailbox, id 2531) clears the client's mail without a word; 403 shows the server's text. Both settle the request.
+    // 404 (empty mailbox, id 2531) clears the client's mail without a word; 403 shows the server's text. Both settle the request.
     [Fact]
     public void AnEmptyMailboxGives404AndTakingAMailThatIsGoneGives403()
     {
@@ -132,7 +132,7 @@ public class NetworkTests : GameTest
         PlayerHost.Call("UI_LoginPanel_ServerList.Button_EnterGame");
     }
 
-    // J06, J08: a login elsewhere logs this session out (400: a message box, whose button logs out to the login screen);
+    // a login elsewhere logs this session out (400: a message box, whose button logs out to the login screen);
     // there another account signs in by the user-name form (its 1003 on the connection still open), then the role again
     [Fact]
     public void ALoginElsewhereLogsOut()
@@ -155,7 +155,7 @@ public class NetworkTests : GameTest
         Assert.Same(me, Me);
     }
 
-    // J06: the server lost the role's data: 401 warns and drops the pending requests; its button goes back to login.
+    // the server lost the role's data: 401 warns and drops the pending requests; its button goes back to login.
     // A login right after another one of the role is held: 500 shows the wait window, and the login retries by itself.
     [Fact]
     public void LostRoleDataGoesBackToLoginAndALoginTooSoonWaits()

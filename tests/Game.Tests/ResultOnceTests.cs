@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J09, J08: a battle is settled once: a won level's result (11703) is not sent or shown again after a logout and a login
+// a battle is settled once: a won level's result (11703) is not sent or shown again after a logout and a login
 [Collection("game")]
 public class ResultOnceTests : GameTest
 {

@@ -7,7 +7,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// J43-J54: friends, rankings, mail, tasks, achievements, sign-in, corps, dragon missions, share, spokesperson guide
+// friends, rankings, mail, tasks, achievements, sign-in, corps, dragon missions, share, spokesperson guide
 [Collection("game")]
 public class SocialTests : GameTest, IDisposable
 {
@@ -60,7 +60,7 @@ public class SocialTests : GameTest, IDisposable
 
     static int Warnings() { return UnityEngine.Object.FindObjectsOfType<CWarning>().Length; }
 
-    // J45: a friend's stamina gift arrives as friend mail (12201); taking all friend mail (12202) pays it and empties the list
+    // a friend's stamina gift arrives as friend mail (12201); taking all friend mail (12202) pays it and empties the list
     [Fact]
     public void MailTakesAllFriendMailAndPaysTheStamina()
     {
@@ -80,7 +80,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Empty(MessageManager.instance.requestDict);
     }
 
-    // J45: a mail opened from the list (its row) shows its title and items; its take (12202 kind 3, its uuid) pays them
+    // a mail opened from the list (its row) shows its title and items; its take (12202 kind 3, its uuid) pays them
     [Fact]
     public void AMailOpenedFromTheListShowsItsItemsAndItsTakePaysThem()
     {
@@ -122,7 +122,7 @@ public class SocialTests : GameTest, IDisposable
     // frames until the requests sent have been answered
     static bool Settle() { PlayerHost.RunUntil(() => false, 0.3f); return PlayerHost.RunUntil(Quiet, 5); }
 
-    // J48: the sign-in panel asks the month's state (11101); signing (11102) marks today and pays the day's award;
+    // the sign-in panel asks the month's state (11101); signing (11102) marks today and pays the day's award;
     // a second click sends nothing
     [Fact]
     public void SignInMarksTodayAndPaysTheDaysAward()
@@ -140,7 +140,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(days + 1, Me.SignDays);
     }
 
-    // J49: the main menu's login-reward entry (SignState) opens its template (a list) on the server's activities
+    // the main menu's login-reward entry (SignState) opens its template (a list) on the server's activities
     // (12501 at login); a reached day's reward (12502) is paid and marked taken; a day not reached pays nothing
     [Fact]
     public void ALoginRewardIsTakenFromTheActivityEntry()
@@ -159,7 +159,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.True(PlayerHost.RunUntil(() => reached._data.getState() == 2 && Coin(CoinType.Gold) == gold + award, 20));
     }
 
-    // J46: three battles won make the daily battle task done (the 12103 push re-lists tasks); the daily tab shows it,
+    // three battles won make the daily battle task done (the 12103 push re-lists tasks); the daily tab shows it,
     // taking it (12102) pays its award and removes it; a task not done yet pays nothing
     [Fact]
     public void ADoneDailyTaskPaysItsAwardOnce()
@@ -190,7 +190,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(gold + award, Coin(CoinType.Gold));
     }
 
-    // J46: taking a chain's task (1001, 1-1 won) shows the next one (1002, whose front task it is, listed since login)
+    // taking a chain's task (1001, 1-1 won) shows the next one (1002, whose front task it is, listed since login)
     // once the award's window closes, done as 1-2 is won
     [Fact]
     public void TakingAChainsTaskShowsTheNext()
@@ -222,7 +222,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(gold + 200, Coin(CoinType.Gold));
     }
 
-    // J47: a battle won makes the first achievement done (the 21000 push); its award (21001) is paid once and it
+    // a battle won makes the first achievement done (the 21000 push); its award (21001) is paid once and it
     // counts as taken
     [Fact]
     public void ADoneAchievementPaysItsAwardOnce()
@@ -255,7 +255,7 @@ public class SocialTests : GameTest, IDisposable
         c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(c, null);
     }
 
-    // J44: the power board (12301) ranks every role, the higher level first; the own row shows the own rank, and a row
+    // the power board (12301) ranks every role, the higher level first; the own row shows the own rank, and a row
     // opens that role's details (12323)
     [Fact]
     public void RankingListsTheRolesAndARowOpensItsDetails()
@@ -278,7 +278,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(pal.Nickname, ((CFriends_Layer)PlayerHost.Live("CFriends_Layer")).m_UserName.text);
     }
 
-    // J43: a friend's details (12323) open on its role tab with the role's equipment and its attributes from them
+    // a friend's details (12323) open on its role tab with the role's equipment and its attributes from them
     [Fact]
     public void AFriendsRoleTabShowsItsEquipmentAndAttributes()
     {
@@ -300,7 +300,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(attack.attr_val.ToString(), role.laber_List[0].text);
     }
 
-    // J43: the friend list (12324) shows every role; giving a friend stamina (12322) reaches the friend's mail once a
+    // the friend list (12324) shows every role; giving a friend stamina (12322) reaches the friend's mail once a
     // day (a second tap sends nothing); the own row switches taking gifts off (12321)
     [Fact]
     public void FriendsGetStaminaOnceADayAndTheOwnRowSwitchesGiftsOff()
@@ -342,7 +342,7 @@ public class SocialTests : GameTest, IDisposable
         return (CPDataUp)PlayerHost.Live("CPDataUp");
     }
 
-    // J51: below dragon_risk_level the missions stay shut (the code's notice); at that level the list (22000) opens,
+    // below dragon_risk_level the missions stay shut (the code's notice); at that level the list (22000) opens,
     // a chosen dragon starts a one-dragon mission (22003), diamonds finish it at once (22004), its award is paid (22001)
     [Fact]
     public void ADragonMissionStartsFinishesAtOnceAndPays()
@@ -421,7 +421,7 @@ public class SocialTests : GameTest, IDisposable
         ((UIInput)screen.GetType().GetField(input, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(screen)).value = text;
     }
 
-    // J50: the corps list (11901) shows a friend's corps and applying (11902) marks it; founding one (11903) lists it
+    // the corps list (11901) shows a friend's corps and applying (11902) marks it; founding one (11903) lists it
     // and its id finds it (11904); a role already in a corps cannot found another
     [Fact]
     public void CorpsAreAppliedToFoundedAndFound()
@@ -461,7 +461,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(new[] { Me.Nickname }, UnityEngine.Object.FindObjectsOfType<CorpsMemberInfo>().Where(m => m.data != null).Select(m => m.data.nickname));
     }
 
-    // J52: sharing the ranking takes a shot, opens the share layer on it, finds QQ/WeChat on the device and shares;
+    // sharing the ranking takes a shot, opens the share layer on it, finds QQ/WeChat on the device and shares;
     // the completed share (12331) pays weekly_share_award once a week: a second share that week pays nothing
     [Fact]
     public void AShareFromTheRankingPaysTheWeeklyRewardOnce()
@@ -488,7 +488,7 @@ public class SocialTests : GameTest, IDisposable
         Assert.Equal(diamonds + award.count, Coin(CoinType.Diamond));
     }
 
-    // J54: unread mail lights the mail module; the spokesperson's check lists it and the guide opened from the main
+    // unread mail lights the mail module; the spokesperson's check lists it and the guide opened from the main
     // menu shows its line
     [Fact]
     public void TheSpokespersonGuidesToUnreadMail()

@@ -5,7 +5,7 @@ using Xunit;
 [Collection("game")]
 public class StartTests
 {
-    // J01, J02, J04, J06, J07: a first run's tutorial battle (it marks the first login done) handing over to Login,
+    // a first run's tutorial battle (it marks the first login done) handing over to Login,
     // sign-in, status list, server choice, 1001 login, naming (1002), main interface
     [Fact]
     public void TheStartSignsInNamesTheRoleAndReachesTheMainInterface()
@@ -28,7 +28,7 @@ public class StartTests
         Assert.Contains(CPermanentUI.getPerInstance.rankingWorld_List, f => f.uid == AttributeData.GetIns.iUIID);
     }
 
-    // J55: a city building's press animates its door (a Main3DMod model of the city) over the hidden menu; the door's
+    // a city building's press animates its door (a Main3DMod model of the city) over the hidden menu; the door's
     // click opens the building's screen
     [Fact]
     public void ACityBuildingPressOpensItsScreen()

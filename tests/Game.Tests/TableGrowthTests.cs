@@ -6,7 +6,7 @@ using Xunit;
 [Collection("game")]
 public class TableGrowthTests : GameTest
 {
-    // J14: the endless run's second loop: its waves come 10 levels up (EnemyLvDataList), beyond the first loop's
+    // the endless run's second loop: its waves come 10 levels up (EnemyLvDataList), beyond the first loop's
     [Fact]
     public void AnEndlessRunPlaysItsSecondLoop()
     {
@@ -22,7 +22,7 @@ public class TableGrowthTests : GameTest
         });
     }
 
-    // J11: the ridden dragon's skill button makes its skill's flash (its view), whose helper sends the skill's damage
+    // the ridden dragon's skill button makes its skill's flash (its view), whose helper sends the skill's damage
     // to the enemies; for dragon 201 and for dragon 202
     [Fact]
     public void EachDragonsSkillButtonFiresItsSkill()
@@ -57,7 +57,7 @@ public class TableGrowthTests : GameTest
         BattleModesTests.QuitBattle();
     }
 
-    // J24/J25: a star-up and a quality advance each raise the dragon's four stats and its ability (the shown gain)
+    // a star-up and a quality advance each raise the dragon's four stats and its ability (the shown gain)
     [Fact]
     public void AStarUpAndAQualityAdvanceRaiseTheDragonsStats()
     {
@@ -89,7 +89,7 @@ public class TableGrowthTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => System.Array.Exists(Object.FindObjectsOfType<CWarning_TimeUp>(), w => w.sName.StartsWith(power) && w.sName.EndsWith(gain.ToString())), 5));
     }
 
-    // J27: the feel page names the dragon's mood with a word (DragonFeelDataList name after the level's own word)
+    // the feel page names the dragon's mood with a word (DragonFeelDataList name after the level's own word)
     [Fact]
     public void TheMoodReadsAWord()
     {

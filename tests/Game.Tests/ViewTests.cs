@@ -27,7 +27,7 @@ public class ViewTests : GameTest
         return PlayerHost.RunUntil(done, 10);
     }
 
-    // J43: each friend row shows its role's level and name, and its power
+    // each friend row shows its role's level and name, and its power
     [Fact]
     public void FriendRowsShowLevelNameAndPower()
     {
@@ -39,7 +39,7 @@ public class ViewTests : GameTest
         }
     }
 
-    // J50: an achievement the achievement list (21000) reports newly done shows its banner with its name, until its show ends
+    // an achievement the achievement list (21000) reports newly done shows its banner with its name, until its show ends
     [Fact]
     public void AFinishedAchievementShowsItsBanner()
     {
@@ -56,7 +56,7 @@ public class ViewTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => !Object.FindObjectsOfType<UI_Achieve_ForShowItem>().Any(b => b.gameObject.activeInHierarchy), 6));   // its show's end removes it
     }
 
-    // J02: the server list's current-server box shows the picked zone's level (the status list's level_info), none for a
+    // the server list's current-server box shows the picked zone's level (the status list's level_info), none for a
     // zone with no level
     [Fact]
     public void TheServerBoxShowsThePickedZonesLevelOrNone()
@@ -75,7 +75,7 @@ public class ViewTests : GameTest
         PlayerHost.RunUntil(() => MessageManager.instance.requestDict.Count == 0, 10);
     }
 
-    // J05: on a later run's login screen, before the data bundles load, the account server's refusal warns in words,
+    // on a later run's login screen, before the data bundles load, the account server's refusal warns in words,
     // the connection stays, and once signed in the client's texts are there
     [Fact]
     public void ARefusalBeforeTheTablesLoadWarnsAndLaterTextsStay()
