@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 29: the layer stack under a share, the spokesperson's lines, the relogin's dragon request and the device's
+// the layer stack under a share, the spokesperson's lines, the relogin's dragon request and the device's
 // report at the start (back to map and the pet compose are checked in BattleTests and GrowthTests)
 [Collection("game")]
 public class LayerTests : GameTest

@@ -4,7 +4,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 32: "next level" from a won level's result, with one dragon and no friend, starts the next battle at once: the
+// "next level" from a won level's result, with one dragon and no friend, starts the next battle at once: the
 // earlier result's screen panel (CTextureThisUp, kept across scenes, which opens a result on each settlement) goes, so
 // the next battle opens one result
 [Collection("game")]

@@ -5,7 +5,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 26: each answer of the server stand-in carries what the client reads, seen through the client's screens
+// each answer of the server stand-in carries what the client reads, seen through the client's screens
 [Collection("game")]
 public class ServerAnswerTests : GameTest
 {

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issue 33: the dragon skill panel's level-ups (11203) up to the dragons' top level, and a level-up the server refuses
+// the dragon skill panel's level-ups (11203) up to the dragons' top level, and a level-up the server refuses
 public class SkillLevelTests : GameTest
 {
     static int Gold { get { return GameData.me.Coins[CoinType.Gold].Count; } }

@@ -1,7 +1,7 @@
 using GameServer;
 using Xunit;
 
-// Issue 33: the stamina cap the main label shows (RoleUpgradeDataList max_physical) is reached by recovery
+// the stamina cap the main label shows (RoleUpgradeDataList max_physical) is reached by recovery
 [Collection("game")]
 public class StaminaCapTests : GameTest
 {

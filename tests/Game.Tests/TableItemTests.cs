@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 27: rows of the client tables that the jobs read: a gear piece its task opens, an exchange item, the relive
+// rows of the client tables that the jobs read: a gear piece its task opens, an exchange item, the relive
 // at VIP 0 with its shield, and texts that say what their callers do
 [Collection("game")]
 public class TableItemTests : GameTest

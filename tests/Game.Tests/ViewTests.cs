@@ -4,7 +4,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 29: what the views and the start give the scripts that look it up (friend rows, the achievement banner, the
+// what the views and the start give the scripts that look it up (friend rows, the achievement banner, the
 // server box's level; an equipment slot: GrowthTests' equipment test clicks one), and the login screen's warnings
 // before the client tables load
 [Collection("game")]
