@@ -435,7 +435,6 @@ public class BattlePlayerData
 
         actorData = actor1;
         curDragonSkillList = actorData.dragonSkillInfoList;
-        attDic = new Dictionary<int, AttributeValue>();
         // The active actor's dictionary replaces the shared one, and all stats are read again
         // before health is refilled to the new maximum.
         attDic = actorData.actorAttributeDic;
