@@ -30,17 +30,19 @@ public class AtrIncreaseWhenBeHit : BUFF
 
 	public override void EndBUFF()
 	{
-		if (nCach != 0)
-		{
-			BattleDataClass.playerData.UpdateAttributeByKey(_buff.attrId, nCach * _buff.Val * -1);
-			nCach = 0;
-		}
+		RemoveBonus();
 		base.EndBUFF();
 	}
 
 	void OnDestroy()
 	{
 		BattleMsgCenter.PlayerHPReduceHandler -= new BattleEvent(GetDemage);
+		RemoveBonus();
+	}
+
+	// Takes the applied level's bonus off once, however the buff ends.
+	void RemoveBonus()
+	{
 		if (nCach != 0)
 		{
 			BattleDataClass.playerData.UpdateAttributeByKey(_buff.attrId, nCach * _buff.Val * -1);
