@@ -135,17 +135,9 @@ public class SDK {
 	private static extern void _HiddenFloatBtnView (); //  隐藏悬浮小球
 	#endregion
 
-	// Hosts coroutines so a native send can wait until the screenshot file has been written.
-	private class CaptureRunner : MonoBehaviour {}
-	private static CaptureRunner captureRunner;
-
+	// The SDK's own object runs the wait, so a native send comes after the screenshot file is written.
 	private static void AfterCapture (System.Action send) {
-		if (captureRunner == null) {
-			GameObject go = new GameObject("SDKCaptureRunner");
-			Object.DontDestroyOnLoad(go);
-			captureRunner = go.AddComponent<CaptureRunner>();
-		}
-		captureRunner.StartCoroutine(WaitForCapture(send));
+		SDKInstance.Instance.StartCoroutine(WaitForCapture(send));
 	}
 
 	private static System.Collections.IEnumerator WaitForCapture (System.Action send) {
