@@ -104,11 +104,11 @@ public class UI_Equipment_LvUp : UI_Equipment_LevelUpBase {
         }
         forceBefore.text = _equip.Force.ToString();
 
-        // Below level 10 the cap is the gear's own maximum, held to the role's level only past 10;
-        // from level 10 on it is also held to the role's level, but never below 10.
+        // The cap is the gear's own maximum held to the role's level, where the role's level counts
+        // as at least 10.
         if (_equip.Level < 10)
         {
-            equMax = (_equip.LevelMax <= Mathf.Max(10, GameData.me.useRoleData.iLevel)) ? _equip.LevelMax : Mathf.Max(10, GameData.me.useRoleData.iLevel);
+            equMax = Mathf.Min(_equip.LevelMax, Mathf.Max(10, GameData.me.useRoleData.iLevel));
         }
         else
         {
