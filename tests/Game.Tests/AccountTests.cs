@@ -7,7 +7,7 @@ using Xunit;
 [Collection("game")]
 public class AccountTests : GameTest
 {
-    static T Field<T>(object o, string name)
+    internal static T Field<T>(object o, string name)
     {
         return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
     }

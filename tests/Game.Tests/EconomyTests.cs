@@ -44,7 +44,6 @@ public class EconomyTests : GameTest
         Assert.True(PlayerHost.RunUntil(() => Coin(CoinType.Diamond) == n, 5));
     }
     static int Price(string cost) { return costClass.GetList(cost)[0].count; }
-    static T Field<T>(Component view, string name) { return (T)view.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view); }
 
     // stamina (12005 id 9999, confirmed near the cap) and gold (id 9998) cost diamonds and use up the day's buys;
     // with no stamina buys left the button offers the VIP level that has more instead of the panel
@@ -94,12 +93,12 @@ public class EconomyTests : GameTest
             Assert.True(PlayerHost.RunUntil(() => A.VipLevel == 2 && A.BuyHpCount == A.GetVipDic(2).buy_time_times - Me.HpBought && MessageManager.instance.requestDict.Count == 0, 10));
             string leftOfMax = A.BuyHpCount + "/" + A.GetVipDic(2).buy_time_times;
             Assert.True(MainInterface.Click("CMainWorld.AddHp", () => PlayerHost.Live("BuyPhysicalPanel") != null));
-            Assert.Equal(leftOfMax, Field<UILabel>(PlayerHost.Live("BuyPhysicalPanel"), "number").text);
+            Assert.Equal(leftOfMax, AccountTests.Field<UILabel>(PlayerHost.Live("BuyPhysicalPanel"), "number").text);
             PlayerHost.Call("BuyPhysicalPanel.Close");
             Assert.True(MainInterface.Click("CPermanentUI.upLocal HpShowPanel", () => PlayerHost.Live("HpShowPanel") != null));
             Component hp = PlayerHost.Live("HpShowPanel");
             PlayerHost.RunUntil(() => false, 0.1f);
-            Assert.Equal(leftOfMax, Field<UILabel>(hp, Field<UISprite>(hp, "fullShow").gameObject.activeSelf ? "buyCountFull" : "buyCount").text);
+            Assert.Equal(leftOfMax, AccountTests.Field<UILabel>(hp, AccountTests.Field<UISprite>(hp, "fullShow").gameObject.activeSelf ? "buyCountFull" : "buyCount").text);
             Back();
         }
         finally
