@@ -51,9 +51,8 @@ public class AttributeData
     /// <summary>
     /// Changing the key reclassifies the battle type at once. Setting the same value again does
     /// nothing, and null or an empty string gives Null. The checks run in order: length first, then
-    /// the exact "50001" match, then the first character. So a three-character key counts as
-    /// Endless even if it starts with 9, 8 or 6. "50001" is Newbie, but "500001" falls through to
-    /// the first-digit switch and becomes BattleLevel.
+    /// the exact "500001" match, then the first character. So a three-character key counts as
+    /// Endless even if it starts with 9, 8 or 6, and "500001", the newbie stage, is Newbie.
     /// </summary>
     public string sLevel_UseKey
     {
@@ -69,11 +68,11 @@ public class AttributeData
                         currentBattleType = EBattleLevelStageType.Null;
                     else if (_sLevel_UseKey.Length == 3)
                         currentBattleType = EBattleLevelStageType.Endless;
-                    else if (_sLevel_UseKey.Equals("50001"))
+                    else if (_sLevel_UseKey.Equals("500001"))
                         currentBattleType = EBattleLevelStageType.Newbie;
                     else
                     {
-                        // Only keys longer than three characters that are not "50001" reach this
+                        // Only keys longer than three characters that are not "500001" reach this
                         // point, so index 0 always exists.
                         char firstChar = _sLevel_UseKey[0];
                         switch (firstChar)
