@@ -302,8 +302,8 @@ public class AttributeData
     }
 	/// <summary>
 	/// Loads config-derived data at most once. It is skipped when the permanent UI says the game
-	/// has already started. Any exception from loadData is swallowed. In that case _isLoaded stays
-	/// false, so a later call runs the whole load again.
+	/// has already started. An exception from loadData is logged. In that case _isLoaded and the
+	/// start flag stay false, so a later call runs the whole load again.
 	/// </summary>
 	public void newGameData()
 	{
@@ -315,8 +315,9 @@ public class AttributeData
             {
                 loadData();
             }
-            catch
+            catch (Exception e)
             {
+                Debuger.LogError("loadData failed: " + e);
             }
         }
     }
@@ -329,9 +330,7 @@ public class AttributeData
     {
         // The order matters here. BaseConfig.InitData must run before anything that reads its
         // fields: the free-revive table, HP purchase costs and ten-draw costs. The permanent-UI
-        // start flag is set before the free-revive table is parsed. A failure in that parse or
-        // later therefore leaves the flag set while _isLoaded stays false, and newGameData will
-        // then skip loading.
+        // start flag is set with _isLoaded, after every step, so a failed load is run again.
         InitRoleDataList();
 
 		InitCoins();
@@ -375,7 +374,6 @@ public class AttributeData
         InitWishDataClass();
         InitAchievementDataClass();
 		InitCitySceneInfo();
-        CPermanentUI.getPerInstance.bOneGameStart = true;
         #region VIP 免费复活
         GetQvipFreeReliveCountDic();
         #endregion
@@ -389,7 +387,8 @@ public class AttributeData
         achievePointList.AddRange(AchieveDesignationDataClass.GetList());
         #endregion
 
-        // Set only after every step succeeds. A throw anywhere above leaves it false.
+        // Set only after every step succeeds. A throw anywhere above leaves both false.
+        CPermanentUI.getPerInstance.bOneGameStart = true;
         _isLoaded = true;
     }
     Dictionary<int, int> qViFreeDic = new Dictionary<int, int>();
