@@ -89,10 +89,10 @@ public class BattleBUFFDataClass
 			result = game.AddComponent<AtrIncrease>();
 			break;
 		case BUFFStyle.AtrIncreaseByAtrChange:
-			result = game.AddComponent<AtrIncreaseWhenBeHit>();
+			result = game.AddComponent<AtrIncreaseWhenOthAtrChange>();
 			break;
 		case BUFFStyle.AtrIncreaseByHpChange:
-			result = game.AddComponent<AtrIncreaseWhenOthAtrChange>();
+			result = game.AddComponent<AtrIncreaseWhenBeHit>();
 			break;
 		case BUFFStyle.AvoidInjury:
 			result = game.AddComponent<AvoidInjury>();
