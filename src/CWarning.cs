@@ -360,7 +360,7 @@ public class CWarning : MonoBehaviour
                             {
                                 if (child1.name == "Sprite_L")
                                 {
-                                    UIButton bt = child.GetComponent<UIButton>();
+                                    UIButton bt = child1.GetComponent<UIButton>();
                                     EventDelegate d = new EventDelegate(FunctionCanel);
                                     bt.onClick.Add(d);
                                     UISprite sp = child1.GetComponent<UISprite>();
@@ -368,7 +368,7 @@ public class CWarning : MonoBehaviour
                                 }
                                 if (child1.name == "Sprite_R")
                                 {
-                                    UIButton bt = child.GetComponent<UIButton>();
+                                    UIButton bt = child1.GetComponent<UIButton>();
                                     EventDelegate d = new EventDelegate(FunctionEnter);
                                     bt.onClick.Add(d);
                                     UISprite sp = child1.GetComponent<UISprite>();
