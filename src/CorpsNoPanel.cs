@@ -89,8 +89,8 @@ public class CorpsNoPanel : MonoBehaviour {
         NGUITools.SetActive(findInfo, false);
 
         int count = AttributeData.GetIns.corpsIconList.Count;  
-        // Icon entries are added without clearing, so reopening the tab adds another set.
-        for (int i = 0; i < count; i++) {
+        // Only the entries not yet added are made, so reopening the tab adds no second set.
+        for (int i = tableIconInfo.transform.childCount; i < count; i++) {
             GameObject item = NGUITools.AddChild(tableIconInfo.gameObject, itemIconPrefabs.gameObject);
             CorpsIconItem itemti = item.GetComponent<CorpsIconItem>();
             itemti.id = i;
@@ -167,11 +167,15 @@ public class CorpsNoPanel : MonoBehaviour {
     #endregion
 
     /// <summary>
-    /// DeleteDelegate removes these same handlers.
+    /// DeleteDelegate removes these same handlers when the panel is destroyed.
     /// </summary>
     void RegisteDelegate() {
         GameLogic.Delegate.Corps_Net_Prepared += RefreshJoinUI;
         GameLogic.Delegate.Corps_Find_Prepared += FindCorpsResult;
+    }
+
+    void OnDestroy() {
+        DeleteDelegate();
     }
 
     void DeleteDelegate() {
