@@ -100,6 +100,9 @@ public class DragonLevelPanel : MonoBehaviour
 
     void RefreshAllUI()
     {
+        // The preview is the current dragon levelUpCount levels on.
+        dragonNextData = new DragonDataClass(dragonData.id, dragonData.nowLevel + levelUpCount, dragonData.nowStarLv, dragonData.nowQtLv,
+            dragonData.isActivate, dragonData.isEquiped, dragonData.isSecond, dragonData.skillList);
         RefreshCost();
         
         level_L.text = dragonData.nowLevel.ToString();
