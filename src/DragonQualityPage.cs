@@ -135,13 +135,13 @@ public class DragonQualityPage : MonoBehaviour
                     }
                 }
             }
-            // Only the first cost entry is shown.
-            if (tmpList != null)
-            {
-                List<ItemClassBase> tmpList_Cost = AttributeData.GetIns.GetItemClassByCostStr(tmpList);
-                costIcon.spriteName = tmpList_Cost[0].Icon;
-                costVal.text = tmpList_Cost[0].Count.ToString();
-            }
+        }
+        // Only the first cost entry is shown.
+        if (tmpList != null)
+        {
+            List<ItemClassBase> tmpList_Cost = AttributeData.GetIns.GetItemClassByCostStr(tmpList);
+            costIcon.spriteName = tmpList_Cost[0].Icon;
+            costVal.text = tmpList_Cost[0].Count.ToString();
         }
     }
     //进阶

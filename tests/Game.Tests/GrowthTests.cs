@@ -205,11 +205,12 @@ public class GrowthTests : GameTest
         Assert.DoesNotContain(Object.FindObjectsOfType<DragonMainPage>(), p => p.transform.parent.GetComponent<DragonFeelFoodItem>() != null);   // no page of its own in a feel item
     }
 
-    // the quality page's button opens the advance panel, whose button sends
+    // the quality page shows the advance's cost; its button opens the advance panel, whose button sends
     internal static void Advance()
     {
         OpenNest("201");
         Assert.True(MainInterface.Click("DragonMainAll.ButtonOpenQuality", () => PlayerHost.Live("DragonQualityPage") != null));
+        Assert.Equal(Dragon("201").propQtList[0].count.ToString(), AccountTests.Field<UILabel>(Nest<DragonQualityPage>(1), "costVal").text);
         Nest<DragonQualityPage>(1).ButtonQuality();
         Assert.True(PlayerHost.RunUntil(() => PlayerHost.Live("DragonQuality") != null, 10));
         PlayerHost.Call("DragonQuality.ButtonQuality");
