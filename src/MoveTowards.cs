@@ -28,15 +28,15 @@ public class MoveTowards : CustomAIBase
     }
     public void DoMoveTowards()
     {
-        // With ignoreAways the target position is read once on the first update and kept;
-        // otherwise it is re-read every update, and a missing target skips the move.
+        // With ignoreAways the target position is read once, on the first update with a target,
+        // and kept; otherwise it is re-read every update. A missing target skips the move.
         if (ignoreAways)
         {
             if (!dirty)
             {
-                dirty = true;
                 if (!UpdateTargetPos())
                     return;
+                dirty = true;
             }
         }
         else if (!UpdateTargetPos())
