@@ -61,6 +61,7 @@ public class SocketConnect {
 	private void ConnectCallback(IAsyncResult ar) {
 		try {
 			Socket handler = (Socket)ar.AsyncState;
+			if(handler != socket) return; // closed before it connected (a timeout)
 			handler.EndConnect(ar);
 			
 			if(handler.Connected) {
@@ -132,6 +133,16 @@ public class SocketConnect {
 			Socket s = socket;
 			if(s == null || mp != receiving) return; // the connection was closed while this receive was pending
 			int byteCount = s.EndReceive(ar);
+			if(byteCount == 0) {
+				CloseConnection("closed by server");
+				return;
+			}
+			mp.bufferPoint += byteCount;
+			if(mp.bufferPoint < mp.bufferSize) {
+				// only part of the head came: the rest is read into the same buffer
+				socket.BeginReceive(mp.buffer, mp.bufferPoint, mp.bufferSize - mp.bufferPoint, SocketFlags.None, new AsyncCallback(Callback_ReceiveHeadOK), mp);
+				return;
+			}
 			mp.PacketHeadUnpack();
 				
 			if(mp.bufferSize == 0) {
@@ -163,6 +174,10 @@ public class SocketConnect {
 			Socket s = socket;
 			if(s == null || mp != receiving) return; // the connection was closed while this receive was pending
 			int byteCount = s.EndReceive(ar);
+			if(byteCount == 0) {
+				CloseConnection("closed by server");
+				return;
+			}
 
 			mp.bufferPoint += byteCount;
 			if(mp.bufferPoint == mp.bufferSize) {
@@ -189,10 +204,10 @@ public class SocketConnect {
 					socket.Shutdown(SocketShutdown.Both);
 					needShutdown = false;
 				}
-				if(socket != null) {
-					socket.Close();
-				}
 				Debuger.Log("Close socket success");
+			}
+			if(socket != null) {
+				socket.Close(); // also a socket that never connected, so a pending connect ends with it
 			}
 		}
 		catch(Exception e) {
