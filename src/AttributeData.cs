@@ -2565,26 +2565,26 @@ public class AttributeData
 		switch(type)
 		{
 		case SpokesModule.EquipmentAdv:
-			// Returns -1 without reading state when upGoToLayer reports true for the module's
-			// layer.
-			if(CPermanentUI.getPerInstance.upGoToLayer(2))
+			// Returns -1 without reading state while the module's layer is not open yet
+			// (upGoToLayer false).
+			if(!CPermanentUI.getPerInstance.upGoToLayer(2))
 				return -1;
 			break;
 		case SpokesModule.EquipmentStar:
-			if(CPermanentUI.getPerInstance.upGoToLayer(2))
+			if(!CPermanentUI.getPerInstance.upGoToLayer(2))
 				return -1;
 			break;
 		case SpokesModule.PetLottery:
-			if(CPermanentUI.getPerInstance.upGoToLayer(3))
+			if(!CPermanentUI.getPerInstance.upGoToLayer(3))
 				return -1;
 			break;
 		case SpokesModule.ResourceBattle:
-			if(CPermanentUI.getPerInstance.upGoToLayer(1))
+			if(!CPermanentUI.getPerInstance.upGoToLayer(1))
 				return -1;
 			break;
 		case SpokesModule.DragonTaskAward:
 		case SpokesModule.DragonTaskRefresh:
-			if(CPermanentUI.getPerInstance.upGoToLayer(6))
+			if(!CPermanentUI.getPerInstance.upGoToLayer(6))
 				return -1;
 			break;
 		}
@@ -3420,7 +3420,7 @@ public class AttributeData
 
     public static int JugePetNewbieGuide()
     {
-        if (CPermanentUI.getPerInstance.upGoToLayer(3))
+        if (!CPermanentUI.getPerInstance.upGoToLayer(3))
         {
             return -1;
         }

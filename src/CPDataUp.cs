@@ -166,8 +166,8 @@ public class CPDataUp : MonoBehaviour
     }
 
     /// <summary>
-    /// A button is hidden when upGoToLayer returns true for its layer; names not listed in the
-    /// switch are left unchanged.
+    /// A button is shown when upGoToLayer returns true (its layer is open) and hidden otherwise;
+    /// names not listed in the switch are left unchanged.
     /// </summary>
     private void upMenuLevel()
     {
@@ -178,7 +178,7 @@ public class CPDataUp : MonoBehaviour
             {
                 case "Button_0_Equipment":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.bagpack);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
 
                 case "10Promt_profab_Bagpack":
@@ -188,27 +188,27 @@ public class CPDataUp : MonoBehaviour
 
                 case "Button_2_Shop":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.shopping);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
 
                 case "Button_3_Dragon":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.dragonNest);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
 
                 case "Button_5_Pet":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.squadron);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
 
                 case "Button_8_Adventure":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.wheelDisk);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
 
                 case "Button_9_Expedition":
                     thisBol = CPermanentUI.getPerInstance.upGoToLayer(GoToLayerID.orderOfSlayer);
-                    objMenu_List[i].SetActive(!thisBol);
+                    objMenu_List[i].SetActive(thisBol);
                     break;
             }
         }
