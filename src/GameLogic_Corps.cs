@@ -233,9 +233,9 @@ public static partial class GameLogic
                     CorpsLogData logNetData = new CorpsLogData();
                     logNetData.int_time = logData[i].int_time;
                     logNetData.str_text = logData[i].str_text;
-                    // Logs are keyed by int_time, so two entries with the same time make Add
-                    // throw.
-                    AttributeData.GetIns.corpsLogInfo.Add(logNetData.int_time, logNetData);
+                    // Logs are keyed by int_time, so of two entries with the same time the later
+                    // one is kept.
+                    AttributeData.GetIns.corpsLogInfo[logNetData.int_time] = logNetData;
                 }
             }
             else
