@@ -62,8 +62,7 @@ public class UI_Battle_CoundDown : MonoBehaviour {
     }
 
     /// <summary>
-    /// This overload never sets _timeSpan; it keeps the last value, or 0, which shows 3, 2, 1 on
-    /// successive frames.
+    /// Counts 3, 2, 1 at 0.4 seconds a number, as the continue button's countdown does.
     /// </summary>
     public void StartCound(GameLogic.GameLogicDelegateNoPam func)
     {
@@ -75,6 +74,7 @@ public class UI_Battle_CoundDown : MonoBehaviour {
 
         NGUITools.SetActive(objthis, true);
         tcount = 0;
+        _timeSpan = 0.4f;
         counddownNum = 3;
         onfinish = func;
         startCountDown = true;

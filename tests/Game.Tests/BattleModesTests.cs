@@ -351,8 +351,11 @@ public class BattleModesTests : GameTest
             PlayerHost.Call("UI_Story_Controller.ReadNext");   // the other box slides in
             PlayerHost.Call("UI_Story_Controller.StoryStart");
             Assert.Contains(boxes, b => b.Info == lines[1].Info && b.Activity);
+            float read = Time.realtimeSinceStartup;
             PlayerHost.Call("UI_Story_Controller.ReadNext");
             Assert.False(UI_Story_Controller.instance.gameObject.activeSelf);
+            Assert.True(PlayerHost.RunUntil(() => Time.timeScale == 1, 10));   // the battle goes on after the countdown's 3, 2, 1
+            Assert.True(Time.realtimeSinceStartup - read >= 1.2f);
             Assert.True(PlayerHost.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(EnemyBase)).Length > 0, 60)); // the first wave
         }
         finally { QuitBattle(); }
