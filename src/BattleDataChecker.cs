@@ -125,6 +125,7 @@ public class BattleDataChecker : MonoBehaviour
 		BattleMsgCenter.KilledMonsterHandler += OnMonsterKilled;
 
 		BattleMsgCenter.DragonSkillHandler += OnSpSKill;
+		BattleMsgCenter.Star1SkillTimeChanged += OnSpSkillCDChanged;
 
 		BattleMsgCenter.RoleSpurEvent += AysSpuringInfo;
 		BattleMsgCenter.BattleEndHandler += BattleEnd;
@@ -148,6 +149,7 @@ public class BattleDataChecker : MonoBehaviour
 		BattleMsgCenter.KilledMonsterHandler -= OnMonsterKilled;
 
 		BattleMsgCenter.DragonSkillHandler -= OnSpSKill;
+		BattleMsgCenter.Star1SkillTimeChanged -= OnSpSkillCDChanged;
 
 		BattleMsgCenter.RoleSpurEvent -= AysSpuringInfo;
 		BattleMsgCenter.BattleEndHandler -= BattleEnd;
